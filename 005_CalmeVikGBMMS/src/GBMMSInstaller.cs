@@ -68,7 +68,8 @@ namespace CalmeVik.GBMMS
             {
                 // The trailing backslash is required because every file name below is appended
                 // directly to this path.
-                string setupPath = Path.GetDirectoryName(Context.Parameters[SETUP_FILE].ToString()) + @"\";
+                // Mono's installutil gives the installer no context; the installed assembly is then this one.
+                string setupPath = Path.GetDirectoryName(Context != null ? Context.Parameters[SETUP_FILE].ToString() : GetType().Assembly.Location) + @"\";
 
                 // The files are created before the registry is written, so a registry failure
                 // still leaves them in place.

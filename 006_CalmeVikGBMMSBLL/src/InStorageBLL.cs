@@ -2,8 +2,6 @@ using System.Data;
 
 using CalmeVik.GBMMS.DAL;
 using CalmeVik.GBMMS.Model;
-using CalmeVik.GBMMS.Utility;
-using Calmevik.GBMMS.Utility;
 
 namespace CalmeVik.GBMMS.BLL
 {

@@ -3,7 +3,6 @@ using System.Data;
 
 using CalmeVik.GBMMS.DAL;
 using CalmeVik.GBMMS.Model;
-using CalmeVik.GBMMS.Utility;
 
 namespace CalmeVik.GBMMS.BLL
 {

@@ -4,6 +4,16 @@ using System.Windows.Forms;
 
 namespace CalmeVik.GBMMS.Common
 {
+    [Flags]
+    public enum PlaySoundFlags
+    {
+        SND_SYNC = 0x0000,
+        SND_ASYNC = 0x0001,
+        SND_FILENAME = 0x00020000,
+        Async = SND_ASYNC,
+        FileName = SND_FILENAME
+    }
+
     public class Sound
     {
         [DllImport("winmm.dll", EntryPoint = "PlaySound")]
