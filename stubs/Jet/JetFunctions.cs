@@ -36,6 +36,7 @@ namespace System.Data.OleDb
         {
             object v = p.Value;
             if (v == null || v is DBNull) return DBNull.Value;
+            if (v is char) return v.ToString();
             switch (p.Typed ? p.OleDbType : (OleDbType)(-1))
             {
                 case OleDbType.DBDate: return Iso(ToDate(v).Date);

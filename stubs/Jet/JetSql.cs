@@ -24,6 +24,8 @@ namespace System.Data.OleDb
             while (t.i < sql.Length) { t.i++; r += ")" + t.Group(); }
             parameterCount = t.ParameterCount;
             r = Regex.Replace(r, @"(?i)(\bcstr\s*\([^()]*\)\s*=\s*)(\d+)\b", "$1'$2'");
+            // Jet compares a number with a numeric text literal as numbers: YEAR(d) ='2026'.
+            r = Regex.Replace(r, @"(?i)(\b(?:year|month|day)\s*\([^()]*\)\s*(?:=|<>|<=|>=|<|>)\s*)'(\d+)'", "$1$2");
             r = Regex.Replace(r, @"(?i)\bMSysObjects\b", "(select name as Name, 1 as Type, 0 as Flags from sqlite_master"
                 + " where type='table' and name not like 'sqlite_%') as MSysObjects");
             return FixUnion(r);

@@ -1,0 +1,80 @@
+/*
+ * One permission group of the role tab in UserFrm: a root check box (RootText, RootCheck) over a
+ * list of sub check boxes (SubCheckBox) filled from SubItem, the Bind entries (Name, Code) of the
+ * group's permissions. Ticking or clearing the root by hand ticks or clears every sub item;
+ * setting RootCheck from code changes the root only, so UserFrm can load a role's ticks one by one.
+ */
+using System;
+using System.Windows.Forms;
+using CalmeVik.GBMMS.Facade;
+
+namespace CalmeVik.GBMMS.Windows.Login
+{
+    public class PermissionCheckBox : UserControl
+    {
+        private CheckBox chkRoot = new CheckBox();
+        private CheckedListBox clbSub = new CheckedListBox();
+        private Bind[] subItem = new Bind[0];
+        private bool settingRoot;
+
+        public PermissionCheckBox()
+        {
+            this.chkRoot.Dock = DockStyle.Top;
+            this.chkRoot.CheckedChanged += new EventHandler(this.chkRoot_CheckedChanged);
+            this.clbSub.Dock = DockStyle.Fill;
+            this.clbSub.CheckOnClick = true;
+            this.clbSub.DisplayMember = "Name";
+            this.Controls.Add(this.clbSub);
+            this.Controls.Add(this.chkRoot);
+            this.FitHeight();
+        }
+
+        public string RootText
+        {
+            get { return this.chkRoot.Text; }
+            set { this.chkRoot.Text = value; }
+        }
+
+        public bool RootCheck
+        {
+            get { return this.chkRoot.Checked; }
+            set
+            {
+                this.settingRoot = true;
+                this.chkRoot.Checked = value;
+                this.settingRoot = false;
+            }
+        }
+
+        /// <summary>The group's permissions, listed unticked in SubCheckBox.</summary>
+        public Bind[] SubItem
+        {
+            get { return this.subItem; }
+            set
+            {
+                this.subItem = value ?? new Bind[0];
+                this.clbSub.Items.Clear();
+                this.clbSub.Items.AddRange(this.subItem);
+                this.FitHeight();
+            }
+        }
+
+        public CheckedListBox SubCheckBox
+        {
+            get { return this.clbSub; }
+        }
+
+        private void FitHeight()
+        {
+            this.Height = this.chkRoot.Height + this.clbSub.ItemHeight * Math.Max(this.clbSub.Items.Count, 1) + 8;
+        }
+
+        private void chkRoot_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.settingRoot)
+                return;
+            for (int i = 0; i < this.clbSub.Items.Count; i++)
+                this.clbSub.SetItemChecked(i, this.chkRoot.Checked);
+        }
+    }
+}

@@ -1,0 +1,56 @@
+/*
+ * A TextBoxComm for numbers. It takes digits and one decimal point only, with at most
+ * DecimalLength places after the point (none when DecimalLength is 0), and on leaving shows the
+ * number with DecimalLength places, an empty box as 0 (e.g. "0.00"). Value is the number, 0 when
+ * the text is none.
+ */
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace CalmeVik.GBMMS.Ctrl
+{
+    public class EditNumBox : TextBoxComm
+    {
+        private int decimalLength;
+
+        public int DecimalLength
+        {
+            get { return this.decimalLength; }
+            set { this.decimalLength = value; }
+        }
+
+        public decimal Value
+        {
+            get
+            {
+                decimal value;
+                return decimal.TryParse(this.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out value) ? value : 0;
+            }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar))
+            {
+                string text = this.Text.Remove(this.SelectionStart, this.SelectionLength)
+                    .Insert(this.SelectionStart, e.KeyChar.ToString());
+                string pattern = this.decimalLength > 0 ? @"^\d*(\.\d{0," + this.decimalLength + @"})?$" : @"^\d*$";
+                if (!Regex.IsMatch(text, pattern))
+                    e.Handled = true;
+            }
+            base.OnKeyPress(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            decimal value;
+            if (this.Text.Trim().Length == 0)
+                this.Text = 0m.ToString("F" + this.decimalLength, CultureInfo.InvariantCulture);
+            else if (decimal.TryParse(this.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out value))
+                this.Text = value.ToString("F" + this.decimalLength, CultureInfo.InvariantCulture);
+            base.OnLeave(e);
+        }
+    }
+}
