@@ -1839,6 +1839,8 @@ namespace CalmeVik.GBMMS
         /// <param name="e"></param>
         private void tbcMdc_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Mono raises this while the constructor's TabPages.Clear() leaves no page selected.
+            if (this.tbcMdc.SelectedTab == null) return;
             // An exception from any facade call is shown in an error box and swallowed. Both
             // assignments come after the call, so the grid keeps its previous DataSource and the
             // label its previous text.
@@ -1929,6 +1931,8 @@ namespace CalmeVik.GBMMS
         /// </summary>
         private void tbcMdcChs_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Mono raises this while the constructor's TabPages.Clear() leaves no page selected.
+            if (this.tbcMdcChs.SelectedTab == null) return;
             try
             {
 

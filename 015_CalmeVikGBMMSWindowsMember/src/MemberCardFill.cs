@@ -815,9 +815,9 @@ namespace CalmeVik.GBMMS.Windows.Member
 		#region 事件处理
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
-			// Dispose closes the form; a caller using ShowDialog then sees Cancel.
+			// Close ends the dialog (under Mono, disposing a modal form leaves its owner disabled); a caller using ShowDialog then sees Cancel.
 			this.DialogResult = DialogResult.Cancel;
-			this.Dispose();
+			this.Close();
 		}
 
 		/// <summary>
@@ -933,7 +933,7 @@ namespace CalmeVik.GBMMS.Windows.Member
 							System.Windows.Forms.MessageBox.Show(string.Format(FILL_CASH, this.nebCash.Text, this.nebCashed.Text), "成功：");
 						// The form closes after a successful insert whether or not the balance
 						// update affected a row; the success message shows only when it did.
-						Dispose();
+						Close();
 					}
 					else
 						MessageBox.Show("充值失败！","失败");
@@ -953,8 +953,8 @@ namespace CalmeVik.GBMMS.Windows.Member
 		private void nebCash_TextChanged(object sender, System.EventArgs e)
 		{
 			// Sums the entered amount and the loaded balance, e.g. 50 + 120.50 gives "170.5".
-			// Because float.Parse reads both texts, non-numeric text in either box throws here.
-			nebCashed.Text = Convert.ToString(float.Parse(nebCash.Text) + float.Parse(this.txtCash.Text));
+			// An empty box, as Clear leaves it, counts as 0.
+			nebCashed.Text = Convert.ToString(Converter.StrToFloat(nebCash.Text) + Converter.StrToFloat(this.txtCash.Text));
 		}
 
         /// <summary>

@@ -33,7 +33,8 @@ namespace CalmeVik.GBMMS.Windows.Member
         {
             Logout,
             Lost,
-            Enable
+            Enable,
+            CancelMember = Logout, Effective = Enable, Efftive = Enable
         }
 
         /// <summary>
@@ -209,11 +210,11 @@ namespace CalmeVik.GBMMS.Windows.Member
         #region Event
 
         /// <summary>
-        /// Disposing the form closes it; Escape reaches the same end through ProcessCmdKey.
+        /// Closing the form ends the dialog; Escape reaches the same end through ProcessCmdKey.
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void btnFind_Click(object sender, EventArgs e)
@@ -338,7 +339,7 @@ namespace CalmeVik.GBMMS.Windows.Member
                                 
                                 // The form closes only on success; on failure it stays open so the
                                 // user can retry or exit.
-                                this.Dispose();
+                                this.Close();
                             }
                             else
                             {
@@ -363,7 +364,7 @@ namespace CalmeVik.GBMMS.Windows.Member
                                 //退款时，将余额至为0
                                 memberCardFCD.Update(txtIdentityCard.Text, 0f);
 
-                                this.Dispose();
+                                this.Close();
                             }
                             else
                             {
@@ -382,7 +383,7 @@ namespace CalmeVik.GBMMS.Windows.Member
                                     "提示", MessageBoxButtons.OK, MessageBoxIcon.Information
                                     );
 
-                                this.Dispose();
+                                this.Close();
                             }
                             else
                             {

@@ -79,8 +79,8 @@ namespace UpdateGBMMS
                     }
                     else
                     {
-                        string desFileName = fi.FullName.Replace(String.Format(UPDATE_FILE,
-                            Application.StartupPath), toPath);
+                        string desFileName = fi.FullName.Replace(new DirectoryInfo(String.Format(UPDATE_FILE,
+                            Application.StartupPath)).FullName, toPath);
                         Tool.CreateDir(desFileName);
                         lblMsg.Text = "正在升级文件：" + desFileName;
                         Application.DoEvents();

@@ -11,6 +11,7 @@ using CalmeVik.GBMMS.Windows.POS.PrintBase;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.DBUtility;
+using CalmeVik.GBMMS.Model;
 
 namespace CalmeVik.GBMMS.Windows.Report
 {
@@ -42,7 +43,7 @@ namespace CalmeVik.GBMMS.Windows.Report
         /// <summary>
         /// 获得报表路径
         /// </summary>
-        private static string GetReportPath(GBMMS_PaperSize paerSize)
+        public static string GetReportPath(GBMMS_PaperSize paerSize)
         {
             // Every full-page report is loaded from Report\P_A4\ under the application folder. All
             // paper sizes currently use the A4 folder.
@@ -664,6 +665,75 @@ namespace CalmeVik.GBMMS.Windows.Report
             }
         }
 
+        #endregion
+
+        #region 入库单
+        /// <summary>
+        /// 药品入库单. Written from its caller (InStorageFrm's 单据打印) beside the stock-out slips:
+        /// the voucher's heading goes in as parameters, and its lines come from the stock-in
+        /// history once the voucher is stored (IsIn), else from the pending InStorage rows.
+        /// </summary>
+        public static void InStorageReport(GBMMS_PaperSize paperSize, MdcInVouchersView mdcInVouchers)
+        {
+            InVoucherReport(paperSize, "药品入库单", "InStorageReport.rpt", mdcInVouchers, false);
+        }
+
+        /// <summary>
+        /// 中药入库单, as InStorageReport for the Chinese-medicine lines.
+        /// </summary>
+        public static void InChsStorageReport(GBMMS_PaperSize paperSize, MdcInVouchersView mdcInVouchers)
+        {
+            InVoucherReport(paperSize, "中药入库单", "InChsStorageReport.rpt", mdcInVouchers, true);
+        }
+
+        private static void InVoucherReport(GBMMS_PaperSize paperSize, string title, string reportFile, MdcInVouchersView mdcInVouchers, bool isChs)
+        {
+            try
+            {
+                Completed(0);
+                CurReportViewer = new CrystalReportViewer();
+                reportDocument = new ReportDocument();
+                Completed(5);
+                reportDocument.Load(GetReportPath(paperSize) + reportFile);
+
+                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                {
+                    reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
+                    reportDocument.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)SysDispositionFCD.A4_RawKind;
+                }
+                Completed(10);
+                ConnectReports(reportDocument);
+                Completed(20);
+                CurReportViewer.ReportSource = reportDocument;
+                ParameterFields parameterField = CurReportViewer.ParameterFieldInfo;
+                Completed(30);
+                string[,] values = {
+                    { "ReportTitle", title }, { "Company", RegisterInfo.Drugstore }, { "ID", mdcInVouchers.ID },
+                    { "VoucherNo", mdcInVouchers.VoucherNo }, { "VoucherDate", mdcInVouchers.VoucherDate.Date.ToString(DATE_FOMAT) },
+                    { "InWorker", mdcInVouchers.InWorker }, { "SupplyFactory", mdcInVouchers.SupplyFactory },
+                    { "InStorageType", mdcInVouchers.InStorageType }, { "Memo", mdcInVouchers.Memo } };
+                for (int i = 0; i < values.GetLength(0); i++)
+                {
+                    ParameterDiscreteValue value = new ParameterDiscreteValue();
+                    value.Value = values[i, 1] ?? "";
+                    parameterField[values[i, 0]].CurrentValues.Add(value);
+                }
+                Completed(50);
+                InStorageFCD inStorageFCD = new InStorageFCD();
+                string id = mdcInVouchers.ID;
+                DataTable data = isChs ? (mdcInVouchers.IsIn ? inStorageFCD.GetInChsStorageByID(id) : inStorageFCD.GetInChsStorage(id))
+                                       : (mdcInVouchers.IsIn ? inStorageFCD.GetInStorageByID(id) : inStorageFCD.GetInStorage(id));
+                reportDocument.SetDataSource(data);
+                Completed(75);
+                Show(title, false);
+            }
+            catch (Exception ex)
+            {
+                Dispose();
+                Completed(100);
+                throw ex;
+            }
+        }
         #endregion
 
         #region 库存报表
@@ -2370,7 +2440,7 @@ namespace CalmeVik.GBMMS.Windows.Report
         /// report document is closed and released through Dispose, so each report owns the static
         /// document only until its window closes. Progress goes 80, 90, 95 and then ends at 100.
         /// </summary>
-        static void Show(string title,bool isGroup)
+        public static void Show(string title,bool isGroup)
         {
             Completed(80);
             Form frm = new Form();

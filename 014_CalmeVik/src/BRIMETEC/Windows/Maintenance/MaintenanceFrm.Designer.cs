@@ -1,4 +1,4 @@
-namespace CalmeVik.BRIMETEC.Windows.Maintenance
+namespace CalmeVik.GBMMS.Windows.Maintenance
 {
     partial class MaintenanceFrm
     {
@@ -53,7 +53,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
             this.lblBarCode = new System.Windows.Forms.Label();
             this.lblChsCode = new System.Windows.Forms.Label();
             this.txtBarCode = new System.Windows.Forms.TextBox();
-            this.txtChsCode = new CalmeVik.BRIMETEC.Ctrl.TextBoxComm();
+            this.txtChsCode = new CalmeVik.GBMMS.Ctrl.TextBoxComm();
             this.panel1 = new System.Windows.Forms.Panel();
             this.btnReport = new System.Windows.Forms.Button();
             this.btnFind = new System.Windows.Forms.Button();
@@ -512,7 +512,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
             // mnuFind
             // 
             this.mnuFind.Enabled = false;
-            this.mnuFind.Image = global::CalmeVik.BRIMETEC.Windows.Maintenance.Properties.Resources.Find;
+            this.mnuFind.Image = global::CalmeVik.GBMMS.Windows.Maintenance.Properties.Resources.Find;
             this.mnuFind.Name = "mnuFind";
             this.mnuFind.Size = new System.Drawing.Size(152, 22);
             this.mnuFind.Text = "搜索";
@@ -526,7 +526,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
             // 
             // mnuToExcel
             // 
-            this.mnuToExcel.Image = global::CalmeVik.BRIMETEC.Windows.Maintenance.Properties.Resources.excel;
+            this.mnuToExcel.Image = global::CalmeVik.GBMMS.Windows.Maintenance.Properties.Resources.excel;
             this.mnuToExcel.Name = "mnuToExcel";
             this.mnuToExcel.Size = new System.Drawing.Size(152, 22);
             this.mnuToExcel.Text = "导出到Excel";
@@ -588,7 +588,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
 
         #endregion
         private Facade.MaintenanceFCD maintenanceFCD = new Facade.MaintenanceFCD();
-        private Facade.UserFCD userFCD = new CalmeVik.BRIMETEC.Facade.UserFCD();
+        private Facade.UserFCD userFCD = new CalmeVik.GBMMS.Facade.UserFCD();
         private Model.MaintenancePermission checkStoragePermission = new Model.MaintenancePermission();
         private Model.MaintenancePermission checkChsStoragePermission = new Model.MaintenancePermission();
         private Model.MaintenancePermission selectCheckStoragePermission = new Model.MaintenancePermission();

@@ -4,12 +4,12 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using CalmeVik.CSharp.Ctrl;
-using CalmeVik.BRIMETEC.Facade;
-using CalmeVik.BRIMETEC.Model;
-using CalmeVik.BRIMETEC.Windows.Report;
-using CalmeVik.BRIMETEC.Ctrl;
+using CalmeVik.GBMMS.Facade;
+using CalmeVik.GBMMS.Model;
+using CalmeVik.GBMMS.Windows.Report;
+using CalmeVik.GBMMS.Ctrl;
 
-namespace CalmeVik.BRIMETEC.Windows.Maintenance
+namespace CalmeVik.GBMMS.Windows.Maintenance
 {
     public partial class MaintenanceFrm : Form
     {
@@ -1296,22 +1296,22 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
                         // The unchecked report is built from the rows shown in the grid. The
                         // checked report gets null, and the report code builds its data from the
                         // date range.
-                        ReportTemplate.MdcMaintenanceReport(BRIMETEC_PaperSize.A4, this.dtpStart.Value, this.dtpEnd.Value, this.dgveMdcCheckStorage.DataSource as DataTable);
+                        ReportTemplate.MdcMaintenanceReport(GBMMS_PaperSize.A4, this.dtpStart.Value, this.dtpEnd.Value, this.dgveMdcCheckStorage.DataSource as DataTable);
                     }
                     else
                     {
-                        ReportTemplate.MdcMaintenanceReport(BRIMETEC_PaperSize.A4, this.dtpStart.Value, this.dtpEnd.Value, null);
+                        ReportTemplate.MdcMaintenanceReport(GBMMS_PaperSize.A4, this.dtpStart.Value, this.dtpEnd.Value, null);
                     }
                 }
                 else
                 {
                     if (rdoUnCheckStorage.Checked)
                     {
-                        ReportTemplate.MdcChsMaintenanceReport(BRIMETEC_PaperSize.A4, this.dtpStart.Value, this.dtpEnd.Value, this.dgveMdcChsCheckStorage.DataSource as DataTable);
+                        ReportTemplate.MdcChsMaintenanceReport(GBMMS_PaperSize.A4, this.dtpStart.Value, this.dtpEnd.Value, this.dgveMdcChsCheckStorage.DataSource as DataTable);
                     }
                     else
                     {
-                        ReportTemplate.MdcChsMaintenanceReport(BRIMETEC_PaperSize.A4, this.dtpStart.Value, this.dtpEnd.Value, null);
+                        ReportTemplate.MdcChsMaintenanceReport(GBMMS_PaperSize.A4, this.dtpStart.Value, this.dtpEnd.Value, null);
                     }
                 }
                 // The cursor is restored on both the success path and the error path.

@@ -9,7 +9,7 @@
  */
 using System;
 
-namespace CalmeVik.BRIMETEC.Windows.POS.PrintBase
+namespace CalmeVik.GBMMS.Windows.POS.PrintBase
 {
     /// <summary>
     /// 辅助医院小票打印机打印西药药品信息

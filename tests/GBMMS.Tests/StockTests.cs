@@ -1,0 +1,199 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using CalmeVik.GBMMS.DBUtility;
+using CalmeVik.GBMMS.Facade;
+using CalmeVik.GBMMS.Model;
+using Xunit;
+
+namespace GBMMS.Tests
+{
+    /// <summary>
+    /// Stock in, stock out, stock count, maintenance and split packs, through the facades the
+    /// screens use (InStorageFrm, OutStorageFrm, CheckOutStorageFrm, MdcMaintenanceFrm, ScrapsMdcFrm).
+    /// </summary>
+    public class StockTests
+    {
+        private const string Batch1 = "2026-01-05 00:00:00";
+        private const string Batch2 = "2026-02-05 00:00:00";
+
+        // One medicine 'B1' with two batches: 10 from January, 6 from February.
+        private const string Seed = @"
+INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,LicenseTitle,Standards,ProductionFactoryCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,DrugFormCode,IDCode)
+ VALUES('B1','01','阿莫西林','AMXL','01','L1','10粒','01',0,0,1,0,0,24,100,'','');
+INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,EffectiveDate,SupplyFactoryCode,InStorageDate,Count,InCount,PriceCode,Location,SupervisionCode)
+ VALUES('B1',2.5,4.75,'N1','2025-12-01 00:00:00','2027-12-01 00:00:00','01','2026-01-05 00:00:00',10,10,'','','');
+INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,EffectiveDate,SupplyFactoryCode,InStorageDate,Count,InCount,PriceCode,Location,SupervisionCode)
+ VALUES('B1',2.5,4.75,'N2','2025-12-01 00:00:00','2027-12-01 00:00:00','01','2026-02-05 00:00:00',6,6,'','','');
+";
+
+        private static int BatchCount(string barCode, string inDate)
+        {
+            DataTable t = SQLHelper.ExecuteDataTable(string.Format("select [Count] from MdcBatch where BarCode='{0}' and InStorageDate=cdate('{1}')", barCode, inDate), null);
+            return t.Rows.Count == 0 ? -1 : Convert.ToInt32(t.Rows[0][0]);
+        }
+
+        private static int Rows(string sql)
+        {
+            return SQLHelper.ExecuteDataTable(sql, null).Rows.Count;
+        }
+
+        private static InStorageView NewLine(string voucher)
+        {
+            InStorageView v = new InStorageView();
+            v.BarCode = "B2"; v.Name = "板蓝根颗粒"; v.ChsCode = "BLGKL"; v.TypeCode = "01"; v.UnitCode = "01";
+            v.LicenseTitle = "L2"; v.Standards = "10g"; v.ProductionFactoryCode = "01"; v.SupplyFactoryCode = "01";
+            v.BatchNumber = "P01"; v.Count = 12; v.Price = 3.5f; v.InStorageID = voucher; v.Worker = "Admin";
+            v.DrugFormCode = ""; v.Location = ""; v.SupervisionCode = ""; v.IDCode = "";
+            v.InDate = v.ProductionDate = DateTime.Now.Date; v.EffectiveDate = DateTime.Now.Date.AddYears(2);
+            return v;
+        }
+
+        [Fact]
+        public void StockInRaisesRoomAndBatchAndWritesHistory()
+        {
+            TestDb.Fresh();
+            InStorageFCD fcd = new InStorageFCD();
+            InStorageView line = NewLine("RX0001");
+            MdcRoom room = fcd.ToMdcRoom(line);
+            MdcBatch batch = fcd.ToMdcBatch(line);
+            InStorageHistory history = fcd.ToInStorageHistory(line);
+            Assert.False(fcd.IsMdcRoomExistBarCode("B2"));
+            Assert.True(fcd.InsertMdcRoom(room) > 0);
+            Assert.True(fcd.IntertMdcBatch(batch) > 0);
+            fcd.InsertInStorageHistory(history);
+
+            Assert.True(fcd.IsMdcRoomExistBarCode("B2"));
+            Assert.Equal(12, BatchCount("B2", DateTime.Now.Date.ToString("yyyy-MM-dd HH:mm:ss")));
+            Assert.True(fcd.IsInStoreHistory("B2", DateTime.Now.Date));
+        }
+
+        [Fact]
+        public void CancelVoucherRemovesItsPendingLines()
+        {
+            TestDb.Fresh();
+            InStorageFCD fcd = new InStorageFCD();
+            MdcInVouchers voucher = new MdcInVouchers();
+            voucher.ID = fcd.GetNewMdcInVouchersID("RX" + DateTime.Now.ToString("yyMMdd"));
+            voucher.VoucherNo = "V1"; voucher.InWorker = "Admin"; voucher.VoucherDate = DateTime.Now.Date;
+            voucher.SupplyFactoryCode = "01"; voucher.InStorageTypeCode = "01"; voucher.Memo = ""; voucher.PayState = "";
+            fcd.InsertMdcInVouchers(voucher);
+            fcd.InsertInStorage(NewLine(voucher.ID));
+            Assert.Equal(1, fcd.GetInStorage(voucher.ID).Rows.Count);
+
+            // btnCancel_Click: allowed while nothing of the voucher is stocked in
+            Assert.Equal(0, fcd.GetInStorageByID(voucher.ID).Rows.Count);
+            fcd.DeleteMdcInVouchers(voucher.ID);
+            fcd.DeleteInStorage(voucher.ID);
+
+            Assert.False(fcd.IsExistMdcInVouchers(voucher.ID));
+            Assert.Equal(0, fcd.GetInStorage(voucher.ID).Rows.Count);
+        }
+
+        [Fact]
+        public void StockOutLowersTheBatchAndRecordsThePartnerShop()
+        {
+            TestDb.Fresh(Seed);
+            OutStorageFCD fcd = new OutStorageFCD();
+            string id = fcd.GetNewMdcConsumptionID("01");
+            DataGridView grid = new DataGridView();
+            grid.AllowUserToAddRows = false;
+            foreach (string col in new string[] { "BarCode", "SellCount", "InPrice", "OutPrice", "UnitCode", "InStorageDate", "PriceCode" })
+                grid.Columns.Add(col, col);
+            grid.Rows.Add("B1", "4", "2.5", "4.75", "01", DateTime.Parse(Batch2).ToString(), "");
+
+            fcd.OutBatchStorage(grid, id);
+            fcd.InsertOutContactShop(id, "01");
+
+            Assert.Equal(2, BatchCount("B1", Batch2));
+            Assert.Equal(10, BatchCount("B1", Batch1));
+            Assert.Equal(1, Rows(string.Format("select * from Retail where ConsumptionID='{0}' and BarCode='B1' and [Count]=4", id)));
+            Assert.Equal(1, Rows(string.Format("select * from OutContactShop where ConsumptionID='{0}' and ContactShopCode='01'", id)));
+        }
+
+        [Fact]
+        public void BatchCountWithDifferenceSetsTheBatchAndIsListedAsCounted()
+        {
+            TestDb.Fresh(Seed);
+            CheckStorageFCD fcd = new CheckStorageFCD();
+            DataTable item = fcd.GetCheckBatchStorageItem("B1", DateTime.Parse(Batch1));
+            Assert.Equal(10, Convert.ToInt32(item.Rows[0]["Count"]));
+
+            string id = fcd.GetNewMdcConsumptionID();
+            Assert.StartsWith("PX", id);
+            Consumption c = new Consumption();
+            c.ID = id; c.Amount = 1; c.PayDate = DateTime.Now.Date; c.Worker = "Admin";
+            fcd.InsertConsumption(c);
+            Retail r = new Retail();
+            r.ConsumptionID = id; r.BarCode = "B1"; r.Count = 10 - 7; r.Discount = 100; r.InPrice = 2.5f; r.OutPrice = 4.75f;
+            r.RetailDate = DateTime.Now.Date; r.UnitCode = "01"; r.InStorageDate = DateTime.Parse(Batch1); r.PriceCode = "";
+            fcd.CheckOutBatchStorage(r, 7);
+
+            Assert.Equal(7, BatchCount("B1", Batch1));
+            Assert.Equal(6, BatchCount("B1", Batch2));
+            DataTable counted = fcd.GetMdcCheckedStorage(DateTime.Now.Date.AddDays(-1), DateTime.Now.Date.AddDays(1));
+            Assert.Equal(1, counted.Rows.Count);
+            Assert.Equal(-3, Convert.ToInt32(counted.Rows[0]["CheckCount"]));
+            Assert.Equal(0, fcd.GetMdcUnCheckStorage(DateTime.Now.Date.AddDays(-1), DateTime.Now.Date.AddDays(1)).Rows.Count);
+            Assert.NotEqual(id, fcd.GetNewMdcConsumptionID());
+        }
+
+        [Fact]
+        public void WholeCountPostsTheDifferenceAsAnOut()
+        {
+            TestDb.Fresh(Seed);
+            CheckStorageFCD fcd = new CheckStorageFCD();
+            DataTable item = fcd.GetMdcUnCheckStorageItem("B1");
+            Assert.Equal(16, Convert.ToInt32(item.Rows[0]["Count"]));
+            Retail r = new Retail();
+            r.ConsumptionID = fcd.GetNewMdcConsumptionID(); r.BarCode = "B1"; r.Count = 16 - 20; r.Discount = 100;
+            r.RetailDate = DateTime.Now.Date; r.UnitCode = "01"; r.PriceCode = "";
+            r.InStorageDate = Convert.ToDateTime(item.Rows[0]["InStorageDate"]);
+            fcd.CheckOutStorage(r);
+
+            Assert.Equal(20, Convert.ToInt32(fcd.GetMdcUnCheckStorageItem("B1").Rows[0]["Count"]));
+        }
+
+        [Fact]
+        public void MaintenanceRecordIsSavedAndListed()
+        {
+            TestDb.Fresh(Seed);
+            MaintenanceFCD fcd = new MaintenanceFCD();
+            DateTime from = DateTime.Now.Date.AddDays(-1), to = DateTime.Now.Date.AddDays(1);
+            int before = fcd.GetUnMdcMaintenance(from, to).Rows.Count;
+            MdcMaintenance m = new MdcMaintenance();
+            m.ID = fcd.GetNewMaintenanceID(); m.BarCode = "B1"; m.InStorageDate = DateTime.Parse(Batch1);
+            m.MaintenancePerson = "Admin"; m.MaintenanceCount = 10; m.MaintenanceDate = DateTime.Now.Date;
+            m.MaintenanceInfo = "包装完好"; m.Memo = "";
+            Assert.Equal(1, fcd.Insert(m));
+
+            Assert.Equal(1, fcd.GetMdcMaintenance(m.ID).Rows.Count);
+            Assert.Equal(1, fcd.GetMdcMaintenance(from, to).Rows.Count);
+            Assert.True(fcd.GetUnMdcMaintenance(from, to).Rows.Count < before);
+            Assert.NotEqual(m.ID, fcd.GetNewMaintenanceID());
+        }
+
+        [Fact]
+        public void SplittingAPackMovesOneUnitToTheSplitBarCode()
+        {
+            TestDb.Fresh(Seed);
+            StorageManageFCD fcd = new StorageManageFCD();
+            DataTable t = fcd.GetScrapsMdcBatchByBarCode("B1");
+            Assert.True(t.Rows.Count > 0);
+            float fractionBase = Convert.ToSingle(t.Rows[0]["FractionBase"]);
+            DateTime inDate = DateTime.Parse(Batch1);
+
+            // btnScrapsMdc_Click: one pack out of the batch, FractionBase split units in
+            fcd.ScrapsMdcOutStorage("B1", inDate, 10 - 1);
+            MdcBatch split = new MdcBatch();
+            split.BarCode = "B1*"; split.BatchNumber = "N1"; split.Count = split.InCount = (int)fractionBase;
+            split.InPrice = 2.5f / fractionBase; split.OutPrice = 0.2f; split.InStorageDate = inDate;
+            split.ProductionDate = split.EffectiveDate = DateTime.Parse("1753-01-01"); split.SupplyFactoryCode = "01";
+            split.PriceCode = ""; split.Location = ""; split.SupervisionCode = "";
+            fcd.ScrapsInsertMdcBatch(split);
+
+            Assert.Equal(9, BatchCount("B1", Batch1));
+            Assert.Equal(24, BatchCount("B1*", Batch1));
+        }
+    }
+}

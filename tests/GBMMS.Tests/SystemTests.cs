@@ -1,0 +1,286 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using CalmeVik.GBMMS;
+using CalmeVik.GBMMS.Common;
+using CalmeVik.GBMMS.DBUtility;
+using CalmeVik.GBMMS.Facade;
+using CalmeVik.GBMMS.Model;
+using CalmeVik.GBMMS.Windows.Login;
+using Xunit;
+
+namespace GBMMS.Tests
+{
+    /// <summary>
+    /// System management, users and the patch installer (issue 4).
+    /// </summary>
+    public class SystemTests
+    {
+        private static DataTable Query(string sql)
+        {
+            return SQLHelper.ExecuteDataTable(sql);
+        }
+
+        private static object Field(object form, string name)
+        {
+            return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Invoke(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Closes every message box that the code under test shows while this runs.
+        /// </summary>
+        private static void WithMessageBoxesClosed(Action action)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                    if (f.GetType().Name == "MessageBoxForm")
+                        f.Close();
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        private static int NewUser(string name, string password, int roleID)
+        {
+            UserFCD userFCD = new UserFCD();
+            UserInfo user = new UserInfo();
+            user.ID = userFCD.GetNewUserID();
+            user.Name = name;
+            user.Password = SecurityDES.ConvertSecString(password);
+            user.RoleID = roleID;
+            user.IsEffective = true;
+            userFCD.InsertUser(user);
+            return user.ID;
+        }
+
+        [Fact]
+        public void BackupThenRestoreBringsBackAChangedRow()
+        {
+            string db = TestDb.Fresh();
+            string bak = Path.Combine(Path.GetDirectoryName(db), "backup", "b.bak");
+            new AccessDataBase().Backup(db, bak, null);
+            SysDispositionFCD.Save(SysDispositionFCD.MIN_DISCOUNT, "50");
+
+            // SysManage relaunches GBMMS "Restore|bak|db": SplashFrm copies the checked file back.
+            Assert.True(new AccessDataBase().IsEffective(bak));
+            SQLHelper.Close();
+            FileCopy.CopyFile(bak, db, null);
+            SQLHelper.ReConnect();
+            Assert.Equal("90", Query("select [Value] from SysDisposition where KeyCode='MinDiscount'").Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void RestoreRefusesAFileThatIsNoDatabaseOfThisLedgerType()
+        {
+            string db = TestDb.Fresh();
+            string text = Path.Combine(Path.GetDirectoryName(db), "note.bak");
+            File.WriteAllText(text, "not a database");
+            Assert.False(new AccessDataBase().IsEffective(text));
+
+            string other = Path.Combine(Path.GetDirectoryName(db), "other.bak");
+            TestDb.Sqlite(other, File.ReadAllText(Path.Combine(TestDb.Root, "005_CalmeVikGBMMS/GBMMS_DB/GBMMS_Data.sql"))
+                + "UPDATE SysDisposition SET Value='Computers' WHERE KeyCode='DBType';");
+            Assert.False(new AccessDataBase().IsEffective(other));
+        }
+
+        [Fact]
+        public void OptimiseKeepsTheData()
+        {
+            string db = TestDb.Fresh();
+            NewUser("lily", "123", 0);
+            SQLHelper.Close();
+            new AccessDataBase().Compact(db, null);
+            SQLHelper.ReConnect();
+            Assert.True(new UserFCD().IsExistUserName("lily"));
+            Assert.False(File.Exists(db + ".tmp"));
+        }
+
+        [Fact]
+        public void InitialiseLeavesOnlyAdminAndRoleZero()
+        {
+            TestDb.Fresh();
+            UserFCD userFCD = new UserFCD();
+            Role role = new Role();
+            role.ID = userFCD.GetNewRoleID();
+            role.Name = "收银员";
+            userFCD.InsertRole(role);
+            NewUser("lily", "123", role.ID);
+
+            SysManageFCD sysManageFCD = new SysManageFCD();
+            sysManageFCD.PercentCompleting += delegate { };
+            sysManageFCD.InitDataBase();
+
+            DataTable users = userFCD.GetUserInfo();
+            Assert.Equal(1, users.Rows.Count);
+            Assert.Equal("Admin", users.Rows[0]["Name"].ToString());
+            DataTable roles = Query("select ID from Role");
+            Assert.Equal(1, roles.Rows.Count);
+            Assert.Equal("0", roles.Rows[0][0].ToString());
+            Assert.True(new LoginFCD().IsLogin(0, "111111"));
+        }
+
+        [Fact]
+        public void TidyKeepsTheBatchesStillOnSale()
+        {
+            TestDb.Fresh(@"
+INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('A1','2020-01-02 00:00:00',5);
+INSERT INTO InStorageHistory(BarCode,Name,Count,InStorageDate) VALUES('A1','on sale',5,'2020-01-02 00:00:00');
+INSERT INTO InStorageHistory(BarCode,Name,Count,InStorageDate) VALUES('B1','sold out',3,'2019-05-06 00:00:00');
+INSERT INTO Retail(BarCode,InStorageDate) VALUES('A1','2020-01-02 00:00:00');
+INSERT INTO Retail(BarCode,InStorageDate) VALUES('B1','2019-05-06 00:00:00');");
+            SysManageFCD sysManageFCD = new SysManageFCD();
+            sysManageFCD.PercentCompleting += delegate { };
+            sysManageFCD.AdjustData();
+
+            DataTable history = Query("select BarCode from InStorageHistory");
+            Assert.Equal(1, history.Rows.Count);
+            Assert.Equal("A1", history.Rows[0][0].ToString());
+            DataTable retail = Query("select BarCode from Retail");
+            Assert.Equal(1, retail.Rows.Count);
+            Assert.Equal("A1", retail.Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void SystemParametersAreShownAndSaved()
+        {
+            TestDb.Fresh();
+            DispositionFrm frm = new DispositionFrm();
+            NumericUpDown minDiscount = (NumericUpDown)Field(frm, "nudMinDiscount");
+            Assert.Equal(90, minDiscount.Value);
+            minDiscount.Value = 80;
+            ((CheckBox)Field(frm, "ckbBackUpPathIs")).Checked = true;
+            ((TextBox)Field(frm, "txtBackUpPath")).Text = "/tmp/gbmms-bak";
+            WithMessageBoxesClosed(delegate { Invoke(frm, "btnOK_Click", null, EventArgs.Empty); });
+
+            new SysDispositionFCD().SetDisposition();
+            Assert.Equal(80, SysDispositionFCD.MinDiscount);
+            Assert.True(SysDispositionFCD.BackUpPathIs);
+            Assert.Equal("/tmp/gbmms-bak", SysDispositionFCD.BackUpPath);
+            SysDispositionFCD.BackUpPathIs = false;
+            SysDispositionFCD.Save();
+        }
+
+        [Fact]
+        public void StockWarningsListLowStock()
+        {
+            TestDb.Fresh(@"
+INSERT INTO MdcRoom(BarCode,Name,MinStorage,IsUnSell) VALUES('L1','low stock',10,0);
+INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('L1','2020-01-02 00:00:00',2);
+INSERT INTO MdcRoom(BarCode,Name,MinStorage,IsUnSell) VALUES('H1','enough',1,0);
+INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:00',20);");
+            MsgInfoFrm frm = null;
+            WithMessageBoxesClosed(delegate { frm = new MsgInfoFrm("XLittleMdc", 1); });
+            DataGridView grid = (DataGridView)Field(frm, "dgvXLittleMdc");
+            DataTable rows = (DataTable)grid.DataSource;
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal("L1", rows.Rows[0]["BarCode"].ToString());
+        }
+
+        [Fact]
+        public void AUserAddedWithARoleLogsInWithThatRolesPermissionsOnly()
+        {
+            TestDb.Fresh();
+            UserFCD userFCD = new UserFCD();
+            Role role = new Role();
+            role.ID = userFCD.GetNewRoleID();
+            role.Name = "备份员";
+            userFCD.InsertRole(role);
+            RolePermission permission = new RolePermission();
+            permission.RoleID = role.ID;
+            permission.Code = "0104";
+            userFCD.InsertRolePermission(permission);
+            int id = NewUser("lily", "111111", role.ID);
+
+            Assert.True(new LoginFCD().IsLogin(id, "111111"));
+            UserLogin.UserID = id;
+            UserLogin.RoleID = userFCD.GetUserRoleID(id.ToString());
+            try
+            {
+                SysManage sysManage = new SysManage();
+                Assert.True(((Button)Field(sysManage, "btnBackUp")).Enabled);
+                Assert.False(((Button)Field(sysManage, "btnRestore")).Enabled);
+                Assert.False(((Button)Field(sysManage, "btnInit")).Enabled);
+                Assert.False(((Button)Field(sysManage, "btnDisposition")).Visible);
+            }
+            finally
+            {
+                UserLogin.UserID = 0;
+                UserLogin.RoleID = 0;
+            }
+        }
+
+        [Fact]
+        public void AChangedPasswordWorksAndTheOldOneNoLonger()
+        {
+            TestDb.Fresh();
+            int id = NewUser("lily", "111111", 0);
+            EditPasswordFrm frm = new EditPasswordFrm(id);
+            ((TextBox)Field(frm, "txtOldPassword")).Text = "111111";
+            ((TextBox)Field(frm, "txtNewPassword")).Text = "abc";
+            ((TextBox)Field(frm, "txtConfirm")).Text = "abc";
+            WithMessageBoxesClosed(delegate { Invoke(frm, "btnOK_Click", null, EventArgs.Empty); });
+
+            LoginFCD loginFCD = new LoginFCD();
+            Assert.True(loginFCD.IsLogin(id, "abc"));
+            Assert.False(loginFCD.IsLogin(id, "111111"));
+        }
+
+        [Fact]
+        public void PasswordChangeRefusesAWrongOldPasswordOrTwoDifferentNewOnes()
+        {
+            TestDb.Fresh();
+            int id = NewUser("lily", "111111", 0);
+            EditPasswordFrm frm = new EditPasswordFrm(id);
+            ((TextBox)Field(frm, "txtOldPassword")).Text = "wrong";
+            ((TextBox)Field(frm, "txtNewPassword")).Text = "abc";
+            ((TextBox)Field(frm, "txtConfirm")).Text = "abc";
+            Invoke(frm, "btnOK_Click", null, EventArgs.Empty);
+            ((TextBox)Field(frm, "txtOldPassword")).Text = "111111";
+            ((TextBox)Field(frm, "txtConfirm")).Text = "abd";
+            Invoke(frm, "btnOK_Click", null, EventArgs.Empty);
+
+            Assert.True(new LoginFCD().IsLogin(id, "111111"));
+        }
+
+        [Fact]
+        public void AnUpdateScriptIsAppliedOnceAndDBVersionMoves()
+        {
+            string db = TestDb.Fresh();
+            string setup = Path.GetDirectoryName(db) + "/";
+            SettingsXml.Read(setup + "BaseInfo.dll");
+            SettingsXml.DataPath = db;
+            SettingsXml.Save();
+            string updateDB = Path.Combine(Path.GetDirectoryName(db), "UpdateDB");
+            Directory.CreateDirectory(updateDB);
+            File.WriteAllText(Path.Combine(updateDB, "01.sql"),
+                "INSERT INTO BaseInfo(Code,Name,MdsType,NodeType) VALUES('U9','patched','X','DW');\r\n" +
+                "UPDATE BaseInfo SET Name='patched twice' WHERE Code='U9';\r\n");
+            SQLHelper.Close();
+
+            UpdateGBMMS.Tool.Connect(UpdateGBMMS.Tool.GetDBConnect(setup));
+            UpdateGBMMS.SetupInfo.OldDBVer = UpdateGBMMS.Tool.GetGBMMSVerDB();
+            Assert.Equal(3.8f, UpdateGBMMS.SetupInfo.OldDBVer);
+            string[] sql = UpdateGBMMS.Tool.GetDB_SQL(updateDB + "\\");
+            Assert.Equal(2, sql.Length);
+            UpdateGBMMS.UpdateFrm frm = new UpdateGBMMS.UpdateFrm();
+            WithMessageBoxesClosed(delegate { Invoke(frm, "Update_SQL", new object[] { sql }); });
+
+            SQLHelper.ReConnect();
+            DataTable rows = Query("select Name from BaseInfo where Code='U9'");
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal("patched twice", rows.Rows[0][0].ToString());
+            Assert.Equal("3.90", Query("select [Value] from SysDisposition where KeyCode='DBVersion'").Rows[0][0].ToString());
+        }
+    }
+}
