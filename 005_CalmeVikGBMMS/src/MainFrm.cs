@@ -3,7 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.Facade;
+using CalmeVik.GBMMS.Windows.CheckStorage;
+using CalmeVik.GBMMS.Windows.EnterStorage;
+using CalmeVik.GBMMS.Windows.InPlan;
 using CalmeVik.GBMMS.Windows.Login;
+using CalmeVik.GBMMS.Windows.OutStorage;
 using CalmeVik.GBMMS.Windows.Maintenance;
 using CalmeVik.GBMMS.Windows.Member;
 using CalmeVik.GBMMS.Windows.Report;
@@ -23,7 +27,12 @@ namespace CalmeVik.GBMMS
         private ToolStripMenuItem mnuEditPassword;
         private ToolStripMenuItem mnuMsgInfo;
         private ToolStripMenuItem mnuMsgInfoChs;
+        private ToolStripMenuItem mnuPurchase;
+        private ToolStripMenuItem mnuInterPlan;
         private ToolStripMenuItem mnuStorage;
+        private ToolStripMenuItem mnuInStorage;
+        private ToolStripMenuItem mnuOutStorage;
+        private ToolStripMenuItem mnuCheckStorage;
         private ToolStripMenuItem mnuMaintenance;
         private ToolStripMenuItem mnuMember;
         private ToolStripMenuItem mnuMemberCard;
@@ -45,6 +54,10 @@ namespace CalmeVik.GBMMS
             ReportTemplate.Completed += new ReportTemplate.CompleteHandler(Progress);
             mnuSysManage.Enabled = HasPermission("01");
             mnuStatisticalReport.Enabled = HasPermission("X56", "Z56");
+            mnuInterPlan.Enabled = HasPermission("X12", "Z12");
+            mnuInStorage.Enabled = UserLogin.RoleID == 0;
+            mnuOutStorage.Enabled = HasPermission("X21", "Z21");
+            mnuCheckStorage.Enabled = HasPermission("X31", "Z31");
             mnuMaintenance.Enabled = HasPermission("X17", "Z17");
             mnuMemberCard.Enabled = HasPermission("02");
         }
@@ -115,6 +128,34 @@ namespace CalmeVik.GBMMS
             ShowForm(new MsgInfoFrm("ZDetail", -1));
         }
 
+        private void mnuInterPlan_Click(object sender, EventArgs e)
+        {
+            InterPlanFrm form = new InterPlanFrm();
+            form.Completed += new InterPlanFrm.CompleteHandler(Progress);
+            ShowForm(form);
+        }
+
+        private void mnuInStorage_Click(object sender, EventArgs e)
+        {
+            InStorageFrm form = new InStorageFrm();
+            form.Completed += new InStorageFrm.CompleteHandler(Progress);
+            ShowForm(form);
+        }
+
+        private void mnuOutStorage_Click(object sender, EventArgs e)
+        {
+            OutStorageFrm form = new OutStorageFrm();
+            form.Completed += new OutStorageFrm.CompleteHandler(Progress);
+            ShowForm(form);
+        }
+
+        private void mnuCheckStorage_Click(object sender, EventArgs e)
+        {
+            CheckStorageFrm form = new CheckStorageFrm();
+            form.Completed += new CheckStorageFrm.CompleteHandler(Progress);
+            ShowForm(form);
+        }
+
         private void mnuMaintenance_Click(object sender, EventArgs e)
         {
             MaintenanceFrm form = new MaintenanceFrm();
@@ -182,7 +223,12 @@ namespace CalmeVik.GBMMS
             this.mnuEditPassword = NewMenu("修改密码(&P)", this.mnuEditPassword_Click);
             this.mnuMsgInfo = NewMenu("药品友情提示(&I)", this.mnuMsgInfo_Click);
             this.mnuMsgInfoChs = NewMenu("中药友情提示(&C)", this.mnuMsgInfoChs_Click);
+            this.mnuPurchase = NewMenu("采购(&P)", null);
+            this.mnuInterPlan = NewMenu("采购计划(&P)", this.mnuInterPlan_Click);
             this.mnuStorage = NewMenu("库存(&K)", null);
+            this.mnuInStorage = NewMenu("药品入库(&I)", this.mnuInStorage_Click);
+            this.mnuOutStorage = NewMenu("药品出库(&O)", this.mnuOutStorage_Click);
+            this.mnuCheckStorage = NewMenu("库存盘点(&C)", this.mnuCheckStorage_Click);
             this.mnuMaintenance = NewMenu("药品养护(&Y)", this.mnuMaintenance_Click);
             this.mnuMember = NewMenu("会员(&V)", null);
             this.mnuMemberCard = NewMenu("会员卡管理(&V)", this.mnuMemberCard_Click);
@@ -194,8 +240,9 @@ namespace CalmeVik.GBMMS
             this.mnuMain.SuspendLayout();
             this.stsMain.SuspendLayout();
             this.SuspendLayout();
-            this.mnuMain.Items.AddRange(new ToolStripItem[] { this.mnuSystem, this.mnuStorage, this.mnuMember, this.mnuReport });
-            this.mnuStorage.DropDownItems.AddRange(new ToolStripItem[] { this.mnuMaintenance });
+            this.mnuMain.Items.AddRange(new ToolStripItem[] { this.mnuSystem, this.mnuPurchase, this.mnuStorage, this.mnuMember, this.mnuReport });
+            this.mnuPurchase.DropDownItems.AddRange(new ToolStripItem[] { this.mnuInterPlan });
+            this.mnuStorage.DropDownItems.AddRange(new ToolStripItem[] { this.mnuInStorage, this.mnuOutStorage, this.mnuCheckStorage, this.mnuMaintenance });
             this.mnuMember.DropDownItems.AddRange(new ToolStripItem[] { this.mnuMemberCard });
             this.mnuReport.DropDownItems.AddRange(new ToolStripItem[] { this.mnuStatisticalReport });
             this.mnuMain.Name = "mnuMain";

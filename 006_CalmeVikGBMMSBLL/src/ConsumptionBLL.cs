@@ -60,7 +60,7 @@ namespace CalmeVik.GBMMS.BLL
                 string currentId = maxId.Rows[0]["MaxID"].ToString();
                 if (currentId != "")
                 {
-                    if (subID.Substring(0, 1).Equals("C") | subID.Substring(0, 1).Equals("P"))//C为药品摘要;P为药品手动零售;
+                    if (subID.Substring(0, 1).Equals("C") | subID.Substring(0, 1).Equals("P") | subID.Substring(0, 1).Equals("S"))//C为药品摘要;P为药品手动零售;S为批发;
                         id = int.Parse(currentId.Substring(10, 4));
                     else//A为零售流水号;
                         id = int.Parse(currentId.Substring(9, 5));

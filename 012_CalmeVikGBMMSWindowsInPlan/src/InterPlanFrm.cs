@@ -21,6 +21,7 @@ using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.Windows.Report;
 using CalmeVik.GBMMS.Windows.Find;
 using CalmeVik.GBMMS.Windows.BaseCommon;
+using CalmeVik.GBMMS.Windows.POS.PrintBase;
 
 namespace CalmeVik.GBMMS.Windows.InPlan
 {

@@ -13,7 +13,7 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
 	/// Holds one receipt template as eight static sections, so every caller in the process shares a
 	/// single template and a later ReadFile or setter replaces it for all of them.
 	/// </summary>
-	public class TicketFileMouble
+	public class TicketMouble
 	{
 		private static Dictionary<string, string> TicketItemParm=null;
 		private static string strHeader = "";
@@ -120,6 +120,11 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
 		/// 读取小票文件格式 错误抛出异常,捕获处理
 		/// </summary>
 		/// <param name="fileName">文件地址 </param>
+		public static void LoadTicketMouble()
+		{
+			string file = Properties.Settings.Default.TicketMoubleFile;
+			ReadFile(System.IO.Path.IsPathRooted(file) ? file : System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
+		}
 		public static  void ReadFile(string fileName)
         {
             System.IO.StreamReader sr = new System.IO.StreamReader(fileName);

@@ -5,6 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -91,6 +93,58 @@ namespace CalmeVik.CSharp.Ctrl
             }
             if (rows.Count == 0)
                 OnExcelCompelete(100);
+        }
+
+        private DataTable sheet;
+
+        /// <summary>
+        /// Opens a sheet written by ToExcel (an HTML table): the first row names the columns.
+        /// Returns null when the file holds no table.
+        /// </summary>
+        public DataTable ExecleDs(string file)
+        {
+            sheet = null;
+            MatchCollection rows = Regex.Matches(File.ReadAllText(file), @"<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            if (rows.Count == 0)
+                return null;
+            DataTable table = new DataTable();
+            for (int r = 0; r < rows.Count; r++)
+            {
+                MatchCollection cells = Regex.Matches(rows[r].Groups[1].Value, @"<t[hd][^>]*>(.*?)</t[hd]>", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                if (r == 0)
+                {
+                    foreach (Match cell in cells)
+                        table.Columns.Add(WebUtility.HtmlDecode(cell.Groups[1].Value));
+                    continue;
+                }
+                DataRow row = table.NewRow();
+                for (int c = 0; c < cells.Count && c < table.Columns.Count; c++)
+                    row[c] = WebUtility.HtmlDecode(cells[c].Groups[1].Value);
+                table.Rows.Add(row);
+            }
+            sheet = table;
+            return table;
+        }
+
+        /// <summary>
+        /// The text of a cell of the open sheet (rowIndex counts data rows from 0).
+        /// </summary>
+        public string Excel_GetCellValue(int rowIndex, int colIndex)
+        {
+            return Convert.ToString(sheet.Rows[rowIndex][colIndex]);
+        }
+
+        /// <summary>
+        /// The index of the open sheet's column with this header, or -1.
+        /// </summary>
+        public int Excel_GetColIndex(string header)
+        {
+            return sheet.Columns.IndexOf(header);
+        }
+
+        public void Excel_Close()
+        {
+            sheet = null;
         }
 
         private static string Html(string text)

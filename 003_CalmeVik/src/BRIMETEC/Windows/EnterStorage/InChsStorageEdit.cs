@@ -15,13 +15,13 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using CalmeVik.CSharp.Ctrl;
-using CalmeVik.BRIMETEC.Common;
-using CalmeVik.BRIMETEC.Ctrl;
-using CalmeVik.BRIMETEC.Facade;
-using CalmeVik.BRIMETEC.Model;
-using CalmeVik.BRIMETEC.Windows.BaseCommon;
+using CalmeVik.GBMMS.Common;
+using CalmeVik.GBMMS.Ctrl;
+using CalmeVik.GBMMS.Facade;
+using CalmeVik.GBMMS.Model;
+using CalmeVik.GBMMS.Windows.BaseCommon;
 
-namespace CalmeVik.BRIMETEC.Windows.EnterStorage
+namespace CalmeVik.GBMMS.Windows.EnterStorage
 {
     /// <summary>
     /// 中药入库
@@ -347,11 +347,11 @@ namespace CalmeVik.BRIMETEC.Windows.EnterStorage
         {
             // The five highlighted controls are the ones btnOK_Click insists on: ID, name, supply
             // factory, purchase price and count.
-            txtChsMdcID.BackColor = BRIMETECColor.Info;
-            mcbName.BackColor = BRIMETECColor.Info;
-            cboSupplyFactory.BackColor = BRIMETECColor.Info;
-            nebPrice.BackColor = BRIMETECColor.Info;
-            nebCount.BackColor = BRIMETECColor.Info;
+            txtChsMdcID.BackColor = GBMMSColor.Info;
+            mcbName.BackColor = GBMMSColor.Info;
+            cboSupplyFactory.BackColor = GBMMSColor.Info;
+            nebPrice.BackColor = GBMMSColor.Info;
+            nebCount.BackColor = GBMMSColor.Info;
 
             LoadMdcType();
             LoadMdcUnit();
@@ -1318,26 +1318,26 @@ namespace CalmeVik.BRIMETEC.Windows.EnterStorage
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(InChsStorageEdit));
             this.dtpInDate = new System.Windows.Forms.DateTimePicker();
             this.gpbInfo = new System.Windows.Forms.GroupBox();
-            this.cboProductionArea = new CalmeVik.BRIMETEC.Ctrl.ComboxChsCode();
-            this.cboSupplyFactory = new CalmeVik.BRIMETEC.Ctrl.ComboxChsCode();
-            this.cboUnit = new CalmeVik.BRIMETEC.Ctrl.Combox(this.components);
-            this.cboProductionFactory = new CalmeVik.BRIMETEC.Ctrl.ComboxChsCode();
-            this.txtBatchNumber = new CalmeVik.BRIMETEC.Ctrl.TextBoxComm();
+            this.cboProductionArea = new CalmeVik.GBMMS.Ctrl.ComboxChsCode();
+            this.cboSupplyFactory = new CalmeVik.GBMMS.Ctrl.ComboxChsCode();
+            this.cboUnit = new CalmeVik.GBMMS.Ctrl.Combox(this.components);
+            this.cboProductionFactory = new CalmeVik.GBMMS.Ctrl.ComboxChsCode();
+            this.txtBatchNumber = new CalmeVik.GBMMS.Ctrl.TextBoxComm();
             this.dtpProductionDate = new CalmeVik.CSharp.Ctrl.DateEdit();
             this.dtpEffectiveDate = new CalmeVik.CSharp.Ctrl.DateEdit();
-            this.nebPrice = new CalmeVik.BRIMETEC.Ctrl.EditNumBox();
-            this.nebCount = new CalmeVik.BRIMETEC.Ctrl.EditNumBox();
+            this.nebPrice = new CalmeVik.GBMMS.Ctrl.EditNumBox();
+            this.nebCount = new CalmeVik.GBMMS.Ctrl.EditNumBox();
             this.btnSave = new System.Windows.Forms.Button();
             this.imlTable = new System.Windows.Forms.ImageList(this.components);
-            this.nebOutPrice = new CalmeVik.BRIMETEC.Ctrl.EditNumBox();
-            this.nebMinStorage = new CalmeVik.BRIMETEC.Ctrl.EditNumBox();
-            this.nebMaxStorage = new CalmeVik.BRIMETEC.Ctrl.EditNumBox();
-            this.txtFractionBase = new CalmeVik.BRIMETEC.Ctrl.EditNumBox();
+            this.nebOutPrice = new CalmeVik.GBMMS.Ctrl.EditNumBox();
+            this.nebMinStorage = new CalmeVik.GBMMS.Ctrl.EditNumBox();
+            this.nebMaxStorage = new CalmeVik.GBMMS.Ctrl.EditNumBox();
+            this.txtFractionBase = new CalmeVik.GBMMS.Ctrl.EditNumBox();
             this.txtDiscount = new System.Windows.Forms.NumericUpDown();
-            this.txtStandards = new CalmeVik.BRIMETEC.Ctrl.TextBoxComm();
-            this.txtChsCode = new CalmeVik.BRIMETEC.Ctrl.TextBoxComm();
-            this.mcbName = new CalmeVik.BRIMETEC.Ctrl.TextBoxComm();
-            this.cboMdcType = new CalmeVik.BRIMETEC.Ctrl.Combox(this.components);
+            this.txtStandards = new CalmeVik.GBMMS.Ctrl.TextBoxComm();
+            this.txtChsCode = new CalmeVik.GBMMS.Ctrl.TextBoxComm();
+            this.mcbName = new CalmeVik.GBMMS.Ctrl.TextBoxComm();
+            this.cboMdcType = new CalmeVik.GBMMS.Ctrl.Combox(this.components);
             this.dgvPrice = new System.Windows.Forms.DataGridView();
             this.btnProductionArea = new System.Windows.Forms.Button();
             this.imlTreeNode = new System.Windows.Forms.ImageList(this.components);
@@ -1355,9 +1355,9 @@ namespace CalmeVik.BRIMETEC.Windows.EnterStorage
             this.lblTypeCode = new System.Windows.Forms.Label();
             this.lblName = new System.Windows.Forms.Label();
             this.lblProductionFactory = new System.Windows.Forms.Label();
-            this.txtWorker = new CalmeVik.BRIMETEC.Ctrl.TextBoxComm();
+            this.txtWorker = new CalmeVik.GBMMS.Ctrl.TextBoxComm();
             this.lblWorker = new System.Windows.Forms.Label();
-            this.txtChsMdcID = new CalmeVik.BRIMETEC.Ctrl.TextBoxComm();
+            this.txtChsMdcID = new CalmeVik.GBMMS.Ctrl.TextBoxComm();
             this.lblUnit = new System.Windows.Forms.Label();
             this.lblInDate = new System.Windows.Forms.Label();
             this.lblChsCode = new System.Windows.Forms.Label();

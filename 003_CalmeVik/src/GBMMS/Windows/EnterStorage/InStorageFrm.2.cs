@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.Facade;
-using CalmeVik.GBMMS.Delegate;
 using CalmeVik.GBMMS.Model;
-using CalmeVik.GBMMS.Windows.Persistent;
 using CalmeVik.GBMMS.Windows.Find;
 
 namespace CalmeVik.GBMMS.Windows.EnterStorage

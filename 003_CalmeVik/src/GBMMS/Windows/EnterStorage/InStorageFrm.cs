@@ -200,7 +200,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                                 inStorageFCD.DeleteInChsStorage(mdcChsRoom.ID, mdcChsRoom.Name, txtId.Text);
                                 // A hidden row counts as committed. The commit loop skips hidden
                                 // rows, so running it again does not store the same line twice.
-                                curRow.Visible = false;
+                                HideRow(curRow);
                             }
                         }
                     }
@@ -212,7 +212,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                             {
                                 inStorageFCD.InsertInChsStorageHistory(inChsStorageHistory);
                                 inStorageFCD.DeleteInChsStorage(mdcChsRoom.ID, mdcChsRoom.Name, txtId.Text);
-                                curRow.Visible = false;
+                                HideRow(curRow);
                             }
                         }
                     }

@@ -1,0 +1,73 @@
+namespace CalmeVik.GBMMS.Windows.InPlan.Properties {
+    using System.Drawing;
+
+    /// <summary>
+    /// 资源:图片已缺失,取到的为空(空白占位)
+    /// </summary>
+    internal class Resources {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("CalmeVik.GBMMS.Windows.InPlan.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static Bitmap Clear {
+            get {
+                return ((Bitmap)(ResourceManager.GetObject("Clear")));
+            }
+        }
+
+        internal static Bitmap Delete1 {
+            get {
+                return ((Bitmap)(ResourceManager.GetObject("Delete1")));
+            }
+        }
+
+        internal static Bitmap FORMATDO {
+            get {
+                return ((Bitmap)(ResourceManager.GetObject("FORMATDO")));
+            }
+        }
+
+        internal static Bitmap FORMATED {
+            get {
+                return ((Bitmap)(ResourceManager.GetObject("FORMATED")));
+            }
+        }
+
+        internal static Bitmap Find {
+            get {
+                return ((Bitmap)(ResourceManager.GetObject("Find")));
+            }
+        }
+
+        internal static Bitmap SySPlan {
+            get {
+                return ((Bitmap)(ResourceManager.GetObject("SySPlan")));
+            }
+        }
+
+        internal static Bitmap _02586 {
+            get {
+                return ((Bitmap)(ResourceManager.GetObject("_02586")));
+            }
+        }
+
+        internal static Bitmap clipboard32 {
+            get {
+                return ((Bitmap)(ResourceManager.GetObject("clipboard32")));
+            }
+        }
+
+        internal static Bitmap refresh {
+            get {
+                return ((Bitmap)(ResourceManager.GetObject("refresh")));
+            }
+        }
+    }
+}

@@ -1,0 +1,174 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using CalmeVik.GBMMS.Facade;
+using CalmeVik.GBMMS.Model;
+using CalmeVik.GBMMS.Windows.BaseCommon;
+using CalmeVik.GBMMS.Windows.Find;
+using CalmeVik.GBMMS.Windows.InPlan;
+using CalmeVik.GBMMS.Windows.POS.PrintBase;
+using Xunit;
+
+namespace GBMMS.Tests
+{
+    /// <summary>
+    /// Base data, medicine dictionaries and purchasing (issue 5).
+    /// </summary>
+    public class PurchasingTests
+    {
+        public PurchasingTests()
+        {
+            UserLogin.UserID = 0;
+            UserLogin.RoleID = 0;
+            UserLogin.UserName = "Admin";
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Call(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void BaseEntry_AddedRenamedDeleted()
+        {
+            TestDb.Fresh();
+            BaseInfoFCD fcd = new BaseInfoFCD();
+            using (BaseInfoFrm frm = new BaseInfoFrm(true, "单位"))
+            {
+                Field<TextBox>(frm, "txtName").Text = "盒";
+                Call(frm, "btnAdd_Click");
+            }
+            DataTable units = fcd.GetBaseInfos('X', "DW");
+            Assert.Equal(1, units.Rows.Count);
+            Assert.Equal("000001", units.Rows[0]["Code"].ToString());
+
+            BaseInfo unit = new BaseInfo { MdsType = "X", NodeType = "DW", Code = "000001", Name = "瓶", ChsCode = "P" };
+            Assert.Equal(1, fcd.Update(unit));
+            Assert.Equal("瓶", fcd.GetBaseInfos('X', "DW").Rows[0]["Name"].ToString());
+            Assert.Equal(1, fcd.Delete(unit));
+            Assert.Equal(0, fcd.GetBaseInfos('X', "DW").Rows.Count);
+        }
+
+        [Fact]
+        public void DictionaryMedicine_AddedAndFoundByCode()
+        {
+            TestDb.Fresh();
+            BaseInfoFCD fcd = new BaseInfoFCD();
+            DictionaryMdc mdc = new DictionaryMdc { No = fcd.GetDictionaryMdcMaxNo() + 1, BarCode = "6900001", Name = "阿莫西林胶囊", ChsCode = "AMXLJN", Standards = "0.25g*24", UnitCode = "", ProductionFactoryCode = "", DrugFormCode = "", LicenseTitle = "" };
+            Assert.Equal(1, fcd.Insert(mdc));
+            DataTable found = fcd.GetDictionaryMdcByChsCode("AMXL");
+            Assert.Equal(1, found.Rows.Count);
+            Assert.Equal("阿莫西林胶囊", found.Rows[0]["Name"].ToString());
+            Assert.Equal(0, fcd.GetDictionaryMdcByChsCode("QQQ").Rows.Count);
+        }
+
+        [Fact]
+        public void PlanRow_AddedEditedDeleted()
+        {
+            TestDb.Fresh();
+            InterPlanFCD fcd = new InterPlanFCD();
+            InterPlan plan = new InterPlan { BarCode = "B1", Name = "板蓝根颗粒", ChsCode = "BLGKL", TypeCode = "000000", Count = 10, Price = 4.75f, InDate = DateTime.Today, Worker = "Admin" };
+            Assert.Equal(1, fcd.InsertInterPlan(plan));
+            Assert.True(fcd.IsInterPlanExistName("B1", "板蓝根颗粒"));
+            plan.Count = 20;
+            Assert.Equal(1, fcd.UpdateInterPlan(plan));
+            DataTable rows = fcd.GetInterPlan("000000");
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal(20, Convert.ToInt32(rows.Rows[0]["Count"]));
+            Assert.Equal("未分类", rows.Rows[0]["Type"].ToString());
+            Assert.Equal(1, fcd.DeleteInterPlan("B1", "板蓝根颗粒"));
+            Assert.Equal(0, fcd.GetInterPlan().Rows.Count);
+        }
+
+        [Fact]
+        public void HerbalPlanRow_AddedEditedFoundDeleted()
+        {
+            TestDb.Fresh("INSERT INTO BaseInfo VALUES('Z','GY','000001','同仁堂','TRT');");
+            InterPlanFCD fcd = new InterPlanFCD();
+            InterChsPlan plan = new InterChsPlan { ChsMdcID = "Z1", Name = "当归", ChsCode = "DG", TypeCode = "000000", Count = 1.5f, Price = 0.25f, SupplyFactoryCode = "000001", InDate = DateTime.Today, Worker = "Admin" };
+            Assert.Equal(1, fcd.InsertInterChsPlan(plan));
+            plan.Count = 2.5f;
+            Assert.Equal(1, fcd.UpdateInterChsPlan(plan));
+            DataTable rows = fcd.GetInterChsPlanBySF("000000", "000001");
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal(2.5, Convert.ToDouble(rows.Rows[0]["Count"]), 3);
+            Assert.Equal("同仁堂", rows.Rows[0]["SupplyFactory"].ToString());
+            Assert.Equal(1, fcd.GetInterChsPlanByChsCode("D").Rows.Count);
+            Assert.Equal(0, fcd.GetInterChsPlanBySFNull().Rows.Count);
+            Assert.Equal(1, fcd.DeleteInterChsPlan("Z1", "当归"));
+            Assert.Equal(0, fcd.GetInterChsPlan().Rows.Count);
+        }
+
+        [Fact]
+        public void AutoPlan_ProposesOnlyMedicineBelowMinimum()
+        {
+            TestDb.Fresh(
+                "INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,MinStorage,MaxStorage,IsUnSell) VALUES('LOW','000000','低库存','DKC',10,50,0);" +
+                "INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,MinStorage,MaxStorage,IsUnSell) VALUES('HIGH','000000','高库存','GKC',10,50,0);" +
+                "INSERT INTO MdcBatch(BarCode,InPrice,SupplyFactoryCode,InStorageDate,Count) VALUES('LOW',2.5,'','2024-01-02 00:00:00',3);" +
+                "INSERT INTO MdcBatch(BarCode,InPrice,SupplyFactoryCode,InStorageDate,Count) VALUES('HIGH',2.5,'','2024-01-02 00:00:00',30);");
+            using (AutoInterPlan frm = new AutoInterPlan("全部", MdcType.Medicine))
+            {
+                DataGridView grid = Field<DataGridView>(frm, "dgvPlan");
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("LOW", grid.Rows[0].Cells["BarCode"].Value.ToString());
+                Assert.Equal(47, Convert.ToInt32(grid.Rows[0].Cells["InCount"].Value));
+                Call(frm, "btnSave_Click");
+            }
+            DataTable plan = new InterPlanFCD().GetInterPlan();
+            Assert.Equal(1, plan.Rows.Count);
+            Assert.Equal("LOW", plan.Rows[0]["BarCode"].ToString());
+            Assert.Equal(47, Convert.ToInt32(plan.Rows[0]["Count"]));
+        }
+
+        [Fact]
+        public void SupplyOffer_SavedAndFound()
+        {
+            TestDb.Fresh("INSERT INTO BaseInfo VALUES('X','GY','000001','医药公司','YYGS');");
+            InterPlanFCD fcd = new InterPlanFCD();
+            SupplyMdc offer = new SupplyMdc { Name = "维生素C片", ChsCode = "WSSCP", Price = 1.5f, SupplyFactoryCode = "000001", LoginDate = DateTime.Today };
+            Assert.Equal(1, fcd.InsertSupplyMdc(offer));
+            DataTable found = fcd.GetSupplyMdc(" where SupplyFactoryCode='000001'");
+            Assert.Equal(1, found.Rows.Count);
+            Assert.Equal("医药公司", found.Rows[0]["SupplyFactory"].ToString());
+            Assert.Equal(0, fcd.GetSupplyMdc(" where SupplyFactoryCode='000002'").Rows.Count);
+        }
+
+        [Fact]
+        public void HerbalSupplyOffer_SavedWithNextIdAndFound()
+        {
+            TestDb.Fresh("INSERT INTO BaseInfo VALUES('Z','GY','000001','药材公司','YCGS');");
+            InterPlanFCD fcd = new InterPlanFCD();
+            fcd.InsertSupplyMdcChs(new SupplyMdcChs { Name = "黄芪", ChsCode = "HQ", Price = 0.3f, SupplyFactoryCode = "000001", LoginDate = DateTime.Today });
+            fcd.InsertSupplyMdcChs(new SupplyMdcChs { Name = "党参", ChsCode = "DS", Price = 0.4f, SupplyFactoryCode = "000001", LoginDate = DateTime.Today });
+            DataTable found = fcd.GetSupplyMdcChs(" where id='2'");
+            Assert.Equal(1, found.Rows.Count);
+            Assert.Equal("党参", found.Rows[0]["Name"].ToString());
+            Assert.Equal("药材公司", found.Rows[0]["SupplyFactory"].ToString());
+        }
+
+        [Fact]
+        public void PurchaseHistory_FindsBatchBetweenDatesOnly()
+        {
+            TestDb.Fresh(
+                "INSERT INTO InStorageHistory(BarCode,TypeCode,Name,ChsCode,Price,Count,InDate,InStorageDate,InStorageID) VALUES('IN','000000','在期内','ZQN',1,5,'2024-03-10 00:00:00','2024-03-10 00:00:00','1');" +
+                "INSERT INTO InStorageHistory(BarCode,TypeCode,Name,ChsCode,Price,Count,InDate,InStorageDate,InStorageID) VALUES('OUT','000000','在期外','ZQW',1,5,'2024-05-10 00:00:00','2024-05-10 00:00:00','2');");
+            using (FindInPlanFrm frm = new FindInPlanFrm(true))
+            {
+                Field<CheckBox>(frm, "chkInPlanDate").Checked = true;
+                Field<DateTimePicker>(frm, "dtpStart").Value = new DateTime(2024, 3, 1);
+                Field<DateTimePicker>(frm, "dtpEnd").Value = new DateTime(2024, 3, 31);
+                Call(frm, "btnFind_Click");
+                DataGridView grid = Field<DataGridView>(frm, "dgvMdcInPlan");
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("在期内", grid.Rows[0].Cells["Name"].Value.ToString());
+            }
+        }
+    }
+}

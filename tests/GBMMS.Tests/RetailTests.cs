@@ -1,0 +1,145 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using CalmeVik.GBMMS.DBUtility;
+using CalmeVik.GBMMS.Facade;
+using CalmeVik.GBMMS.Model;
+using Xunit;
+
+namespace GBMMS.Tests
+{
+    /// <summary>
+    /// The retail front desk (010 SellMedicine) through SellMedicineFCD, the way its PayStart,
+    /// ConsmPayWay and MemberConsumption call it.
+    /// </summary>
+    public class RetailTests
+    {
+        private const string Batch1 = "2026-01-05 00:00:00";
+
+        // 'R1' with two batches (5 from January, 7 from February), 'R2' with one of 8, and a member card.
+        private const string Seed = @"
+INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,LicenseTitle,Standards,ProductionFactoryCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,DrugFormCode,IDCode)
+ VALUES('R1','01','阿莫西林','AMXL','01','L1','10粒','01',0,0,1,0,0,10,100,'','');
+INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,LicenseTitle,Standards,ProductionFactoryCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,DrugFormCode,IDCode)
+ VALUES('R2','01','板蓝根颗粒','BLGKL','01','L2','10g','01',0,0,1,0,0,10,100,'','');
+INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,EffectiveDate,SupplyFactoryCode,InStorageDate,Count,InCount,PriceCode,Location,SupervisionCode)
+ VALUES('R1',2,5,'N1','2025-12-01 00:00:00','2027-12-01 00:00:00','01','2026-01-05 00:00:00',5,5,'000001','','');
+INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,EffectiveDate,SupplyFactoryCode,InStorageDate,Count,InCount,PriceCode,Location,SupervisionCode)
+ VALUES('R1',2,5,'N2','2025-12-01 00:00:00','2027-12-01 00:00:00','01','2026-02-05 00:00:00',7,7,'000001','','');
+INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,EffectiveDate,SupplyFactoryCode,InStorageDate,Count,InCount,PriceCode,Location,SupervisionCode)
+ VALUES('R2',1,3,'P1','2025-12-01 00:00:00','2027-12-01 00:00:00','01','2026-01-05 00:00:00',8,8,'000001','','');
+INSERT INTO MemberCard(ID,Name,Sex,Birthday,IdentityCard,Telephone,Mobilephone,Address,IsEffective,Cash,Fraction,Discount,LoginDate,StateChangeDate,Remarks,Worker,CardState,DrugName)
+VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000000','',1,100,20,100,'2024-01-02 00:00:00','1753-01-01 00:00:00','','Admin','0','');
+";
+
+        private static readonly string[] Columns = { "ID", "BarCode", "SupervisionCode", "Name", "Unit", "PriceCode", "UnitCode",
+            "InPrice", "OutPrice", "Count", "SellCount", "Discount", "PeopleDiscount", "SUM", "InStorageDate" };
+
+        /// <summary>A sale list with the columns of SellMedicine.SetDataGridHead that the sale reads.</summary>
+        private static DataGridView SaleGrid()
+        {
+            DataGridView grid = new DataGridView();
+            grid.AllowUserToAddRows = false;
+            foreach (string name in Columns)
+                grid.Columns.Add(name, name);
+            return grid;
+        }
+
+        private static void AddLine(DataGridView grid, string barCode, float outPrice, int count, int discount)
+        {
+            DataGridViewRow row = grid.Rows[grid.Rows.Add()];
+            row.Cells["BarCode"].Value = barCode;
+            row.Cells["InPrice"].Value = 2f;
+            row.Cells["OutPrice"].Value = outPrice;
+            row.Cells["SellCount"].Value = count;
+            row.Cells["Discount"].Value = discount;
+            row.Cells["UnitCode"].Value = "01";
+            row.Cells["PriceCode"].Value = "000001";
+            row.Cells["SupervisionCode"].Value = "";
+            row.Cells["InStorageDate"].Value = Batch1;
+        }
+
+        private static int Stock(string barCode)
+        {
+            return Convert.ToInt32(SQLHelper.ExecuteDataTable(string.Format("select sum([Count]) from MdcBatch where BarCode='{0}'", barCode), null).Rows[0][0]);
+        }
+
+        /// <summary>Saves the sale as SellMedicine.PayStart does: Consumption, the batches and Retail, then the payment(s).</summary>
+        private static string CheckOut(SellMedicineFCD fcd, DataGridView grid, float sum, params object[] pays)
+        {
+            string id = fcd.GetNewMdcConsumptionID();
+            Consumption cons = new Consumption();
+            cons.ID = id; cons.Amount = (short)grid.Rows.Count; cons.Cost = 0; cons.PayDate = DateTime.Now.Date;
+            cons.RealPay = sum; cons.Worker = "Admin"; cons.IsPrescribe = false;
+            fcd.InsertConsumption(cons);
+            fcd.SellOut(grid, id);
+            for (int i = 0; i < pays.Length; i += 2)
+                fcd.SaveConsmPayWay(id, Convert.ToSingle(pays[i + 1]), (string)pays[i]);
+            return id;
+        }
+
+        [Fact]
+        public void SaleOfTwoMedicinesLowersBatchesAndRecordsConsumptionPayAndRetail()
+        {
+            TestDb.Fresh(Seed);
+            SellMedicineFCD fcd = new SellMedicineFCD();
+            DataGridView grid = SaleGrid();
+            AddLine(grid, "R1", 5f, 9, 100);
+            AddLine(grid, "R2", 3f, 2, 90);
+
+            string id = CheckOut(fcd, grid, 50.4f, "000001", 50.4f);
+
+            Assert.Equal("X" + DateTime.Now.ToString("yyyyMMdd") + "00001", id);
+            Assert.Equal(3, Stock("R1"));
+            Assert.Equal(6, Stock("R2"));
+            // R1's 9 come out of both batches (5 + 4); the reprint reads them back with the sale's total.
+            DataTable retail = fcd.GetRetail(id);
+            Assert.Equal(3, retail.Rows.Count);
+            Assert.Equal(11, Convert.ToInt32(retail.Compute("sum([Count])", "")));
+            Assert.Equal(50.4f, Convert.ToSingle(retail.Rows[0]["RealPay"]));
+            Assert.Equal("90", SQLHelper.ExecuteDataTable("select Discount from Retail where BarCode='R2'", null).Rows[0][0].ToString());
+            DataTable pay = fcd.GetMdcPaySum(DateTime.Now, "Admin");
+            Assert.Equal(1, pay.Rows.Count);
+            Assert.Equal("现金", pay.Rows[0]["PayWayName"].ToString());
+            Assert.Equal(50.4f, Convert.ToSingle(pay.Rows[0]["PaySum"]), 3);
+            Assert.Equal("X" + DateTime.Now.ToString("yyyyMMdd") + "00002", fcd.GetNewMdcConsumptionID());
+        }
+
+        [Fact]
+        public void MixedPaymentSplitsAsPaid()
+        {
+            TestDb.Fresh(Seed);
+            SellMedicineFCD fcd = new SellMedicineFCD();
+            DataGridView grid = SaleGrid();
+            AddLine(grid, "R2", 3f, 5, 100);
+
+            CheckOut(fcd, grid, 15f, "000002", 10f, "000001", 5f);
+
+            DataTable pay = fcd.GetMdcPaySum(DateTime.Now, "Admin");
+            Assert.Equal(2, pay.Rows.Count);
+            Assert.Equal(5f, Convert.ToSingle(pay.Select("PayWayName='现金'")[0]["PaySum"]));
+            Assert.Equal(10f, Convert.ToSingle(pay.Select("PayWayName='会员卡'")[0]["PaySum"]));
+        }
+
+        [Fact]
+        public void MemberCardSaleCreditsTheCard()
+        {
+            TestDb.Fresh(Seed);
+            SellMedicineFCD fcd = new SellMedicineFCD();
+            DataGridView grid = SaleGrid();
+            AddLine(grid, "R1", 5f, 4, 100);
+            string id = CheckOut(fcd, grid, 20f, "000002", 20f);
+
+            // SellMedicine.MemberConsumption: the sale's points, then the card's new balance and points.
+            MemberConsumption mc = new MemberConsumption();
+            mc.CardID = "M001"; mc.IdentityCard = "110101198003050011"; mc.ConsumptionID = id; mc.Consumption = 20f; mc.Fraction = 2f;
+            fcd.InsertMemberConsumption(mc);
+            fcd.UpdateMemberCard("M001", "110101198003050011", 80f, 22f);
+
+            Assert.Equal(2f, fcd.GetMemberConsumption(id).Fraction);
+            DataTable card = fcd.GetMemberCardByIdentity("110101198003050011");
+            Assert.Equal(22f, Convert.ToSingle(card.Rows[0]["Fraction"]));
+            Assert.Equal(80f, Convert.ToSingle(card.Rows[0]["Cash"]));
+        }
+    }
+}
