@@ -17,9 +17,7 @@ namespace CalmeVik.GBMMS.Facade
         private ConsumptionPayBLL saleConsumptionPayBLL = new ConsumptionPayBLL();
         private MdcSaleBLL mdcSaleBLL = new MdcSaleBLL();
         private MdcChsSaleBLL mdcChsSaleBLL = new MdcChsSaleBLL();
-        private MdcPriceBLL salePriceBLL = new MdcPriceBLL();
         private MdcChsBatchBLL saleChsBatchBLL = new MdcChsBatchBLL();
-        private BaseInfoBLL saleBaseInfoBLL = new BaseInfoBLL();
         private ReturnedMedicineBLL saleReturnedMedicineBLL = new ReturnedMedicineBLL();
 
         /// <summary>
@@ -90,28 +88,6 @@ namespace CalmeVik.GBMMS.Facade
         public new decimal GetMdcChsReturnSum(string worker)
         {
             return saleReturnedMedicineBLL.GetReturnMdcChsSum(worker, true);
-        }
-
-        /// <summary>
-        /// 西药的定价方式: Name is the price type (BaseInfo C/JG) and its price, Code the PriceCode,
-        /// Tag the MdcPrice that the sale list's PriceName cell takes.
-        /// </summary>
-        public Bind[] GetMdcPriceList(string barCode)
-        {
-            DataTable prices = salePriceBLL.GetMdcPrice(barCode);
-            DataTable types = saleBaseInfoBLL.GetBaseInfos('C', "JG");
-            Bind[] binds = new Bind[prices.Rows.Count];
-            for (int i = 0; i < prices.Rows.Count; i++)
-            {
-                MdcPrice price = new MdcPrice();
-                price.BarCode = barCode;
-                price.PriceCode = prices.Rows[i]["PriceCode"].ToString();
-                price.PriceValue = Convert.ToSingle(prices.Rows[i]["PriceValue"]);
-                DataRow[] type = types.Select("Code='" + price.PriceCode.Replace("'", "''") + "'");
-                string name = type.Length > 0 ? type[0]["Name"].ToString() : price.PriceCode;
-                binds[i] = new Bind(name + " " + price.PriceValue.ToString("0.00"), price.PriceCode, price);
-            }
-            return binds;
         }
 
         /// <summary>

@@ -25,6 +25,7 @@ namespace CalmeVik.GBMMS.Facade
         private MdcChsRoomBLL mdcChsRoomBLL = new MdcChsRoomBLL();
         private MdcBatchBLL mdcBatchBLL = new MdcBatchBLL();
         private MdcChsBatchBLL mdcChsBatchBLL = new MdcChsBatchBLL();
+        private MdcPriceBLL mdcPriceBLL = new MdcPriceBLL();
         private MdcChsPriceBLL mdcChsPriceBLL = new MdcChsPriceBLL();
         private RetailBLL retailBLL = new RetailBLL();
         private RetailChsBLL retailChsBLL = new RetailChsBLL();
@@ -105,6 +106,28 @@ namespace CalmeVik.GBMMS.Facade
             {
                 DataRow row = dt.Rows[i];
                 binds[i] = new Bind(string.Format("{0} {1} {2}", row["Name"], row["Standards"], row["ProductionArea"]), row["ID"].ToString());
+            }
+            return binds;
+        }
+
+        /// <summary>
+        /// 西药的定价方式: Name is the price type (BaseInfo C/JG) and its price, Code the PriceCode,
+        /// Tag the MdcPrice that the sale list's PriceName cell takes.
+        /// </summary>
+        public Bind[] GetMdcPriceList(string barCode)
+        {
+            DataTable prices = mdcPriceBLL.GetMdcPrice(barCode);
+            DataTable types = baseInfoBLL.GetBaseInfos('C', "JG");
+            Bind[] binds = new Bind[prices.Rows.Count];
+            for (int i = 0; i < prices.Rows.Count; i++)
+            {
+                MdcPrice price = new MdcPrice();
+                price.BarCode = barCode;
+                price.PriceCode = prices.Rows[i]["PriceCode"].ToString();
+                price.PriceValue = Convert.ToSingle(prices.Rows[i]["PriceValue"]);
+                DataRow[] type = types.Select("Code='" + price.PriceCode.Replace("'", "''") + "'");
+                string name = type.Length > 0 ? type[0]["Name"].ToString() : price.PriceCode;
+                binds[i] = new Bind(name + " " + price.PriceValue.ToString("0.00"), price.PriceCode, price);
             }
             return binds;
         }

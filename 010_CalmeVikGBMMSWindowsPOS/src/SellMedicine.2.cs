@@ -8,16 +8,9 @@ using System.Windows.Forms;
 using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.Model;
 using CalmeVik.GBMMS.Facade;
-using CalmeVik.GBMMS.ViewModel;
 using CalmeVik.GBMMS.Windows.POS.PrintBase;
 using CalmeVik.GBMMS.Windows.POS.Print;
-using CalmeVik.GBMMS.Windows.POS.Login;
-using CalmeVik.GBMMS.Windows.POS.Member;
-using CalmeVik.GBMMS.Windows.POS.Find;
-using CalmeVik.GBMMS.Windows.POS.Report;
-using CalmeVik.GBMMS.Windows.POS.Print.ToCuttingDrive;
 using System.Data.Odbc;
-using POSPrint.Print;
 
 namespace CalmeVik.GBMMS.Windows.POS
 {
@@ -28,7 +21,6 @@ namespace CalmeVik.GBMMS.Windows.POS
     {
         #region Fields
 
-        private System.ComponentModel.IContainer components = null;
 
         private string RETURN_MDC = "过天退药";
 

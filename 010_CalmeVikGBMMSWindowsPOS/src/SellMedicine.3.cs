@@ -392,7 +392,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                         // stood at the time of the sale.
                         ticket.SumFraction = tableMember.Rows[0]["Fraction"].ToString();
                         ticket.MemberName = tableMember.Rows[0]["Name"].ToString();
-                        ticket.MemberCash = tableMember.Rows[0]["Cach"].ToString();
+                        ticket.MemberCash = tableMember.Rows[0]["Cash"].ToString();
                         ticket.CardID = tableMember.Rows[0]["ID"].ToString();
                     }
                     posPrinter.Print(ticket);
@@ -430,7 +430,7 @@ namespace CalmeVik.GBMMS.Windows.POS
 
                         ticket.SumFraction = tableMember.Rows[0]["Fraction"].ToString();
                         ticket.MemberName = tableMember.Rows[0]["Name"].ToString();
-                        ticket.MemberCash = tableMember.Rows[0]["Cach"].ToString();
+                        ticket.MemberCash = tableMember.Rows[0]["Cash"].ToString();
                         ticket.CardID = tableMember.Rows[0]["ID"].ToString();
 
                     }

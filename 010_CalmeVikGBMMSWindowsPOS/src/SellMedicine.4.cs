@@ -5,25 +5,14 @@ using System.Windows.Forms;
 using CalmeVik.GBMMS.Windows.POS.PrintBase;
 using CalmeVik.GBMMS.Windows.POS.Print;
 
-using CalmeVik.GBMMS.Member.Model;
 using CalmeVik.GBMMS.Facade;
-using CalmeVik.GBMMS.Find.Utilities;
-using CalmeVik.GBMMS.Facade.HumanResource;
 using CalmeVik.GBMMS.Windows.BaseCommon;
 using CalmeVik.GBMMS.Model;
-using CalmeVik.GBMMS.Model.Constant;
-using CalmeVik.GBMMS.Windows.Report;
-using CalmeVik.GBMMS.Facade.SellMedicine;
-using CalmeVik.GBMMS.Request.Model;
-using CalmeVik.GBMMS.Member.Facade;
 using CalmeVik.GBMMS.Windows.Member;
-using CalmeVik.GBMMS.Windows.CCommonCtrl.Helper;
-using CalmeVik.GBMMS.Facade.MedicineManage;
 using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.Windows.Login;
 using CalmeVik.GBMMS.Windows.Find;
 using System.Threading;
-using CalmeVik.GBMMS.Model.SellMedicine;
 
 namespace CalmeVik.GBMMS.Windows.POS
 {

@@ -10,8 +10,6 @@ using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.Ctrl;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Model;
-using CalmeVik.GBMMS.Common.Configs;
-using CalmeVik.Print;
 using System.Threading;
 
 

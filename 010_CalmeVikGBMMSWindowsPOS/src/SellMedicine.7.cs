@@ -9,7 +9,6 @@ using CalmeVik.GBMMS.Windows.POS.PrintBase;
 using CalmeVik.GBMMS.Windows.Member;
 using CalmeVik.GBMMS.Windows.BaseCommon;
 using CalmeVik.GBMMS.Windows.Login;
-using CalmeVik.GBMMS.CCommonCtrl;
 using CalmeVik.GBMMS.Windows.Find;
 using CalmeVik.GBMMS.Windows.POS.Print;
 
@@ -173,8 +172,8 @@ namespace CalmeVik.GBMMS.Windows.POS
                         //收银信息
                         SellMedicineInit();
                         //主窗体初始化
-                        if (ChangeUser != null)
-                            ChangeUser();
+                        if (UserChange != null)
+                            UserChange();
                         // Order matters: the sale screen is reset, the main window is told about
                         // the new user, and then the pay totals are recomputed for the new shift.
                         RunPaySum();

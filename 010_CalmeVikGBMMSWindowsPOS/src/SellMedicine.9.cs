@@ -1,14 +1,12 @@
 using  System;
 using  System.Windows.Forms;
 
-using CalmeVik.CSharp.Tools;
 using CalmeVik.CSharp.Ctrl;
 
 using CalmeVik.GBMMS.Ctrl;
 using CalmeVik.GBMMS.Model;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Common;
-using ComComm=CalmeVik.GBMMS.Common.Common;
 using GBMMSModel = CalmeVik.GBMMS.Model;
 
 
@@ -36,8 +34,6 @@ namespace CalmeVik.GBMMS.Windows.POS
 		}
 		// 改变用户
 		public delegate void ChangeUserHandler();
-		// 获得用户收款金额
-		private delegate void GetUserPaySum();
 		/// 监管码输入框的键盘事件（输入监管码）
 		private void txtSupervisionCode_KeyDown(object sender, KeyEventArgs e)
 		{

@@ -13,17 +13,9 @@ using System.Media;
 using System.Windows.Forms;
 using CalmeVik.GBMMS.Ctrl;
 using CalmeVik.GBMMS.Facade;
-using CalmeVik.GBMMS.MMS.Model;
 using CalmeVik.GBMMS.Model;
 using CalmeVik.GBMMS.Common;
-using CalmeVik.GBMMS.CCommonCtrl;
-using CalmeVik.GBMMS.Windows.POS.Login;
-using CalmeVik.GBMMS.Windows.POS.Member;
-using CalmeVik.GBMMS.Windows.POS.Report;
-using CalmeVik.GBMMS.Windows.POS.Find;
-using CalmeVik.Windows.Printing.Printer;
 using System.Threading;
-using Calmevik.Windows.POSPrinter;
 
 namespace CalmeVik.GBMMS.Windows.POS
 {

@@ -16,7 +16,6 @@ using CalmeVik.GBMMS.Windows.Login;
 using CalmeVik.GBMMS.Windows.Find;
 using CalmeVik.GBMMS.Windows.POS.PrintBase;
 using CalmeVik.GBMMS.Windows.Report;
-using CalmeVik.GBMMS.Model.MdcWhole;
 namespace CalmeVik.GBMMS.Windows.WholeSale
 {
     public partial class SaleMedicine : Form

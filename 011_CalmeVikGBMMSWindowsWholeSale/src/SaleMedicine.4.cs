@@ -8,7 +8,6 @@ using CalmeVik.GBMMS.Windows.POS.PrintBase;
 using CalmeVik.GBMMS.Model;
 using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.Facade;
-using GBMMS.Enum;
 namespace CalmeVik.GBMMS.Windows.WholeSale
 {
     public partial class SaleMedicine : Form

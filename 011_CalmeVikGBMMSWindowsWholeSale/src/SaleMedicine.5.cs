@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using CalmeVik.GBMMS.Windows.BaseProvider;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Windows.Login;
+using CalmeVik.GBMMS.Windows.POS;
 using CalmeVik.GBMMS.Windows.POS.PrintBase;
 using CalmeVik.GBMMS.Windows.POS.Print;
 using CalmeVik.GBMMS.Windows.WholeSale.Properties;
@@ -10,7 +10,6 @@ using CalmeVik.GBMMS.Windows.BaseCommon;
 using CalmeVik.GBMMS.Model;
 using CalmeVik.GBMMS.Windows.Find;
 using CalmeVik.GBMMS.Windows.Report;
-using CalmeVik.CSharp.Common;
 using CalmeVik.GBMMS.Common;
 
 namespace CalmeVik.GBMMS.Windows.WholeSale
@@ -29,8 +28,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             //取药
             if (dgvSellList.Rows.Count > 0)
             {
-                // Western-medicine rows are keyed by BarCode. Herbal rows below use ChsMdcID in
-                // the same slot of UpdateMdcChsSale. Both lists are recomputed whenever they have
+                // Western-medicine rows go to UpdateMdcSale keyed by BarCode; herbal rows below go
+                // to UpdateMdcChsSale keyed by ChsMdcID. Both lists are recomputed whenever they have
                 // rows, not only the list on the selected tab.
                 string strBarCode = "";
                 float fOutPrice = 0;
@@ -49,7 +48,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     iSellCount = Convert.ToInt32(item.Cells["SellCount"].Value.ToString());
                     // The scaled discount is truncated to an int when it is passed, so 85.5 is
                     // sent as 85 while the grid keeps 85.5.
-                    sellMedicineFCD.UpdateMdcChsSale(strBarCode, fOutPrice, iSellCount, Convert.ToInt32(item.Cells["Discount"].Value));
+                    sellMedicineFCD.UpdateMdcSale(strBarCode, fOutPrice, iSellCount, Convert.ToInt32(item.Cells["Discount"].Value));
                 }
                 // Totals are recalculated only after every row has been updated, so the summary
                 // fields reflect the new discounts.

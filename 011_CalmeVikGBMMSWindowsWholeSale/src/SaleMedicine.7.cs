@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO.Ports;
 
-using CommonLib;
 using CalmeVik.GBMMS.DBUtility;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Model;
@@ -14,7 +13,6 @@ using CalmeVik.GBMMS.Ctrl;
 using CalmeVik.GBMMS.Windows.WholeSale.Properties;
 using CalmeVik.GBMMS.Windows;
 using CalmeVik.GBMMS.Windows.Report;
-using CalmeVik.GBMMS.Windows.CContrl;
 
 namespace CalmeVik.GBMMS.Windows.WholeSale
 {

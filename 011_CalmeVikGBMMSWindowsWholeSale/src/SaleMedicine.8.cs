@@ -9,14 +9,10 @@ using System.Media;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Windows.Member;
 using CalmeVik.GBMMS.Windows.Login;
-using CalmeVik.GBMMS.Windows.WholeSale.Finds;
 using CalmeVik.GBMMS.Model;
-using CalmeVik.GBMMS.Ctrl.Common;
-using CalmeVik.GBMMS.POSPrint;
-using CalmeVik.GBMMS.POSPrint.BaseCommon;
 using CalmeVik.GBMMS.Windows.BaseCommon;
+using CalmeVik.GBMMS.Windows.POS;
 using CalmeVik.GBMMS.Windows.Report;
-using CalmeVik.GBMMS.Ctrl.Forms;
 
 #region 报表类型
 using CalmeVik.GBMMS.Common;
@@ -723,8 +719,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                             // 重新登陆成功则重新设置页面
                             SellMedicineInit();
 
-                            if (PaySound != null)
-                                PaySound();
+                            if (UserChange != null)
+                                UserChange();
 
                             Run();
                         }

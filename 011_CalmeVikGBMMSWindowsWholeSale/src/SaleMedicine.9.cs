@@ -684,7 +684,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 System.Windows.Forms.MessageBox.Show("药品票据模版文件已不存在，请重新选择。", "错误", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
-            Report rpt = new FastReport.Report();
+            FastReport.Report rpt = new FastReport.Report();
 
             // The UI style is a process-wide FastReport setting, so setting it here also affects
             // every other report window.
@@ -730,7 +730,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 System.Windows.Forms.MessageBox.Show("中药票据模版文件已不存在，请重新选择。", "错误", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
-            Report rpt = new FastReport.Report();
+            FastReport.Report rpt = new FastReport.Report();
 
             FastReport.Utils.Config.UIStyle = FastReport.Utils.UIStyle.Office2010Silver;
 
@@ -763,7 +763,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 return;
             }
 
-            Report rpt = new FastReport.Report();
+            FastReport.Report rpt = new FastReport.Report();
 
             FastReport.Utils.Config.UIStyle = FastReport.Utils.UIStyle.Office2010Silver;
 

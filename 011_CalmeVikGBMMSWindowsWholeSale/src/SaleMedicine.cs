@@ -2,15 +2,10 @@ using System;
 using System.Windows.Forms;
 using CalmeVik.GBMMS.Ctrl;
 using System.Threading;
-using CalmeVik.GBMMS.Class;
 using CalmeVik.GBMMS.Model;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.CSharp.Ctrl;
-using CalmeVik.CSharp.Controller;
 using System.Timers;
-using CalmeVik.CSharp.Controller.SysKernel;
-using CalmeVik.GBMMS.Windows.Base;
-using Common.Windows.Find.Controls;
 
 namespace CalmeVik.GBMMS.Windows.WholeSale
 {

@@ -20,7 +20,14 @@ namespace CalmeVik.GBMMS.Common
         private static extern bool PlaySound(string szSound, IntPtr hMod, PlaySoundFlags flags);
         public static void Play(string strFileName, PlaySoundFlags soundFlags)
         {
-            PlaySound(strFileName, IntPtr.Zero, soundFlags);  
+            try
+            {
+                PlaySound(strFileName, IntPtr.Zero, soundFlags);  
+            }
+            catch (DllNotFoundException)
+            {
+                // No winmm (Windows' sound library) on this host: the program plays no sound.
+            }
         }
 
         public Sound()

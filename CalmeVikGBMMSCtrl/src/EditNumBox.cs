@@ -2,7 +2,7 @@
  * A TextBoxComm for numbers. It takes digits and one decimal point only, with at most
  * DecimalLength places after the point (none when DecimalLength is 0), and on leaving shows the
  * number with DecimalLength places, an empty box as 0 (e.g. "0.00"). Value is the number, 0 when
- * the text is none.
+ * the text is none. A new box, and an empty text set from code, show 0 the same way.
  */
 using System;
 using System.Globalization;
@@ -15,10 +15,22 @@ namespace CalmeVik.GBMMS.Ctrl
     {
         private int decimalLength;
 
+        public EditNumBox()
+        {
+            this.Text = "";
+        }
+
+        /// <summary>
+        /// Places after the point; a number already shown is shown again with them.
+        /// </summary>
         public int DecimalLength
         {
             get { return this.decimalLength; }
-            set { this.decimalLength = value; }
+            set
+            {
+                this.decimalLength = value;
+                this.Text = this.Value.ToString("F" + this.decimalLength, CultureInfo.InvariantCulture);
+            }
         }
 
         public decimal Value
@@ -28,6 +40,15 @@ namespace CalmeVik.GBMMS.Ctrl
                 decimal value;
                 return decimal.TryParse(this.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out value) ? value : 0;
             }
+        }
+
+        /// <summary>
+        /// An empty text set from code reads back as 0 with DecimalLength places.
+        /// </summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = string.IsNullOrEmpty(value) ? 0m.ToString("F" + this.decimalLength, CultureInfo.InvariantCulture) : value; }
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)

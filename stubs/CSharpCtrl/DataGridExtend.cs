@@ -95,6 +95,15 @@ namespace CalmeVik.CSharp.Ctrl
                 OnExcelCompelete(100);
         }
 
+        /// <summary>
+        /// Mono raises RowsRemoved with no rows when the columns are cleared; Windows doesn't.
+        /// </summary>
+        protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+        {
+            if (e.RowCount > 0)
+                base.OnRowsRemoved(e);
+        }
+
         private DataTable sheet;
 
         /// <summary>

@@ -58,11 +58,11 @@ namespace GBMMS.Tests
             {
                 EditNumBox price = Field<EditNumBox>(form, "nebPrice");
                 price.Focus();
-                price.Text = "";
+                price.SelectAll();
                 Type(price, "1a2.3x45");
                 Assert.Equal("12.34", price.Text);
                 Assert.Equal(12.34m, price.Value);
-                price.Text = "";
+                price.SelectAll();
                 Type(price, "7");
                 Field<TextBoxComm>(form, "txtName").Focus();
                 Assert.Equal("7.00", price.Text);
