@@ -52,6 +52,11 @@ namespace CalmeVik.GBMMS.Windows.POS
                 dgvSellList.Columns["Fraction"].Visible = false;
                 dgvSellList.Columns["FractionBase"].Visible = false;
             }
+            // The sale's ticket data that SharedPay and PayStart read.
+            ticketMdcData.ConsumptionID = lblConsumptionID.Text;
+            ticketMdcData.Data = dgvSellList;
+            ticketMdcData.Sum = ticketMdcData.Substantial = nebAllSum.Text;
+            ticketMdcData.Fraction = IsMember ? nebCurFraction.Text : "0.00";
             // The selection handler is called with null arguments, so it must not use sender or e.
             dgvSellList_SelectionChanged(null,null);
             
@@ -107,6 +112,10 @@ namespace CalmeVik.GBMMS.Windows.POS
             // The selection handler is called directly to refresh what depends on the current row,
             // so it must not use its sender or event arguments, which are null here.
             this.dgvSellChsList_SelectionChanged(null, null);
+            this.ticketMdcChsData.ConsumptionID = this.lblChsConsumptionID.Text;
+            this.ticketMdcChsData.Data = this.dgvSellChsList;
+            this.ticketMdcChsData.Sum = this.ticketMdcChsData.Substantial = this.nebChsAllSum.Text;
+            this.ticketMdcChsData.Fraction = IsMember ? this.nebCurFraction.Text : "0.00";
         }
 
         /// <summary>
@@ -413,7 +422,6 @@ namespace CalmeVik.GBMMS.Windows.POS
             this.dgvSellChsList.Columns["Location"].DisplayIndex = 3;
             this.dgvSellChsList.Columns["Standards"].DisplayIndex = 4;
             this.dgvSellChsList.Columns["InPrice"].DisplayIndex = 5;
-            this.dgvSellChsList.Columns["BatchInfo"].DisplayIndex = 6;
             this.dgvSellChsList.Columns["PriceName"].DisplayIndex = 7;
             this.dgvSellChsList.Columns["OutPrice"].DisplayIndex = 8;
             this.dgvSellChsList.Columns["Unit"].DisplayIndex = 9;
@@ -450,7 +458,6 @@ namespace CalmeVik.GBMMS.Windows.POS
             this.dgvSellChsList.Columns["Fraction"].Width = 50;
             this.dgvSellChsList.Columns["IsFraction"].Width = 50;
             this.dgvSellChsList.Columns["IsDiscount"].Width = 50;
-            this.dgvSellChsList.Columns["MdcQuality"].Width = 40;
             // A narrow row header leaves more room for the data columns.
             this.dgvSellChsList.RowHeadersWidth = 25;
             //隐藏
@@ -464,16 +471,11 @@ namespace CalmeVik.GBMMS.Windows.POS
             this.dgvSellChsList.Columns["Amount"].Visible = false;
             this.dgvSellChsList.Columns["InPrice"].Visible = false;
             this.dgvSellChsList.Columns["Cost"].Visible = false;
-            this.dgvSellChsList.Columns["BatchNumber"].Visible = false;
-            this.dgvSellChsList.Columns["EffectiveDate"].Visible = false;
-            this.dgvSellChsList.Columns["ProductionDate"].Visible = false;
-            this.dgvSellChsList.Columns["ProductionFactory"].Visible = false;
             this.dgvSellChsList.Columns["PeopleDiscount"].Visible = false;
             this.dgvSellChsList.Columns["FractionBase"].Visible = false;
             this.dgvSellChsList.Columns["Fraction"].Visible = false;
             this.dgvSellChsList.Columns["IsFraction"].Visible = false;
             this.dgvSellChsList.Columns["IsDiscount"].Visible = false;
-            this.dgvSellChsList.Columns["MdcQuality"].Visible = false;
             // The price-type choice is shown only when the user has the EditPrice permission;
             // otherwise the line keeps its price type without showing it.
             this.dgvSellChsList.Columns["PriceName"].Visible = mdcChsSellPermission.EditPrice;
@@ -495,6 +497,7 @@ namespace CalmeVik.GBMMS.Windows.POS
 
             
             lblChsConsumptionID.Text = sellMedicineFCD.GetNewMdcChsConsumptionID();
+            ticketMdcChsData.Sum = ticketMdcChsData.Substantial = ticketMdcChsData.Fraction = "0.00";
 
             nebChsOutPrice.Text = "0";
             nebChsOutPrice.Enabled = false;
@@ -531,6 +534,7 @@ namespace CalmeVik.GBMMS.Windows.POS
             lblUnit.Text = "";
             cboPayWay.Text = "现金";
             lblConsumptionID.Text = sellMedicineFCD.GetNewMdcConsumptionID();
+            ticketMdcData.Sum = ticketMdcData.Substantial = ticketMdcData.Fraction = "0.00";
             nebPrice.Text = "0";
             nebPrice.Enabled = false;
             nebCurFraction.Enabled = false;
@@ -846,6 +850,9 @@ namespace CalmeVik.GBMMS.Windows.POS
             this.dgvSellList.Rows[curRowIndex].Cells["EffectiveDate"].Value = curRow["EffectiveDate"];
             this.dgvSellList.Rows[curRowIndex].Cells["Type"].Value = curRow["Type"];
             this.dgvSellList.Rows[curRowIndex].Cells["Location"].Value = curRow["Location"];
+            this.dgvSellList.Rows[curRowIndex].Cells["TypeCode"].Value = curRow["TypeCode"];
+            this.dgvSellList.Rows[curRowIndex].Cells["LimiteCount"].Value = curRow["LimiteCount"];
+            this.dgvSellList.Rows[curRowIndex].Cells["IDCode"].Value = curRow["IDCode"];
 
 
             // A missing or zero discount is stored as the string "100" in PeopleDiscount. Any

@@ -79,7 +79,7 @@ namespace CalmeVik.GBMMS.Windows.POS
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine(ex); MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Any failure during startup ends the application after the message.
                 Application.Exit();
             }
