@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 using CalmeVik.GBMMS.DBUtility;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Model;
+using CalmeVik.GBMMS.Windows.BaseCommon;
+using CalmeVik.GBMMS.Windows.Find;
+using CalmeVik.GBMMS.Windows.POS;
 using Xunit;
 
 namespace GBMMS.Tests
@@ -140,6 +145,161 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             DataTable card = fcd.GetMemberCardByIdentity("110101198003050011");
             Assert.Equal(22f, Convert.ToSingle(card.Rows[0]["Fraction"]));
             Assert.Equal(80f, Convert.ToSingle(card.Rows[0]["Cash"]));
+        }
+            private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void DiscountAboveTheMinimumLowersTheTotalAndOneBelowIsRefused()
+        {
+            TestDb.Fresh(Seed);
+            int oldMin = SysDispositionFCD.MinDiscount;
+            SysDispositionFCD.MinDiscount = 85;
+            try
+            {
+                // SellMedicine.mnu_Discount_Click: the dialog for all medicines at 90%, above the minimum.
+                SellDiscountFrm frm = new SellDiscountFrm(true, 100);
+                Field<RadioButton>(frm, "rdoMdc").Checked = true;
+                Field<NumericUpDown>(frm, "numDiscount").Value = 90;
+                Click(frm, "btnOK_Click");
+                Assert.Equal(DialogResult.OK, frm.DialogResult);
+                Assert.Equal(1, frm.DiscountType);
+
+                // Below the minimum the dialog refuses and stays open.
+                SellDiscountFrm low = new SellDiscountFrm(true, 100);
+                Field<RadioButton>(low, "rdoMdc").Checked = true;
+                Field<NumericUpDown>(low, "numDiscount").Value = 80;
+                Click(low, "btnOK_Click");
+                Assert.NotEqual(DialogResult.OK, low.DialogResult);
+
+                DataGridView grid = SaleGrid();
+                AddLine(grid, "R2", 3f, 4, 100);
+                foreach (DataGridViewRow row in grid.Rows)
+                    row.Cells["Discount"].Value = frm.DiscountValue;
+                string id = CheckOut(new SellMedicineFCD(), grid, 10.8f, "000001", 10.8f);
+
+                DataTable bill = SQLHelper.ExecuteDataTable("select sum(OutPrice*[Count]*Discount/100) from Retail where ConsumptionID='" + id + "'", null);
+                Assert.Equal(10.8, Convert.ToDouble(bill.Rows[0][0]), 3);
+            }
+            finally
+            {
+                SysDispositionFCD.MinDiscount = oldMin;
+            }
+        }
+
+        [Fact]
+        public void SuspendedSaleComesBackWhole()
+        {
+            TestDb.Fresh(Seed);
+            DataGridView grid = SaleGrid();
+            AddLine(grid, "R1", 5f, 3, 100);
+            AddLine(grid, "R2", 3f, 2, 90);
+
+            // SellMedicine.mnuDekayPay_Click with rows: hold the sale with its member.
+            DelayedPayFrm.DelayPayList.Clear();
+            DelayPay held = new DelayPay();
+            held.IsMember = true; held.Identfy = "110101198003050011"; held.PayWay = "会员卡";
+            CalmeVik.GBMMS.Common.Tool.CopyDataGrid(grid, held.DataMdc);
+            new DelayedPayFrm(new DelayPay()).DelayPayAdd(held);
+
+            // With an empty screen and one held sale it is taken straight out.
+            DelayedPayFrm frm = new DelayedPayFrm(new DelayPay());
+            frm.DelayPayOut(0);
+            DataGridView back = SaleGrid();
+            CalmeVik.GBMMS.Common.Tool.CopyDataGrid(frm.CurDelayPay.DataMdc, back);
+
+            Assert.Equal(0, DelayedPayFrm.DelayPayList.Count);
+            Assert.True(frm.CurDelayPay.IsMember);
+            Assert.Equal("110101198003050011", frm.CurDelayPay.Identfy);
+            Assert.Equal(2, back.Rows.Count);
+            Assert.Equal("R2", back.Rows[1].Cells["BarCode"].Value.ToString());
+            Assert.Equal("2", back.Rows[1].Cells["SellCount"].Value.ToString());
+            Assert.Equal("90", back.Rows[1].Cells["Discount"].Value.ToString());
+        }
+
+        [Fact]
+        public void ReturnPutsStockBackAndRecordsReturnedMedicine()
+        {
+            TestDb.Fresh(Seed);
+            DataGridView grid = SaleGrid();
+            AddLine(grid, "R2", 3f, 5, 100);
+            string id = CheckOut(new SellMedicineFCD(), grid, 15f, "000001", 15f);
+            Assert.Equal(3, Stock("R2"));
+
+            // ReturnedMedicineFrm: find the sale, enter 2 to return, OK.
+            UserLogin.UserName = "Admin";
+            using (ReturnedMedicineFrm frm = new ReturnedMedicineFrm(true))
+            {
+
+                frm.FindConsumption(id);
+                DataGridView rows = Field<DataGridView>(frm, "dgvReturn");
+                Assert.Equal(1, rows.Rows.Count);
+                rows.Rows[0].Cells["ReturnCount"].Value = 2f;
+                frm.SaveReturn("过期");
+
+                Assert.Equal(6f, frm.ReturnSum, 3);
+            }
+            Assert.Equal(5, Stock("R2"));
+            DataTable returned = SQLHelper.ExecuteDataTable("select * from ReturnedMedicine where ConsumptionID='" + id + "'", null);
+            Assert.Equal(1, returned.Rows.Count);
+            Assert.Equal("R2", returned.Rows[0]["BarCode"].ToString());
+            Assert.Equal(2f, Convert.ToSingle(returned.Rows[0]["Count"]));
+            Assert.Equal(3, Convert.ToInt32(new SellMedicineFCD().GetRetail(id).Compute("sum([Count])", "")));
+        }
+
+        [Fact]
+        public void SalesQueryFindsTheSaleByDate()
+        {
+            TestDb.Fresh(Seed);
+            DataGridView grid = SaleGrid();
+            AddLine(grid, "R1", 5f, 2, 100);
+            string id = CheckOut(new SellMedicineFCD(), grid, 10f, "000001", 10f);
+
+            FindSellFrm frm = new FindSellFrm(true, new MdcRoomPermission(true));
+            Field<CheckBox>(frm, "chkSellDate").Checked = true;
+            Field<DateTimePicker>(frm, "dtpStart").Value = DateTime.Now.Date;
+            Field<DateTimePicker>(frm, "dtpEnd").Value = DateTime.Now.Date;
+            Click(frm, "btnFind_Click");
+            DataGridView found = Field<DataGridView>(frm, "dgvMdc");
+            Assert.Equal(1, found.RowCount);
+            Assert.Equal(id, found.Rows[0].Cells["ID"].Value.ToString());
+
+            // A day with no sales finds nothing.
+            Field<DateTimePicker>(frm, "dtpStart").Value = DateTime.Now.Date.AddDays(-3);
+            Field<DateTimePicker>(frm, "dtpEnd").Value = DateTime.Now.Date.AddDays(-3);
+            Click(frm, "btnFind_Click");
+            Assert.Equal(0, found.RowCount);
+        }
+
+        [Fact]
+        public void ShiftHandoverSumsEqualTheShiftsSales()
+        {
+            TestDb.Fresh(Seed);
+            SellMedicineFCD fcd = new SellMedicineFCD();
+            DataGridView a = SaleGrid();
+            AddLine(a, "R1", 5f, 2, 100);
+            CheckOut(fcd, a, 10f, "000001", 10f);
+            DataGridView b = SaleGrid();
+            AddLine(b, "R2", 3f, 4, 100);
+            CheckOut(fcd, b, 12f, "000002", 7f, "000001", 5f);
+
+            // SellMedicine.RefreshPaySum fills the takings per pay way, then tmnuUserLogout_Click hands them to ChangeWorkFrm.
+            Dictionary<string, decimal> mdc = new Dictionary<string, decimal>();
+            foreach (DataRow r in fcd.GetMdcPaySum(DateTime.Now, "Admin").Rows)
+                mdc[r["PayWayName"].ToString()] = decimal.Parse(r["PaySum"].ToString());
+            mdc["过天退药"] = fcd.GetMdcReturnSum("Admin");
+            ChangeWorkFrm frm = new ChangeWorkFrm(mdc, new Dictionary<string, decimal>());
+
+            Assert.Equal(22m, frm.WorkTicket.Sum);
+            Assert.Equal(15m, frm.WorkTicket.EndPay["现金"]);
+            Assert.Equal(7m, frm.WorkTicket.EndPay["会员卡"]);
         }
     }
 }
