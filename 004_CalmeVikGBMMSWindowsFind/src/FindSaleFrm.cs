@@ -92,9 +92,9 @@ namespace CalmeVik.GBMMS.Windows.Find
                 tbcFind.TabPages.Remove(tbpChsMdc);
             }
 
-            // Only one tab stays after this step. isMdc true keeps the Chinese-medicine tab and
-            // false keeps the Western one, whatever the settings above removed.
-            if (isMdc == false)
+            // Only one tab stays after this step. isMdc true keeps the Western-medicine tab and
+            // false keeps the Chinese one, whatever the settings above removed.
+            if (isMdc)
             {
                 tbcFind.TabPages.Remove(tbpChsMdc);
             }

@@ -1,11 +1,13 @@
 using System;
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 using CalmeVik.GBMMS.BLL;
 using CalmeVik.GBMMS.DBUtility;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Model;
 using CalmeVik.GBMMS.Windows.BaseCommon;
+using CalmeVik.GBMMS.Windows.Find;
 using Xunit;
 
 namespace GBMMS.Tests
@@ -158,10 +160,22 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
             DataGridView grid = SaleGrid();
             AddLine(grid, "B2", 3f, 2);
             string id = CheckOut(grid, 6f);
-            // FindSaleFrm's search for today's wholesale sales.
-            DataTable found = new RetailBLL().FindSale(string.Format(" and Retail.RetailDate=Cdate('{0}')", DateTime.Now.Date));
-            Assert.Equal(1, found.Rows.Count);
-            Assert.Equal(id, found.Rows[0]["ID"].ToString());
+            // SaleMedicine's 批发查询 on the Western tab: FindSaleFrm(true, ...) searches by date.
+            FindSaleFrm frm = new FindSaleFrm(true, new MdcRoomPermission(true));
+            TabControl tabs = (TabControl)Member(frm, "tbcFind");
+            Assert.Equal("tbpMdc", tabs.SelectedTab.Name);
+            ((CheckBox)Member(frm, "chkSellDate")).Checked = true;
+            ((DateTimePicker)Member(frm, "dtpStart")).Value = DateTime.Now.Date;
+            ((DateTimePicker)Member(frm, "dtpEnd")).Value = DateTime.Now.Date;
+            frm.GetType().GetMethod("btnFind_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+            DataGridView found = (DataGridView)Member(frm, "dgvMdc");
+            Assert.Equal(1, found.RowCount);
+            Assert.Equal(id, found.Rows[0].Cells["ID"].Value.ToString());
+        }
+
+        private static object Member(object form, string name)
+        {
+            return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
     }
 }
