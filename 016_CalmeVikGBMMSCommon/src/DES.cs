@@ -12,29 +12,17 @@ namespace CalmeVik.GBMMS.Common
 
         public void SetKey(byte[] keyBytes)
         {
-            key = new byte[8];
-            Array.Copy(keyBytes, key, Math.Min(8, keyBytes.Length));
-        }
-
-        private ICryptoTransform Transform(bool encrypt)
-        {
-            System.Security.Cryptography.DES des = new DESCryptoServiceProvider();
-            des.Mode = CipherMode.ECB;
-            des.Padding = PaddingMode.PKCS7;
-            // DESCryptoServiceProvider refuses weak keys; the key is used as given otherwise.
-            if (System.Security.Cryptography.DES.IsWeakKey(key) || System.Security.Cryptography.DES.IsSemiWeakKey(key))
-                key[7] ^= 0x10;
-            return encrypt ? des.CreateEncryptor(key, null) : des.CreateDecryptor(key, null);
+            key = DESInternal.ToKey(keyBytes);
         }
 
         public byte[] Encrypt(byte[] data, int offset, int count)
         {
-            return Transform(true).TransformFinalBlock(data, offset, count);
+            return DESInternal.Create(key, PaddingMode.PKCS7, true).TransformFinalBlock(data, offset, count);
         }
 
         public byte[] Decrypt(byte[] data)
         {
-            return Transform(false).TransformFinalBlock(data, 0, data.Length);
+            return DESInternal.Create(key, PaddingMode.PKCS7, false).TransformFinalBlock(data, 0, data.Length);
         }
     }
 
@@ -47,28 +35,31 @@ namespace CalmeVik.GBMMS.Common
 
         public void SetKey(byte[] keyBytes)
         {
-            key = new byte[8];
-            Array.Copy(keyBytes, key, Math.Min(8, keyBytes.Length));
-        }
-
-        private byte[] Run(byte[] block, bool encrypt)
-        {
-            System.Security.Cryptography.DES des = new DESCryptoServiceProvider();
-            des.Mode = CipherMode.ECB;
-            des.Padding = PaddingMode.None;
-            des.Key = System.Security.Cryptography.DES.IsWeakKey(key) ? new byte[] { 1, 35, 69, 103, 137, 171, 205, 239 } : key;
-            ICryptoTransform t = encrypt ? des.CreateEncryptor() : des.CreateDecryptor();
-            return t.TransformFinalBlock(block, 0, 8);
-        }
-
-        public byte[] Encrypt(byte[] block)
-        {
-            return Run(block, true);
+            key = ToKey(keyBytes);
         }
 
         public byte[] Decrypt(byte[] block)
         {
-            return Run(block, false);
+            return Create(key, PaddingMode.None, false).TransformFinalBlock(block, 0, 8);
+        }
+
+        internal static byte[] ToKey(byte[] keyBytes)
+        {
+            byte[] key = new byte[8];
+            Array.Copy(keyBytes, key, Math.Min(8, keyBytes.Length));
+            return key;
+        }
+
+        internal static ICryptoTransform Create(byte[] key, PaddingMode padding, bool encrypt)
+        {
+            System.Security.Cryptography.DES des = new DESCryptoServiceProvider();
+            des.Mode = CipherMode.ECB;
+            des.Padding = padding;
+            byte[] used = (byte[])key.Clone();
+            // DESCryptoServiceProvider refuses weak keys; such a key is used with one bit changed.
+            if (System.Security.Cryptography.DES.IsWeakKey(used) || System.Security.Cryptography.DES.IsSemiWeakKey(used))
+                used[7] ^= 0x10;
+            return encrypt ? des.CreateEncryptor(used, null) : des.CreateDecryptor(used, null);
         }
     }
 }

@@ -167,39 +167,7 @@ namespace CalmeVik.GBMMS.Common
         /// </summary>
         public static object ToModelValue(DataGridView grid, object model)
         {
-            DataGridViewRow row = grid.CurrentRow;
-            if (row == null && grid.SelectedRows.Count > 0)
-                row = grid.SelectedRows[0];
-            if (row == null || model == null)
-                return model;
-            System.Data.DataRowView bound = row.DataBoundItem as System.Data.DataRowView;
-            foreach (System.Reflection.MemberInfo member in model.GetType().GetMembers())
-            {
-                System.Reflection.FieldInfo field = member as System.Reflection.FieldInfo;
-                System.Reflection.PropertyInfo property = member as System.Reflection.PropertyInfo;
-                Type type;
-                if (field != null && !field.IsStatic && !field.IsInitOnly)
-                    type = field.FieldType;
-                else if (property != null && property.CanWrite && property.GetIndexParameters().Length == 0)
-                    type = property.PropertyType;
-                else
-                    continue;
-                object value;
-                if (grid.Columns.Contains(member.Name))
-                    value = row.Cells[member.Name].Value;
-                else if (bound != null && bound.Row.Table.Columns.Contains(member.Name))
-                    value = bound[member.Name];
-                else
-                    continue;
-                if (value == null || value == DBNull.Value || (value is string && (string)value == "" && type != typeof(string)))
-                    continue;
-                value = Convert.ChangeType(value, Nullable.GetUnderlyingType(type) ?? type);
-                if (field != null)
-                    field.SetValue(model, value);
-                else
-                    property.SetValue(model, value, null);
-            }
-            return model;
+            return CalmeVik.CSharp.Ctrl.DataGridExtend.ToModelValue(grid, model);
         }
     }
 }

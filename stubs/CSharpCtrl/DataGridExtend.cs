@@ -174,9 +174,17 @@ namespace CalmeVik.CSharp.Ctrl
         /// </summary>
         public object ToModelValue(object model)
         {
-            DataGridViewRow row = this.CurrentRow;
-            if (row == null && this.SelectedRows.Count > 0)
-                row = this.SelectedRows[0];
+            return ToModelValue(this, model);
+        }
+
+        /// <summary>
+        /// The same for any grid.
+        /// </summary>
+        public static object ToModelValue(DataGridView grid, object model)
+        {
+            DataGridViewRow row = grid.CurrentRow;
+            if (row == null && grid.SelectedRows.Count > 0)
+                row = grid.SelectedRows[0];
             if (row == null || model == null)
                 return model;
 
@@ -194,7 +202,7 @@ namespace CalmeVik.CSharp.Ctrl
                     continue;
 
                 object value;
-                if (this.Columns.Contains(member.Name))
+                if (grid.Columns.Contains(member.Name))
                     value = row.Cells[member.Name].Value;
                 else if (bound != null && bound.Row.Table.Columns.Contains(member.Name))
                     value = bound[member.Name];
