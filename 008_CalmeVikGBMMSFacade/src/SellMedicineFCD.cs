@@ -178,11 +178,14 @@ namespace CalmeVik.GBMMS.Facade
         /// </summary>
         public Bind[] GetMdsJS()
         {
+            // 现金 and 会员卡 are the fixed ways (000001, 000002) that the query leaves out.
             DataTable dt = baseInfoBLL.GetBaseInfos('C', "JS");
-            Bind[] binds = new Bind[dt.Rows.Count];
+            Bind[] binds = new Bind[dt.Rows.Count + 2];
+            binds[0] = new Bind("现金", "000001");
+            binds[1] = new Bind("会员卡", "000002");
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                binds[i] = new Bind(dt.Rows[i]["Name"].ToString(), dt.Rows[i]["Code"].ToString());
+                binds[i + 2] = new Bind(dt.Rows[i]["Name"].ToString(), dt.Rows[i]["Code"].ToString());
             }
             return binds;
         }

@@ -58,8 +58,16 @@ namespace CalmeVik.GBMMS.Windows.POS
             foreach (DataGridViewColumn column in dgvReturn.Columns)
             {
                 column.ReadOnly = column.Name != "ReturnCount";
+                column.Visible = false;
             }
-            dgvReturn.Columns["ReturnCount"].HeaderText = "退药数量";
+            string[,] shown = { { "Name", "药品名称" }, { "BatchNumber", "批号" }, { "OutPrice", "单价" }, { "Count", "销售数量" }, { "ReturnCount", "退药数量" } };
+            for (int i = 0; i < shown.GetLength(0); i++)
+            {
+                if (!dgvReturn.Columns.Contains(shown[i, 0])) continue;
+                dgvReturn.Columns[shown[i, 0]].Visible = true;
+                dgvReturn.Columns[shown[i, 0]].HeaderText = shown[i, 1];
+                dgvReturn.Columns[shown[i, 0]].DisplayIndex = i;
+            }
             if (dt.Rows.Count == 0)
             {
                 MessageBox.Show("没有找到该销售单！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);

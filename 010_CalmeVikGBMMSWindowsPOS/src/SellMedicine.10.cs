@@ -983,8 +983,8 @@ namespace CalmeVik.GBMMS.Windows.POS
         //加一
         private void UpdateChsRow()
         {
-            float sellCount = float.Parse(dgvSellChsList.SelectedRows[0].Cells["SellCount"].Value.ToString()) + 1;
-            txtSellCount.Text = sellCount.ToString("0.000");
+            int sellCount = int.Parse(dgvSellChsList.SelectedRows[0].Cells["SellCount"].Value.ToString()) + 1;
+            txtSellCount.Text = sellCount.ToString();
             dgvSellChsList.SelectedRows[0].Cells["SellCount"].Value = sellCount;
             ComputeChsRow(dgvSellChsList.SelectedRows[0]);
         }

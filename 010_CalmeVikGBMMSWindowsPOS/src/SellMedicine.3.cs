@@ -521,7 +521,9 @@ namespace CalmeVik.GBMMS.Windows.POS
             this.panel1.BackColor = GBMMSColor.Info;
 
             // The tabs are cleared first so only the enabled ones are shown, ordinary medicine
-            // first.
+            // first. No tab is selected while they are cleared: Mono's TabControl fails when the
+            // page removed holds the focus (at a shift handover).
+            tabSellMdc.SelectedIndex = -1;
             tabSellMdc.TabPages.Clear();
 
             if (SysDispositionFCD.Medicine)

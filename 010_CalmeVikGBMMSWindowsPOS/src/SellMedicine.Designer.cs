@@ -1006,7 +1006,6 @@ namespace CalmeVik.GBMMS.Windows.POS
             this.txtSellCount.Location = new System.Drawing.Point(663, 6);
             this.txtSellCount.Size = new System.Drawing.Size(70, 21);
             this.txtSellCount.Name = "txtSellCount";
-            this.txtSellCount.DecimalLength = 2;
             this.plnMdcChs.Controls.Add(this.txtSellCount);
             // lblAmount
             this.lblAmount.Text = "付数";

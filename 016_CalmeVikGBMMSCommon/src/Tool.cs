@@ -148,17 +148,24 @@ namespace CalmeVik.GBMMS.Common
         public static void CopyDataGrid(DataGridView source, DataGridView target)
         {
             target.Rows.Clear();
-            // A held sale's grids (DelayPay) start with no columns: they take the source's.
+            // A held sale's grids (DelayPay) start with no columns: they take the source's, and
+            // hold only the rows copied (no new-row line, so an empty one counts no rows).
             if (target.Columns.Count == 0)
+            {
+                target.AllowUserToAddRows = false;
                 foreach (DataGridViewColumn column in source.Columns)
                     target.Columns.Add((DataGridViewColumn)column.Clone());
+            }
             foreach (DataGridViewRow row in source.Rows)
             {
                 if (row.IsNewRow)
                     continue;
-                int index = target.Rows.Add();
+                // The row comes in whole, so the target's change events see no half-copied row.
+                DataGridViewRow copy = new DataGridViewRow();
+                copy.CreateCells(target);
                 foreach (DataGridViewCell cell in row.Cells)
-                    target.Rows[index].Cells[cell.ColumnIndex].Value = cell.Value;
+                    copy.Cells[cell.ColumnIndex].Value = cell.Value;
+                target.Rows.Add(copy);
             }
         }
 

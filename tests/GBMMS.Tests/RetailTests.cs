@@ -118,7 +118,11 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             DataGridView grid = SaleGrid();
             AddLine(grid, "R2", 3f, 5, 100);
 
-            CheckOut(fcd, grid, 15f, "000002", 10f, "000001", 5f);
+            // The codes are those of the pay ways that SellMedicine's pay combo offers.
+            Dictionary<string, string> ways = new Dictionary<string, string>();
+            foreach (Bind way in fcd.GetMdsJS())
+                ways[way.Name] = way.Code;
+            CheckOut(fcd, grid, 15f, ways["会员卡"], 10f, ways["现金"], 5f);
 
             DataTable pay = fcd.GetMdcPaySum(DateTime.Now, "Admin");
             Assert.Equal(2, pay.Rows.Count);
@@ -207,6 +211,7 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             DelayPay held = new DelayPay();
             held.IsMember = true; held.Identfy = "110101198003050011"; held.PayWay = "会员卡";
             CalmeVik.GBMMS.Common.Tool.CopyDataGrid(grid, held.DataMdc);
+            CalmeVik.GBMMS.Common.Tool.CopyDataGrid(SaleGrid(), held.DataMdcChs);
             new DelayedPayFrm(new DelayPay()).DelayPayAdd(held);
 
             // With an empty screen and one held sale it is taken straight out.
@@ -219,6 +224,8 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             Assert.True(frm.CurDelayPay.IsMember);
             Assert.Equal("110101198003050011", frm.CurDelayPay.Identfy);
             Assert.Equal(2, back.Rows.Count);
+            // No herbal lines were held, so the recall opens on the medicine tab.
+            Assert.Equal(0, frm.CurDelayPay.DataMdcChs.RowCount);
             Assert.Equal("R2", back.Rows[1].Cells["BarCode"].Value.ToString());
             Assert.Equal("2", back.Rows[1].Cells["SellCount"].Value.ToString());
             Assert.Equal("90", back.Rows[1].Cells["Discount"].Value.ToString());
@@ -270,6 +277,16 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             DataGridView found = Field<DataGridView>(frm, "dgvMdc");
             Assert.Equal(1, found.RowCount);
             Assert.Equal(id, found.Rows[0].Cells["ID"].Value.ToString());
+
+            // 重打: the print button hands the number to SellMedicine, whose ticket FilePrinter writes out.
+            SellMedicine pos = new SellMedicine();
+            frm.PrintTicket += number => pos.GetType().GetMethod("PrintTicketEvent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pos, new object[] { number });
+            string file = CalmeVik.GBMMS.Windows.POS.Print.FilePrinter.TicketFile;
+            long before = System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : 0;
+            Click(frm, "btnPrint_Click");
+            string[] lines = System.IO.File.ReadAllText(file).Substring((int)before).Split(new[] { "\r\n" }, StringSplitOptions.None);
+            Assert.Contains("No." + id, lines);
+            Assert.Contains(lines, line => line.StartsWith("阿莫西林") && line.EndsWith("10.00"));
 
             // A day with no sales finds nothing.
             Field<DateTimePicker>(frm, "dtpStart").Value = DateTime.Now.Date.AddDays(-3);
