@@ -91,7 +91,10 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
             {
                 // Above 10, the first three characters are selected so the typed digit replaces
                 // the shown value instead of being appended; with 100 shown, typing 8 leaves 8.
-                if (numDiscount.Value > 10)
+                // The text is read, not Value: reading Value here makes Mono's spinner keep the
+                // first digit typed as its value.
+                decimal shown;
+                if (decimal.TryParse(numDiscount.Text, out shown) && shown > 10)
                 {
                     numDiscount.Select(0, 3);
                 }
