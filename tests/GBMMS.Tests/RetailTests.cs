@@ -296,6 +296,54 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         }
 
         [Fact]
+        public void APrescriptionIsRegisteredAgainstASaleAndShowsItsLines()
+        {
+            TestDb.Fresh(Seed + @"INSERT INTO InStorageHistory(BarCode,TypeCode,Name,Standards,BatchNumber,InStorageDate)
+ VALUES('R1','01','阿莫西林','10粒','N1','2026-01-05 00:00:00');");
+            DataGridView grid = SaleGrid();
+            AddLine(grid, "R1", 5f, 2, 100);
+            string id = CheckOut(new SellMedicineFCD(), grid, 10f, "000001", 10f);
+
+            // 登记处方 with no sale on screen: type the sale's number and Enter, then the patient, OK.
+            RegisterPrescribeFrm frm = new RegisterPrescribeFrm();
+            Field<TextBox>(frm, "txtID").Text = id;
+            frm.GetType().GetMethod("txtID_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, new KeyEventArgs(Keys.Return) });
+            DataGridView lines = Field<DataGridView>(frm, "dgvMdc");
+            Assert.Equal(1, lines.RowCount);
+            Assert.Equal("N1", lines.Rows[0].Cells["BatchNumber"].Value);
+            Field<TextBox>(frm, "txtName").Text = "李四";
+            Field<NumericUpDown>(frm, "nudAge").Value = 40;
+            Click(frm, "btnOk_Click");
+
+            RegisterPrescribe saved = new RegisterPrescribeFCD().GetRegisterPrescribe(id);
+            Assert.Equal("李四", saved.Name);
+            Assert.Equal(40, saved.Age);
+        }
+
+        [Fact]
+        public void FrontDeskSettingsAreSavedAndReadBack()
+        {
+            // 参数设置: the quick-pay way and the drawer's port changed in the grid and saved.
+            PosDisposition frm = new PosDisposition("tabMdcPage");
+            foreach (DataGridViewRow row in Field<DataGridView>(frm, "dgvConfig").Rows)
+            {
+                if (row.Cells["Key"].Value.ToString() == "PayWayShortCut") row.Cells["Value"].Value = "会员卡";
+                if (row.Cells["Key"].Value.ToString() == "PosEndBlank") row.Cells["Value"].Value = "5";
+            }
+            Click(frm, "btnOk_Click");
+            Assert.Equal(DialogResult.OK, frm.DialogResult);
+
+            POSConfig.PayWayShortCut = "现金";
+            POSConfig.PosEndBlank = 3;
+            POSConfig.Load();
+            Assert.Equal("会员卡", POSConfig.PayWayShortCut);
+            Assert.Equal(5, POSConfig.PosEndBlank);
+            System.IO.File.Delete(POSConfig.FileName);
+            POSConfig.PayWayShortCut = "现金";
+            POSConfig.PosEndBlank = 3;
+        }
+
+        [Fact]
         public void ShiftHandoverSumsEqualTheShiftsSales()
         {
             TestDb.Fresh(Seed);
