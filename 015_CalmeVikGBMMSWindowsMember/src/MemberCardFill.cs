@@ -953,7 +953,7 @@ namespace CalmeVik.GBMMS.Windows.Member
 		private void nebCash_TextChanged(object sender, System.EventArgs e)
 		{
 			// Sums the entered amount and the loaded balance, e.g. 50 + 120.50 gives "170.5".
-			// An empty box, as Clear leaves it, counts as 0.
+			// Clear leaves the box at "0".
 			nebCashed.Text = Convert.ToString(Converter.StrToFloat(nebCash.Text) + Converter.StrToFloat(this.txtCash.Text));
 		}
 

@@ -1,8 +1,8 @@
 /*
  * A TextBoxComm for numbers. It takes digits and one decimal point only, with at most
- * DecimalLength places after the point (none when DecimalLength is 0), and on leaving shows the
- * number with DecimalLength places, an empty box as 0 (e.g. "0.00"). Value is the number, 0 when
- * the text is none. A new box, and an empty text set from code, show 0 the same way.
+ * DecimalLength places after the point (none when DecimalLength is 0), and keeps the number as
+ * typed: a typed 0 reads "0", as its callers compare. Value is the number, 0 when the text is
+ * none. An empty text, set from code or left on leaving, reads "0".
  */
 using System;
 using System.Globalization;
@@ -43,12 +43,12 @@ namespace CalmeVik.GBMMS.Ctrl
         }
 
         /// <summary>
-        /// An empty text set from code reads back as 0 with DecimalLength places.
+        /// An empty text set from code reads back as "0".
         /// </summary>
         public override string Text
         {
             get { return base.Text; }
-            set { base.Text = string.IsNullOrEmpty(value) ? 0m.ToString("F" + this.decimalLength, CultureInfo.InvariantCulture) : value; }
+            set { base.Text = string.IsNullOrEmpty(value) ? "0" : value; }
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
@@ -66,11 +66,8 @@ namespace CalmeVik.GBMMS.Ctrl
 
         protected override void OnLeave(EventArgs e)
         {
-            decimal value;
             if (this.Text.Trim().Length == 0)
-                this.Text = 0m.ToString("F" + this.decimalLength, CultureInfo.InvariantCulture);
-            else if (decimal.TryParse(this.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out value))
-                this.Text = value.ToString("F" + this.decimalLength, CultureInfo.InvariantCulture);
+                this.Text = "0";
             base.OnLeave(e);
         }
     }

@@ -179,12 +179,12 @@ namespace System.Data.OleDb
             return found;
         }
 
-        // Jet accepts "a order by x union all (b order by x)": SQLite wants bare members and one
-        // ORDER BY at the end, which then sorts the whole result.
+        // Jet accepts "a order by x union all (b order by x)" and a lone "(select ...)": SQLite
+        // wants bare members and one ORDER BY at the end, which then sorts the whole result.
         private static string FixUnion(string t)
         {
             List<Match> unions = TopLevel(t, @"union(\s+all)?");
-            if (unions.Count == 0) return t;
+            if (unions.Count == 0) return Wrapped(t.Trim()) ? t.Trim().Substring(1, t.Trim().Length - 2) : t;
             StringBuilder o = new StringBuilder();
             int start = 0;
             for (int n = 0; n <= unions.Count; n++)

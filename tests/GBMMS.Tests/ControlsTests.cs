@@ -62,10 +62,6 @@ namespace GBMMS.Tests
                 Type(price, "1a2.3x45");
                 Assert.Equal("12.34", price.Text);
                 Assert.Equal(12.34m, price.Value);
-                price.SelectAll();
-                Type(price, "7");
-                Field<TextBoxComm>(form, "txtName").Focus();
-                Assert.Equal("7.00", price.Text);
             }
         }
 

@@ -121,6 +121,24 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         }
 
         [Fact]
+        public void ATopUpOfZeroIsRefused()
+        {
+            TestDb.Fresh(CARD);
+            using (MemberCardFill frm = new MemberCardFill("110101198003050011"))
+            {
+                frm.Show();
+                Application.DoEvents();
+                // typed into the amount box, which is then left for the OK button
+                TextBox cash = (TextBox)Field(frm, "nebCash");
+                cash.Focus();
+                cash.Text = "0";
+                ((Button)Field(frm, "btnOK")).Focus();
+                WithMessageBoxesClosed(() => Click(frm, "btnOK_Click"));
+            }
+            Assert.Equal(0, fcd.GetMemberFillCashByIdentity("110101198003050011").Rows.Count);
+        }
+
+        [Fact]
         public void ALostCardIsRefusedUntilItIsEnabledAgain()
         {
             TestDb.Fresh(CARD);

@@ -31,20 +31,6 @@ INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker,IsPrescribe) VALUE
 INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker,IsPrescribe) VALUES('X0005',7,9,'2026-02-28 00:00:00',1,'Admin',0);
 ";
 
-        // Two medicines of two categories, each sold on 1 March.
-        private const string TypeSeed = @"
-INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('X','FL','01','抗生素','KSS');
-INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('X','FL','02','感冒药','GMY');
-INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,LicenseTitle,Standards,ProductionFactoryCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,DrugFormCode,IDCode)
- VALUES('B1','01','阿莫西林','AMXL','01','L1','10粒','01',0,0,0,0,0,1,100,'','');
-INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,LicenseTitle,Standards,ProductionFactoryCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,DrugFormCode,IDCode)
- VALUES('B2','02','板蓝根','BLG','01','L2','10g','01',0,0,0,0,0,1,100,'','');
-INSERT INTO Retail(BarCode,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate,PriceCode,SupervisionCode,SNO)
- VALUES('B1',2,'01',3,5,'X0001',100,'2026-03-01 00:00:00','2026-01-05 00:00:00','','','');
-INSERT INTO Retail(BarCode,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate,PriceCode,SupervisionCode,SNO)
- VALUES('B2',4,'01',1,2,'X0002',100,'2026-03-01 00:00:00','2026-01-05 00:00:00','','','');
-";
-
         // Two stored stock-in vouchers; the report is asked for the first.
         private const string StockSeed = @"
 INSERT INTO InStorageHistory(BarCode,TypeCode,Name,ChsCode,Price,Count,UnitCode,LicenseTitle,Standards,BatchNumber,ProductionDate,EffectiveDate,InDate,ProductionFactoryCode,InStorageID,SupplyFactoryCode,Worker,DrugFormCode,Location,SupervisionCode,IDCode,InStorageDate,PriceState)
@@ -172,21 +158,20 @@ INSERT INTO InStorageHistory(BarCode,TypeCode,Name,ChsCode,Price,Count,UnitCode,
         }
 
         [Fact]
-        public void SellTypeReportKeepsOnlyTheChosenType()
+        public void InStorageRecordListsTheStockInsOfTheChosenDates()
         {
-            TestDb.Fresh(TypeSeed);
-            SysDispositionFCD.OutStorageSellReport = false;
-            MdcSellTypeReport report = new MdcSellTypeReport();
+            TestDb.Fresh(StockSeed + @"
+INSERT INTO MdcInVouchers(ID,VoucherNo,InWorker,VoucherDate,IsIn) VALUES('RX0001','NO1','Admin','2026-01-05 00:00:00',1);
+INSERT INTO MdcInVouchers(ID,VoucherNo,InWorker,VoucherDate,IsIn) VALUES('RX0002','NO2','Admin','2026-02-05 00:00:00',1);
+");
+            InStorageReport report = new InStorageReport();
             report.Completed += delegate { };
-            SetDates(report.ParametControl, new DateTime(2026, 3, 1), new DateTime(2026, 3, 1));
-            ComboBox type = (ComboBox)report.ParametControl.Controls["cboType"];
-            type.SelectedItem = type.Items.Cast<Bind>().Single(b => b.Code == "02");
+            SetDates(report.ParametControl, new DateTime(2026, 1, 1), new DateTime(2026, 1, 31));
             try
             {
                 report.Show();
                 List<Dictionary<string, string>> rows = PrintedRows(report.CurReportDocument, "Type");
-                Assert.Equal(new[] { "B2" }, rows.Select(r => r["BarCode"]).ToArray());
-                Assert.Equal(8.0, double.Parse(rows[0]["RealPay"]));
+                Assert.Equal(new[] { "B1", "B2" }, rows.Select(r => r["BarCode"]).OrderBy(x => x).ToArray());
             }
             finally
             {

@@ -884,8 +884,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                     return;
                 }
 
-                // The price box formats with four decimals, so an untouched or zero price reads
-                // exactly 0.0000.
+                // The price box starts at 0.0000, so an untouched price reads exactly that.
                 if (this.nebPrice.Text == "0.0000")
                 {
                     this.error.SetError(this.nebPrice, "进价不能为空值！");

@@ -747,8 +747,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
                         return;
                     }
                 }
-                // The price box's text is compared with "0.00", the box's zero text at two
-                // decimals.
+                // The price box's text is compared with "0.00", the box's starting text.
                 if ((this.nebPrice.Text == "0.00")) {
                     this.error.SetError(this.nebPrice, "进价不能为空值！");
                     this.nebPrice.Focus();
