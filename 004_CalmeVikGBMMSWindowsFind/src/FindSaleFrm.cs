@@ -73,7 +73,7 @@ namespace CalmeVik.GBMMS.Windows.Find
         /// <summary>
         /// 初始化窗体
         /// </summary>
-        /// <param name="isMdc">isMdc为true时是中药查询</param>
+        /// <param name="isMdc">isMdc为true时是药品查询</param>
         private void Init(bool isMdc)
         {
             // Columns are built for both grids before any tab is removed, so both grids can be

@@ -37,7 +37,7 @@ namespace CalmeVik.CSharp.Ctrl
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            if (FocusKeys.Move(e.KeyData, FoucUpContrl, FoucDownContrl, FoucLeftContrl, FoucRightContrl, FoucEnterContrl,
+            if (GBMMS.Ctrl.FoucKeys.Move(e.KeyData, FoucUpContrl, FoucDownContrl, FoucLeftContrl, FoucRightContrl, FoucEnterContrl,
                 this.SelectionStart == 0, this.SelectionStart >= this.TextLength))
                 e.SuppressKeyPress = true;
             base.OnKeyDown(e);

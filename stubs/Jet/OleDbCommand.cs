@@ -9,27 +9,20 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    public sealed class OleDbCommand : IDisposable
+    public sealed class OleDbCommand
     {
-        public OleDbCommand() : this(null, null) { }
-
-        public OleDbCommand(string cmdText) : this(cmdText, null) { }
-
         public OleDbCommand(string cmdText, OleDbConnection connection)
         {
             CommandText = cmdText;
             Connection = connection;
-            CommandType = CommandType.Text;
             Parameters = new OleDbParameterCollection();
         }
 
-        public string CommandText { get; set; }
+        private string CommandText { get; set; }
 
         public CommandType CommandType { get; set; }
 
-        public OleDbConnection Connection { get; set; }
-
-        public OleDbTransaction Transaction { get; set; }
+        internal OleDbConnection Connection { get; private set; }
 
         public OleDbParameterCollection Parameters { get; private set; }
 
@@ -49,16 +42,6 @@ namespace System.Data.OleDb
                 return Exec("INSERT INTO " + table + " " + select);
             });
         }
-
-        public object ExecuteScalar()
-        {
-            DataTable t = Query();
-            return t.Rows.Count > 0 && t.Columns.Count > 0 ? t.Rows[0][0] : null;
-        }
-
-        public DbDataReader ExecuteReader() { return Query().CreateDataReader(); }
-
-        public void Dispose() { }
 
         /// <summary>Runs the query and holds its rows in a table typed as Jet types them.</summary>
         internal DataTable Query()
@@ -130,7 +113,6 @@ namespace System.Data.OleDb
                 throw new InvalidOperationException("The connection is not open.");
             SqliteCommand c = Connection.Sqlite.CreateCommand();
             c.CommandText = sql;
-            if (Transaction != null) c.Transaction = Transaction.Inner;
             foreach (object v in bound) c.Parameters.Add(new SqliteParameter { Value = v });
             return c;
         }
@@ -140,19 +122,11 @@ namespace System.Data.OleDb
     {
         public OleDbDataAdapter(OleDbCommand selectCommand) { SelectCommand = selectCommand; }
 
-        public OleDbDataAdapter(string selectCommandText, OleDbConnection selectConnection)
-            : this(new OleDbCommand(selectCommandText, selectConnection)) { }
-
-        public OleDbCommand SelectCommand { get; set; }
+        private OleDbCommand SelectCommand { get; set; }
 
         public int Fill(DataTable dataTable)
         {
             using (IDataReader r = Select()) return Fill(dataTable, r);
-        }
-
-        public override int Fill(DataSet dataSet)
-        {
-            using (IDataReader r = Select()) return Fill(dataSet, "Table", r, 0, 0);
         }
 
         // Like the real adapter, opens a closed connection for the fill and closes it again.

@@ -12,7 +12,7 @@ namespace System.Data.OleDb
 
         public OleDbConnection(string connectionString) { ConnectionString = connectionString; }
 
-        public string ConnectionString { get; set; }
+        private string ConnectionString { get; set; }
 
         internal SqliteConnection Sqlite { get; private set; }
 
@@ -40,8 +40,6 @@ namespace System.Data.OleDb
 
         public void Dispose() { Close(); }
 
-        public OleDbTransaction BeginTransaction() { return new OleDbTransaction(this, Sqlite.BeginTransaction()); }
-
         /// <summary>Only OleDbSchemaGuid.Tables: TABLE_NAME and TABLE_TYPE ('TABLE' or 'VIEW').</summary>
         public DataTable GetOleDbSchemaTable(Guid schema, object[] restrictions)
         {
@@ -65,25 +63,6 @@ namespace System.Data.OleDb
             }
             return t;
         }
-    }
-
-    public sealed class OleDbTransaction : IDisposable
-    {
-        internal OleDbTransaction(OleDbConnection connection, SqliteTransaction inner)
-        {
-            Connection = connection;
-            Inner = inner;
-        }
-
-        public OleDbConnection Connection { get; private set; }
-
-        internal SqliteTransaction Inner { get; private set; }
-
-        public void Commit() { Inner.Commit(); }
-
-        public void Rollback() { Inner.Rollback(); }
-
-        public void Dispose() { Inner.Dispose(); }
     }
 
     public static class OleDbSchemaGuid

@@ -24,31 +24,23 @@ namespace System.Data.OleDb
     {
         private OleDbType type = OleDbType.VarWChar;
 
-        public OleDbParameter() { Direction = ParameterDirection.Input; }
-
-        public OleDbParameter(string name, OleDbType dataType) : this()
+        public OleDbParameter(string name, OleDbType dataType)
         {
-            ParameterName = name;
             OleDbType = dataType;
         }
 
         public OleDbParameter(string name, OleDbType dataType, int size) : this(name, dataType) { Size = size; }
 
-        public OleDbParameter(string name, object value) : this()
+        public OleDbParameter(string name, object value)
         {
-            ParameterName = name;
             Value = value;
         }
 
-        public string ParameterName { get; set; }
-
         public object Value { get; set; }
 
-        public int Size { get; set; }
+        internal int Size { get; private set; }
 
-        public ParameterDirection Direction { get; set; }
-
-        public OleDbType OleDbType
+        internal OleDbType OleDbType
         {
             get { return type; }
             set { type = value; Typed = true; }
@@ -58,12 +50,5 @@ namespace System.Data.OleDb
         internal bool Typed { get; private set; }
     }
 
-    public sealed class OleDbParameterCollection : List<OleDbParameter>
-    {
-        public new OleDbParameter Add(OleDbParameter value)
-        {
-            base.Add(value);
-            return value;
-        }
-    }
+    public sealed class OleDbParameterCollection : List<OleDbParameter> { }
 }
