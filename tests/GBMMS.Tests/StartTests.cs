@@ -1,6 +1,10 @@
 using System;
 using System.Data;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using CalmeVik.GBMMS;
+using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.DAL;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Model;
@@ -10,6 +14,56 @@ namespace GBMMS.Tests
 {
     public class StartTests
     {
+        [Fact]
+        public void InstallWritesTheTrialFilesAndPointsTheSettingsAtTheDatabase()
+        {
+            // As the README installs: Mono's installutil runs GBMMSInstaller on GBMMS.exe, here a
+            // copy in a temp folder that is also the HOME of Mono's registry.
+            string dir = Path.Combine(Path.GetTempPath(), "gbmms-install-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string bin = Path.Combine(TestDb.Root, "bin");
+            foreach (string file in Directory.GetFiles(bin, "*.dll").Concat(new[] { Path.Combine(bin, "GBMMS.exe") }))
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            ProcessStartInfo info = new ProcessStartInfo("mono", "/usr/lib/mono/4.5/installutil.exe GBMMS.exe");
+            info.WorkingDirectory = dir;
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            info.EnvironmentVariables["HOME"] = dir;
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(info))
+                if (!p.WaitForExit(60000)) { p.Kill(); Assert.True(false, "installutil did not end"); }
+            foreach (string trial in new[] { "LoginOut.dll", "MemberUser.dll", "GBMMS_Combase.dll" })
+                Assert.True(File.Exists(Path.Combine(dir, trial)), trial);
+            SettingsXml.Read(Path.Combine(dir, "BaseInfo.dll"));
+            Assert.Equal(dir + "\\GBMMS_DB\\GBMMS_Data.mdb", SettingsXml.DataPath);
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void LoginIsRefusedOnceThe45TrialDaysHaveRunOut()
+        {
+            TestDb.Fresh();
+            // The trial files sit beside the running program (here the test runner), as the
+            // installer leaves them, but with none of the 45 days left since yesterday's login.
+            string app = DataBaseInfo.AppPath();
+            new GBMMSInstaller().Write(app + "LoginOut.dll");
+            UseEffective.LastLogin = DateTime.Now.Date.AddDays(-1).ToString("yyyy-MM-dd");
+            UseEffective.Value = "0";
+            UseEffective.Write(app + "MemberUser.dll", SecurityDES.GetDayBytes(""));
+            try
+            {
+                // LoginFrm's steps once the password matches: SetUserLogin, then the trial check.
+                LoginFCD login = new LoginFCD();
+                login.SetUserLogin(int.Parse(login.GetUserInfo()[0].Code));
+                Assert.False(new UserFCD().IsOfficialCustomer());
+            }
+            finally
+            {
+                File.Delete(app + "LoginOut.dll");
+                File.Delete(app + "MemberUser.dll");
+            }
+        }
+
         [Fact]
         public void SeededAdminLogsInWithItsPasswordOnly()
         {
