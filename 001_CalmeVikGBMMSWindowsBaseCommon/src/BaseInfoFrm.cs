@@ -69,7 +69,7 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
                 this.btnEdit.Enabled = permission.Edit;
                 this.btnDelete.Enabled = permission.Delete;
                 if (permission.View)
-                    ShowData();
+                    this.Load += delegate { ShowData(); };
             }
             catch (Exception ex)
             {
@@ -138,8 +138,7 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
 
         private void txtName_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (txtChsCode.Text == string.Empty)
-                txtChsCode.Text = Tool.ToChsCode(txtName.Text);
+            txtChsCode.Text = Tool.ToChsCode(txtName.Text);
         }
 
         private void btnAdd_Click(object sender, EventArgs e)

@@ -482,7 +482,7 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void cboUnit_SelectedIndexChanged(object sender, EventArgs e)

@@ -201,9 +201,7 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Closes by disposing the form, so DialogResult is left as it was, None unless a save
-            // set it.
-            Dispose();
+            Close();
         }
         /// <summary>
         /// 厂家按Enter自动选择第一项

@@ -38,7 +38,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             this.interPlanView = interPlanView;
             InitializeComponent();
             this.lblMdc.Text = string.Format("{0}  {1}  {2}  计划进价:{3}", interPlanView.Name, interPlanView.Standards, interPlanView.ProductionFactory, interPlanView.Price);
-            ShowData(string.Format(" where Name='{0}' order by Price,LoginDate desc", Escape(interPlanView.Name)));
+            this.Load += delegate { ShowData(string.Format(" where Name='{0}' order by Price,LoginDate desc", Escape(interPlanView.Name))); };
         }
 
         public InPriceFrm(InterChsPlanView interChsPlanView)
@@ -46,7 +46,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             this.interChsPlanView = interChsPlanView;
             InitializeComponent();
             this.lblMdc.Text = string.Format("{0}  {1}  {2}  计划进价:{3}", interChsPlanView.Name, interChsPlanView.Standards, interChsPlanView.ProductionArea, interChsPlanView.Price);
-            ShowData(string.Format(" where Name='{0}' order by Price,LoginDate desc", Escape(interChsPlanView.Name)));
+            this.Load += delegate { ShowData(string.Format(" where Name='{0}' order by Price,LoginDate desc", Escape(interChsPlanView.Name))); };
         }
 
         private static string Escape(string value)

@@ -399,8 +399,8 @@ namespace CalmeVik.GBMMS.Windows.InPlan
         /// <param name="e">e</param>
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
-            // Disposes the form at once without saving; no DialogResult is set here.
-            this.Dispose();
+            // Closes the form without saving; the caller gets Cancel.
+            this.Close();
         }
         #endregion
 

@@ -322,7 +322,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
         private void btnCancel_Click(object sender, EventArgs e)
         {
 
-            this.Dispose();
+            this.Close();
 
         }
 

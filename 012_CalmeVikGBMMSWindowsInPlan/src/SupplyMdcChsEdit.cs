@@ -66,7 +66,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             cboProductionArea.Text = "";
             cboProductionArea.Tag = "";
             txtStandards.Text = "";
-            cboUnit.Text ="";
+            cboUnit.SelectedIndex = -1;
             cboUnit.Tag = "";            
             nebPrice.Text ="0";
             dtpInDate.Value = System.DateTime.Now.Date;
@@ -455,9 +455,8 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Disposing closes the form without DialogResult.OK, so the caller treats it as
-            // cancelled.
-            this.Dispose();
+            // Closes the form without DialogResult.OK, so the caller treats it as cancelled.
+            this.Close();
         }
 
         private void btnDictionary_Click(object sender, EventArgs e)

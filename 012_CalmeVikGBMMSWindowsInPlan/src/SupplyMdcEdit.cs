@@ -168,8 +168,8 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 			txtStandards.Text="";
 			cboProductionFactory.Text="";cboProductionFactory.Tag="";
 			txtLicenseTitle.Text = "";
-			cboDrugForm.Text="";cboDrugForm.Tag="";
-			cboUnit.Text = "";cboUnit.Tag="";
+			cboDrugForm.SelectedIndex=-1;cboDrugForm.Tag="";
+			cboUnit.SelectedIndex=-1;cboUnit.Tag="";
 			lblID.Text = "0";
 			txtChsCode.Text = "";
 		}
@@ -429,9 +429,8 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
-			// Closes by disposing rather than setting DialogResult, so the caller gets Cancel and
-			// no data is saved.
-			this.Dispose();
+			// Closes without DialogResult.OK, so the caller gets Cancel and no data is saved.
+			this.Close();
 		}
 
 		private void btnProductionFactory_Click(object sender, System.EventArgs e)

@@ -44,11 +44,11 @@ namespace System.Data.OleDb
                 case OleDbType.Boolean: return Convert.ToBoolean(v) ? 1L : 0L;
                 case OleDbType.Integer:
                 case OleDbType.SmallInt: return Convert.ToInt64(v);
-                case OleDbType.Single: return (double)Convert.ToSingle(v);
+                case OleDbType.Single: return (double)Convert.ToDecimal(Convert.ToSingle(v));
             }
             if (v is DateTime) return Iso((DateTime)v);
             if (v is bool) return (bool)v ? 1L : 0L;
-            if (v is float) return (double)(float)v;
+            if (v is float) return (double)Convert.ToDecimal((float)v);
             if (v is Enum) return Convert.ToInt64(v);
             string s = v as string;
             if (s == null) return v;

@@ -1,7 +1,9 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
+using CalmeVik.GBMMS.DBUtility;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Model;
 using CalmeVik.GBMMS.Windows.BaseCommon;
@@ -29,9 +31,9 @@ namespace GBMMS.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        private static void Call(object form, string handler)
+        private static void Call(object form, string handler, EventArgs e = null)
         {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, e ?? EventArgs.Empty });
         }
 
         [Fact]
@@ -41,18 +43,25 @@ namespace GBMMS.Tests
             BaseInfoFCD fcd = new BaseInfoFCD();
             using (BaseInfoFrm frm = new BaseInfoFrm(true, "单位"))
             {
+                frm.Show();
+                Assert.Equal("编码", Field<DataGridView>(frm, "dgvBaseInfo").Columns["Code"].HeaderText);
                 Field<TextBox>(frm, "txtName").Text = "盒";
+                Call(frm, "btnAdd_Click");
+                // 盒 is now selected; a name typed over it gets its own pinyin code
+                Field<TextBox>(frm, "txtName").Text = "瓶";
+                Call(frm, "txtName_Validating", new CancelEventArgs());
                 Call(frm, "btnAdd_Click");
             }
             DataTable units = fcd.GetBaseInfos('X', "DW");
-            Assert.Equal(1, units.Rows.Count);
+            Assert.Equal(2, units.Rows.Count);
             Assert.Equal("000001", units.Rows[0]["Code"].ToString());
+            Assert.Equal("P", units.Rows[1]["ChsCode"].ToString());
 
-            BaseInfo unit = new BaseInfo { MdsType = "X", NodeType = "DW", Code = "000001", Name = "瓶", ChsCode = "P" };
+            BaseInfo unit = new BaseInfo { MdsType = "X", NodeType = "DW", Code = "000001", Name = "箱", ChsCode = "X" };
             Assert.Equal(1, fcd.Update(unit));
-            Assert.Equal("瓶", fcd.GetBaseInfos('X', "DW").Rows[0]["Name"].ToString());
+            Assert.Equal("箱", fcd.GetBaseInfos('X', "DW").Rows[0]["Name"].ToString());
             Assert.Equal(1, fcd.Delete(unit));
-            Assert.Equal(0, fcd.GetBaseInfos('X', "DW").Rows.Count);
+            Assert.Equal(1, fcd.GetBaseInfos('X', "DW").Rows.Count);
         }
 
         [Fact]
@@ -132,12 +141,68 @@ namespace GBMMS.Tests
         {
             TestDb.Fresh("INSERT INTO BaseInfo VALUES('X','GY','000001','医药公司','YYGS');");
             InterPlanFCD fcd = new InterPlanFCD();
-            SupplyMdc offer = new SupplyMdc { Name = "维生素C片", ChsCode = "WSSCP", Price = 1.5f, SupplyFactoryCode = "000001", LoginDate = DateTime.Today };
+            SupplyMdc offer = new SupplyMdc { Name = "维生素C片", ChsCode = "WSSCP", Price = 3.2f, SupplyFactoryCode = "000001", LoginDate = DateTime.Today };
             Assert.Equal(1, fcd.InsertSupplyMdc(offer));
+            Assert.Equal(1, SQLHelper.ExecuteDataTable("select ID from SupplyMdc where Price=3.2", null).Rows.Count);
             DataTable found = fcd.GetSupplyMdc(" where SupplyFactoryCode='000001'");
             Assert.Equal(1, found.Rows.Count);
             Assert.Equal("医药公司", found.Rows[0]["SupplyFactory"].ToString());
             Assert.Equal(0, fcd.GetSupplyMdc(" where SupplyFactoryCode='000002'").Rows.Count);
+        }
+
+        [Fact]
+        public void SupplyEntries_InARowKeepTheirUnitAndForm()
+        {
+            TestDb.Fresh("INSERT INTO BaseInfo VALUES('X','GY','000001','医药公司','YYGS');INSERT INTO BaseInfo VALUES('X','DW','000001','盒','H');INSERT INTO BaseInfo VALUES('X','JX','000001','片剂','PJ');");
+            using (SupplyMdcEdit frm = new SupplyMdcEdit(new SupplyMdcView { SupplyFactory = "医药公司", SupplyFactoryCode = "000001" }))
+            {
+                Field<CheckBox>(frm, "chkReAdd").Checked = true;
+                foreach (string name in new[] { "阿司匹林", "布洛芬" })
+                {
+                    Field<TextBox>(frm, "txtName").Text = name;
+                    Field<TextBox>(frm, "nebPrice").Text = "3.2";
+                    Field<ComboBox>(frm, "cboUnit").SelectedIndex = 0;
+                    Field<ComboBox>(frm, "cboDrugForm").SelectedIndex = 0;
+                    Call(frm, "btnSave_Click");
+                }
+            }
+            Assert.Equal(2, new InterPlanFCD().GetSupplyMdc(" where UnitCode='000001' and DrugFormCode='000001'").Rows.Count);
+        }
+
+        [Fact]
+        public void SupplierDetails_SavedAndShownReadOnly()
+        {
+            TestDb.Fresh("INSERT INTO BaseInfo VALUES('X','GY','000001','医药公司','YYGS');");
+            using (frmSupplyFactoryInfo frm = new frmSupplyFactoryInfo("000001", "医药公司", true, true))
+            {
+                Field<TextBox>(frm, "txtContactPerson").Text = "张三";
+                Call(frm, "btnSave_Click");
+            }
+            using (frmSupplyFactoryInfo frm = new frmSupplyFactoryInfo("000001", "医药公司", true, false))
+            {
+                Assert.Equal("张三", Field<TextBox>(frm, "txtContactPerson").Text);
+                Assert.True(Field<TextBox>(frm, "txtContactPerson").ReadOnly);
+            }
+        }
+
+        [Fact]
+        public void PriceAnalysis_ListsOffersCheapestFirstAndTakesTheChosen()
+        {
+            TestDb.Fresh("INSERT INTO BaseInfo VALUES('X','GY','000001','甲公司','JGS');INSERT INTO BaseInfo VALUES('X','GY','000002','乙公司','YGS');");
+            InterPlanFCD fcd = new InterPlanFCD();
+            fcd.InsertSupplyMdc(new SupplyMdc { Name = "阿司匹林", Price = 3.5f, SupplyFactoryCode = "000001", LoginDate = DateTime.Today });
+            fcd.InsertSupplyMdc(new SupplyMdc { Name = "阿司匹林", Price = 3.2f, SupplyFactoryCode = "000002", LoginDate = DateTime.Today });
+            InterPlanView plan = new InterPlanView { Name = "阿司匹林", Price = 4f };
+            using (InPriceFrm frm = new InPriceFrm(plan))
+            {
+                frm.Show();
+                DataGridView grid = Field<DataGridView>(frm, "dgvPrice");
+                Assert.Equal("进价", grid.Columns["Price"].HeaderText);
+                Assert.Equal(2, grid.Rows.Count);
+                Call(frm, "btnOK_Click");
+                Assert.Equal("000002", frm.SupplyFactoryBind.Code);
+            }
+            Assert.Equal(3.2f, plan.Price);
         }
 
         [Fact]
