@@ -48,8 +48,9 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                         break;
                     }
                 }
-                // Selecting the type loads the proposal.
-                this.cboType.SelectedIndex = index;
+                // Selecting the type loads the proposal, once the form is shown: under Mono the grid
+                // rebuilds its columns when its window is made, which would drop the headers.
+                this.Load += delegate { this.cboType.SelectedIndex = index; };
             }
             catch (Exception ex)
             {

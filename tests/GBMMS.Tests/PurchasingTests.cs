@@ -124,7 +124,9 @@ namespace GBMMS.Tests
                 "INSERT INTO MdcBatch(BarCode,InPrice,SupplyFactoryCode,InStorageDate,Count) VALUES('HIGH',2.5,'','2024-01-02 00:00:00',30);");
             using (AutoInterPlan frm = new AutoInterPlan("全部", MdcType.Medicine))
             {
+                frm.Show();
                 DataGridView grid = Field<DataGridView>(frm, "dgvPlan");
+                Assert.Equal("采购数量", grid.Columns["InCount"].HeaderText);
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("LOW", grid.Rows[0].Cells["BarCode"].Value.ToString());
                 Assert.Equal(47, Convert.ToInt32(grid.Rows[0].Cells["InCount"].Value));
