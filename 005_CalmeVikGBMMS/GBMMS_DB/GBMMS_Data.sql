@@ -613,6 +613,10 @@ INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('C','JS','000002
 INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('X','FL','000000','未分类','WFL');
 INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('Z','FL','000000','未分类','WFL');
 
+-- Price types: MdcBatchBLL.GetPriceCode's default 000001 is 零售价; SQL_SELECT_JG names both
+INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('C','JG','000001','零售价','LSJ');
+INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('C','JG','000002','批发价','PFJ');
+
 -- SysManageFCD.InitDataBase. The password is SecurityDES.ConvertSecString("111111");
 -- the login password is 111111.
 INSERT INTO UserInfo(ID,Name,Password,RoleID,IsEffective) VALUES(0,'Admin','tcAJbqW/j1TgRVE3xwNp5Q==',0,1);

@@ -958,6 +958,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                         dgveInStorage.Columns["Location"].Visible = true;
                         dgveInStorage.Columns["InDate"].Visible = true;
                         dgveInStorage.Columns["Worker"].Visible = true;
+                        dgveInStorage.Columns["Count"].Visible = true;
                         dgveInStorage.Columns["InSum"].Visible = true;
                         dgveInStorage.Columns["SupervisionCode"].Visible = true;
                         btnCheck.Enabled = true;
@@ -976,6 +977,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                         dgveInChsStorage.Columns["ProductionDate"].Visible = true;
                         dgveInChsStorage.Columns["EffectiveDate"].Visible = true;
                         dgveInChsStorage.Columns["Location"].Visible = true;
+                        dgveInChsStorage.Columns["Count"].Visible = true;
                         dgveInChsStorage.Columns["Add"].Visible = SelectStoragePermission.Add;
                         dgveInChsStorage.Columns["Delete"].Visible = SelectStoragePermission.Delete;
                         dgveInChsStorage.Columns["InSum"].Visible = true;
