@@ -318,12 +318,12 @@ namespace CalmeVik.GBMMS
 					{
 						// The new instance receives "Restore|<backup file>|<database path>" and
 						// does the restore while the database is not held open by this process.
-						string strArgs = "Restore" + "|" + ofdRestore.FileName + "|" + sqlDatabase.DataPath;   //参数(恢复|备份文件)
+						string strArgs = "Restore" + "|" + ofdRestore.FileName;   //参数(恢复|备份文件)
 						DataBaseInfo.IsRegister = false;
 						// Application.Exit only asks the forms to close and then returns, so
-						// Process.Start below still runs and launches the new instance.
+						// Relaunch below still runs and launches the new instance.
 						Application.Exit(); 
-						Process.Start("GBMMS", strArgs);
+						Relaunch(strArgs);
 					}
 				}
 				this.ActiveFrom.Cursor = Cursors.Default;
@@ -338,6 +338,15 @@ namespace CalmeVik.GBMMS
 			}
 		}
 		#endregion
+
+		/// <summary>
+		/// Starts GBMMS again with "job|database" for SplashFrm.ArgCommand. The argument goes in
+		/// quotes so that it arrives whole: Mono splits it like a shell, where a backslash escapes.
+		/// </summary>
+		private Process Relaunch(string job)
+		{
+			return Process.Start("GBMMS", "\"" + job + "|" + sqlDatabase.DataPath + "\"");
+		}
 
 		#region  点优化按扭的事件
 		/// <summary>
@@ -356,7 +365,7 @@ namespace CalmeVik.GBMMS
 					Application.Exit(); 
 					//自身dos执行
 					//如登陆界面检查未建数据库，则调用此参数后，再执行老数据库优化
-					Process.Start("GBMMS", "Optimize" + "|" + sqlDatabase.DataPath);
+					Relaunch("Optimize");
 				}
 			}
 			catch (Exception ce)

@@ -1,8 +1,9 @@
 /*
  * One permission group of the role tab in UserFrm: a root check box (RootText, RootCheck) over a
  * list of sub check boxes (SubCheckBox) filled from SubItem, the Bind entries (Name, Code) of the
- * group's permissions. Ticking or clearing the root by hand ticks or clears every sub item;
- * setting RootCheck from code changes the root only, so UserFrm can load a role's ticks one by one.
+ * group's permissions, laid out in as many columns as the width holds. Ticking or clearing the
+ * root by hand ticks or clears every sub item; setting RootCheck from code changes the root only,
+ * so UserFrm can load a role's ticks one by one.
  */
 using System;
 using System.Windows.Forms;
@@ -23,6 +24,7 @@ namespace CalmeVik.GBMMS.Windows.Login
             this.chkRoot.CheckedChanged += new EventHandler(this.chkRoot_CheckedChanged);
             this.clbSub.Dock = DockStyle.Fill;
             this.clbSub.CheckOnClick = true;
+            this.clbSub.MultiColumn = true;
             this.clbSub.DisplayMember = "Name";
             this.Controls.Add(this.clbSub);
             this.Controls.Add(this.chkRoot);
@@ -55,6 +57,10 @@ namespace CalmeVik.GBMMS.Windows.Login
                 this.subItem = value ?? new Bind[0];
                 this.clbSub.Items.Clear();
                 this.clbSub.Items.AddRange(this.subItem);
+                int width = 0;
+                foreach (Bind item in this.subItem)
+                    width = Math.Max(width, TextRenderer.MeasureText(item.Name, this.clbSub.Font).Width);
+                this.clbSub.ColumnWidth = width + 24;
                 this.FitHeight();
             }
         }
@@ -64,9 +70,18 @@ namespace CalmeVik.GBMMS.Windows.Login
             get { return this.clbSub; }
         }
 
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            this.FitHeight();
+        }
+
+        /// <summary>Takes the rows that the items need in the columns the width holds.</summary>
         private void FitHeight()
         {
-            this.Height = this.chkRoot.Height + this.clbSub.ItemHeight * Math.Max(this.clbSub.Items.Count, 1) + 8;
+            int columns = Math.Max(1, (this.Width - 8) / Math.Max(1, this.clbSub.ColumnWidth));
+            int rows = (this.clbSub.Items.Count + columns - 1) / columns;
+            this.Height = this.chkRoot.Height + this.clbSub.ItemHeight * Math.Max(rows, 1) + 8;
         }
 
         private void chkRoot_CheckedChanged(object sender, EventArgs e)

@@ -100,7 +100,7 @@ namespace GBMMS.Tests
         }
 
         [Fact]
-        public void TickingAPermissionRootTicksItsSubItemsButRootCheckDoesNot()
+        public void TickingAPermissionRootTicksItsSubItemsButRootCheckDoesNot_TabsGetRoom()
         {
             TestDb.Fresh();
             UserLogin.UserID = 0;
@@ -116,6 +116,9 @@ namespace GBMMS.Tests
                 pmc.Controls.OfType<CheckBox>().Single().Checked = true;
                 Assert.True(pmc.SubCheckBox.Items.Count > 0);
                 Assert.Equal(pmc.SubCheckBox.Items.Count, pmc.SubCheckBox.CheckedItems.Count);
+                // The general groups leave the 药品 tab room for its groups.
+                Control group = Field<TabPage>(form, "tbpMdc").Controls[0];
+                Assert.True(Field<TabControl>(form, "tbcPermission").Height > group.Height);
             }
         }
     }

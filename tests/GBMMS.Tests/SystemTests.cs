@@ -72,10 +72,27 @@ namespace GBMMS.Tests
             new AccessDataBase().Backup(db, bak, null);
             SysDispositionFCD.Save(SysDispositionFCD.MIN_DISCOUNT, "50");
 
-            // SysManage relaunches GBMMS "Restore|bak|db": SplashFrm copies the checked file back.
+            // SysManage relaunches "GBMMS" with "Restore|bak|db", db as the installer writes it (with
+            // backslashes); here GBMMS is a script that keeps the arguments joined as Main joins them.
             Assert.True(new AccessDataBase().IsEffective(bak));
+            string dir = Path.GetDirectoryName(db), path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(Path.Combine(dir, "GBMMS"), "#!/bin/sh\nprintf '%s' \"$*\" > \"$0.args\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + dir + "/GBMMS").WaitForExit();
+            DataBaseInfo.DataBasePath = dir + "\\GBMMS_Data.mdb";
+            SysManage sysManage = new SysManage();
+            DataBaseInfo.DataBasePath = db;
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                MethodInfo relaunch = typeof(SysManage).GetMethod("Relaunch", BindingFlags.NonPublic | BindingFlags.Instance);
+                ((System.Diagnostics.Process)relaunch.Invoke(sysManage, new object[] { "Restore|" + bak })).WaitForExit();
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+
+            // SplashFrm splits SplashFrm.ArgCommand and copies the checked file back.
+            string[] cmds = File.ReadAllText(Path.Combine(dir, "GBMMS.args")).Split('|');
             SQLHelper.Close();
-            FileCopy.CopyFile(bak, db, null);
+            FileCopy.CopyFile(cmds[1], cmds[2], null);
             SQLHelper.ReConnect();
             Assert.Equal("90", Query("select [Value] from SysDisposition where KeyCode='MinDiscount'").Rows[0][0].ToString());
         }
