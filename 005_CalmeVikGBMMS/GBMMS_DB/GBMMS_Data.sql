@@ -691,6 +691,15 @@ INSERT INTO Permission(Code,Name,"Key") VALUES('1206','导出','InterPlan_Excel'
 INSERT INTO Permission(Code,Name,"Key") VALUES('1207','查询','InterPlan_Find');
 INSERT INTO Permission(Code,Name,"Key") VALUES('1208','查看进价','InterPlan_InPrice');
 INSERT INTO Permission(Code,Name,"Key") VALUES('1209','供货登记','InterPlan_Supply');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1300','入库','InStorage');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1301','查看','InStorage_View');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1302','添加','InStorage_Add');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1303','编辑','InStorage_Edit');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1304','删除','InStorage_Delete');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1305','导出','InStorage_Excel');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1306','载入计划','InStorage_Load');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1307','入库','InStorage_Item');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1308','查询','InStorage_Find');
 INSERT INTO Permission(Code,Name,"Key") VALUES('1400','零售','Sell');
 INSERT INTO Permission(Code,Name,"Key") VALUES('1401','退药','SellOut_Return');
 INSERT INTO Permission(Code,Name,"Key") VALUES('1402','查询','Sell_Find');

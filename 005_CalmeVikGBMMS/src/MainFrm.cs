@@ -55,7 +55,7 @@ namespace CalmeVik.GBMMS
             mnuSysManage.Enabled = HasPermission("01");
             mnuStatisticalReport.Enabled = HasPermission("X56", "Z56");
             mnuInterPlan.Enabled = HasPermission("X12", "Z12");
-            mnuInStorage.Enabled = UserLogin.RoleID == 0;
+            mnuInStorage.Enabled = HasPermission("X13", "Z13");
             mnuOutStorage.Enabled = HasPermission("X21", "Z21");
             mnuCheckStorage.Enabled = HasPermission("X31", "Z31");
             mnuMaintenance.Enabled = HasPermission("X17", "Z17");

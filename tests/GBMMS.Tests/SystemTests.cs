@@ -8,6 +8,7 @@ using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.DBUtility;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Model;
+using CalmeVik.GBMMS.Windows.EnterStorage;
 using CalmeVik.GBMMS.Windows.Login;
 using Xunit;
 
@@ -233,6 +234,43 @@ INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:
             finally
             {
                 UserLogin.UserID = 0;
+                UserLogin.RoleID = 0;
+            }
+        }
+
+        [Fact]
+        public void ARoleGivenStockInOpensItWithTheButtonsItsPermissionsAllow()
+        {
+            TestDb.Fresh();
+            UserFCD userFCD = new UserFCD();
+            Role role = new Role();
+            role.ID = userFCD.GetNewRoleID();
+            role.Name = "入库员";
+            userFCD.InsertRole(role);
+            foreach (string code in new[] { "X1302", "X1307", "X2101" })
+            {
+                RolePermission permission = new RolePermission();
+                permission.RoleID = role.ID;
+                permission.Code = code;
+                userFCD.InsertRolePermission(permission);
+            }
+            UserLogin.RoleID = role.ID;
+            try
+            {
+                MainFrm main = new MainFrm();
+                Assert.True(((ToolStripMenuItem)Field(main, "mnuInStorage")).Enabled);
+                Assert.True(((ToolStripMenuItem)Field(main, "mnuOutStorage")).Enabled);
+                Assert.False(((ToolStripMenuItem)Field(main, "mnuCheckStorage")).Enabled);
+                InStorageFrm frm = null;
+                WithMessageBoxesClosed(delegate { frm = new InStorageFrm(); });
+                Assert.Equal(1, ((TabControl)Field(frm, "tbcMedicine")).TabPages.Count);
+                Assert.True(((ToolStripMenuItem)Field(frm, "mnuItemAdd")).Enabled);
+                Assert.True(((Button)Field(frm, "btnInStorage")).Enabled);
+                Assert.False(((Button)Field(frm, "btnFind")).Enabled);
+                Assert.False(((ToolStripMenuItem)Field(frm, "mnuItemDelete")).Enabled);
+            }
+            finally
+            {
                 UserLogin.RoleID = 0;
             }
         }

@@ -89,6 +89,31 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                 inStoragePermission = new InStoragePermission(true);
                 inChsStoragePermission = new InStoragePermission(true);
             }
+            else
+            {
+                GetRolePermission(inStoragePermission, "X13");      //药品
+                GetRolePermission(inChsStoragePermission, "Z13");   //中药
+            }
+        }
+
+        /// <summary>
+        /// Any row under the subcode grants viewing; the four characters after its page letter
+        /// are compared with the PermissionConst codes.
+        /// </summary>
+        private void GetRolePermission(InStoragePermission permission, string subCode)
+        {
+            foreach (DataRow row in userFCD.GetRolePermissionSubCode(UserLogin.RoleID, subCode).Rows)
+            {
+                permission.View = true;
+                string code = row["Code"].ToString().Substring(1, 4);
+                permission.Add |= PermissionConst.InStorage_Add.Equals(code);
+                permission.Edit |= PermissionConst.InStorage_Edit.Equals(code);
+                permission.Delete |= PermissionConst.InStorage_Delete.Equals(code);
+                permission.Excel |= PermissionConst.InStorage_Excel.Equals(code);
+                permission.Load |= PermissionConst.InStorage_Load.Equals(code);
+                permission.InStorageItem |= PermissionConst.InStorage_Item.Equals(code);
+                permission.Find |= PermissionConst.InStorage_Find.Equals(code);
+            }
         }
 
         /// <summary>
