@@ -8,6 +8,7 @@ using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.DBUtility;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Model;
+using CalmeVik.GBMMS.Windows.EnterStorage;
 using CalmeVik.GBMMS.Windows.Login;
 using Xunit;
 
@@ -72,10 +73,27 @@ namespace GBMMS.Tests
             new AccessDataBase().Backup(db, bak, null);
             SysDispositionFCD.Save(SysDispositionFCD.MIN_DISCOUNT, "50");
 
-            // SysManage relaunches GBMMS "Restore|bak|db": SplashFrm copies the checked file back.
+            // SysManage relaunches "GBMMS" with "Restore|bak|db", db as the installer writes it (with
+            // backslashes); here GBMMS is a script that keeps the arguments joined as Main joins them.
             Assert.True(new AccessDataBase().IsEffective(bak));
+            string dir = Path.GetDirectoryName(db), path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(Path.Combine(dir, "GBMMS"), "#!/bin/sh\nprintf '%s' \"$*\" > \"$0.args\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + dir + "/GBMMS").WaitForExit();
+            DataBaseInfo.DataBasePath = dir + "\\GBMMS_Data.mdb";
+            SysManage sysManage = new SysManage();
+            DataBaseInfo.DataBasePath = db;
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                MethodInfo relaunch = typeof(SysManage).GetMethod("Relaunch", BindingFlags.NonPublic | BindingFlags.Instance);
+                ((System.Diagnostics.Process)relaunch.Invoke(sysManage, new object[] { "Restore|" + bak })).WaitForExit();
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+
+            // SplashFrm splits SplashFrm.ArgCommand and copies the checked file back.
+            string[] cmds = File.ReadAllText(Path.Combine(dir, "GBMMS.args")).Split('|');
             SQLHelper.Close();
-            FileCopy.CopyFile(bak, db, null);
+            FileCopy.CopyFile(cmds[1], cmds[2], null);
             SQLHelper.ReConnect();
             Assert.Equal("90", Query("select [Value] from SysDisposition where KeyCode='MinDiscount'").Rows[0][0].ToString());
         }
@@ -216,6 +234,43 @@ INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:
             finally
             {
                 UserLogin.UserID = 0;
+                UserLogin.RoleID = 0;
+            }
+        }
+
+        [Fact]
+        public void ARoleGivenStockInOpensItWithTheButtonsItsPermissionsAllow()
+        {
+            TestDb.Fresh();
+            UserFCD userFCD = new UserFCD();
+            Role role = new Role();
+            role.ID = userFCD.GetNewRoleID();
+            role.Name = "入库员";
+            userFCD.InsertRole(role);
+            foreach (string code in new[] { "X1302", "X1307", "X2101" })
+            {
+                RolePermission permission = new RolePermission();
+                permission.RoleID = role.ID;
+                permission.Code = code;
+                userFCD.InsertRolePermission(permission);
+            }
+            UserLogin.RoleID = role.ID;
+            try
+            {
+                MainFrm main = new MainFrm();
+                Assert.True(((ToolStripMenuItem)Field(main, "mnuInStorage")).Enabled);
+                Assert.True(((ToolStripMenuItem)Field(main, "mnuOutStorage")).Enabled);
+                Assert.False(((ToolStripMenuItem)Field(main, "mnuCheckStorage")).Enabled);
+                InStorageFrm frm = null;
+                WithMessageBoxesClosed(delegate { frm = new InStorageFrm(); });
+                Assert.Equal(1, ((TabControl)Field(frm, "tbcMedicine")).TabPages.Count);
+                Assert.True(((ToolStripMenuItem)Field(frm, "mnuItemAdd")).Enabled);
+                Assert.True(((Button)Field(frm, "btnInStorage")).Enabled);
+                Assert.False(((Button)Field(frm, "btnFind")).Enabled);
+                Assert.False(((ToolStripMenuItem)Field(frm, "mnuItemDelete")).Enabled);
+            }
+            finally
+            {
                 UserLogin.RoleID = 0;
             }
         }
