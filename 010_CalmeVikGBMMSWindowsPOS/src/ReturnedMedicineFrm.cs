@@ -81,16 +81,21 @@ namespace CalmeVik.GBMMS.Windows.POS
         {
             float sum = 0, cost = 0, fraction = 0;
             string payWay = "";
+            // Every line is checked before any is written, so a refusal writes nothing.
+            foreach (DataGridViewRow row in dgvReturn.Rows)
+            {
+                if (row.Cells["ReturnCount"].Value == null || row.Cells["ReturnCount"].Value.ToString() == "") continue;
+                if (float.Parse(row.Cells["ReturnCount"].Value.ToString()) > float.Parse(row.Cells["Count"].Value.ToString()))
+                {
+                    throw new ApplicationException(string.Format("[{0}]的退药数量大于销售数量！", row.Cells["Name"].Value));
+                }
+            }
             foreach (DataGridViewRow row in dgvReturn.Rows)
             {
                 if (row.Cells["ReturnCount"].Value == null || row.Cells["ReturnCount"].Value.ToString() == "") continue;
                 float returnCount = float.Parse(row.Cells["ReturnCount"].Value.ToString());
                 float count = float.Parse(row.Cells["Count"].Value.ToString());
                 if (returnCount <= 0) continue;
-                if (returnCount > count)
-                {
-                    throw new ApplicationException(string.Format("[{0}]的退药数量大于销售数量！", row.Cells["Name"].Value));
-                }
                 returnedMedicineFCD.ComputeRow(row);
                 returnedMedicineFCD.SaveReturnedMedicine(row, reason);
                 float outPrice = float.Parse(row.Cells["OutPrice"].Value.ToString());

@@ -793,7 +793,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                 {
                     // Only the first matching row is selected and reported. Later duplicates are
                     // not examined.
-                    dgvr.Cells[0].Selected = true;
+                    this.dgvSellList.CurrentCell = dgvr.Cells["ID"];
                     return true;
                 }
             }
@@ -906,8 +906,8 @@ namespace CalmeVik.GBMMS.Windows.POS
             // This runs last, after every cell including the price and batch choices is filled, so
             // that the computed amount sees the row's final values.
             ComputeRow(this.dgvSellList.Rows[curRowIndex]);
-            // Selecting the new row's ID cell moves the selection onto the row just added.
-            this.dgvSellList.Rows[curRowIndex].Cells["ID"].Selected = true;
+            // The new row's ID cell becomes the current cell, which selects the row (under Mono too).
+            this.dgvSellList.CurrentCell = this.dgvSellList.Rows[curRowIndex].Cells["ID"];
         }
 
         /// <summary>
@@ -915,6 +915,8 @@ namespace CalmeVik.GBMMS.Windows.POS
         /// </summary>
         private void InitGrid()
         {
+            // Rows first: Mono's grid keeps them when its columns are cleared (a handover with lines).
+            this.dgvSellList.Rows.Clear();
             this.dgvSellList.Columns.Clear();
             DataGridView head = SetDataGridHead();
             while (head.Columns.Count > 0)
@@ -931,6 +933,8 @@ namespace CalmeVik.GBMMS.Windows.POS
         /// </summary>
         private void InitChsGrid()
         {
+            // Rows first: Mono's grid keeps them when its columns are cleared (a handover with lines).
+            this.dgvSellChsList.Rows.Clear();
             this.dgvSellChsList.Columns.Clear();
             DataGridView head = SetDataGridHeadChs();
             while (head.Columns.Count > 0)
@@ -998,7 +1002,7 @@ namespace CalmeVik.GBMMS.Windows.POS
             {
                 if (id == item.Cells["ChsMdcID"].Value.ToString())
                 {
-                    item.Cells[0].Selected = true;
+                    dgvSellChsList.CurrentCell = item.Cells["ID"];
                     return true;
                 }
             }

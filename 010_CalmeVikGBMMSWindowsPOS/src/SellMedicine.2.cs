@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.IO;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -121,10 +121,9 @@ namespace CalmeVik.GBMMS.Windows.POS
             {
 
                 InitializeComponent();
-                // SellMedicineInit runs before POSConfig.Load, so it cannot depend on the loaded
-                // settings.
-                SellMedicineInit();
+                // POSConfig.Load runs first: SellMedicineInit shows the loaded sound setting.
                 POSConfig.Load();
+                SellMedicineInit();
 
                 // The field initializer built the printer before POSConfig.Load ran, so it may
                 // hold the type from before loading. It is rebuilt here from the loaded value.

@@ -86,9 +86,9 @@ namespace CalmeVik.GBMMS.Windows.POS
             }
             // Totals for the row are worked out only after every cell it may read has been set.
             this.ComputeRow(this.dgvSellChsList.Rows[index]);
-            // Selecting the new row's first cell moves the selection to it, which raises
+            // Making the new row's first cell current selects it (under Mono too), which raises
             // SelectionChanged and refreshes the detail boxes.
-            this.dgvSellChsList.Rows[index].Cells[0].Selected = true;
+            this.dgvSellChsList.CurrentCell = this.dgvSellChsList.Rows[index].Cells[0];
         }
 
         private void SellMedicine_Load(object sender, EventArgs e)

@@ -221,6 +221,24 @@ namespace CalmeVik.GBMMS.Windows.POS
             Help.ShowHelp(this, helpGBMMS.HelpNamespace, "Work/Sell.htm");
         }
 
+        /// <summary>
+        /// 修改单价 (menu and Home key)
+        /// </summary>
+        private void mnuEditPrice_Click(object sender, EventArgs e)
+        {
+            //修改单价
+            if (tabSellMdc.SelectedTab.Name == "tabMdcPage")
+            {
+                nebPrice.Enabled = mdcSellPermission.EditPrice;
+                nebPrice.Focus();
+            }
+            else
+            {
+                nebChsOutPrice.Enabled = mdcChsSellPermission.EditPrice;
+                nebChsOutPrice.Focus();
+            }
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             try
@@ -265,17 +283,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                     // Home enables the price box only if the user's permission allows price edits
                     // for the current page. Focus is moved either way.
                     case Keys.Home:
-                        //修改单价
-                        if (tabSellMdc.SelectedTab.Name == "tabMdcPage")
-                        {
-                            nebPrice.Enabled = mdcSellPermission.EditPrice;
-                            nebPrice.Focus();
-                        }
-                        else
-                        {
-                            nebChsOutPrice.Enabled = mdcChsSellPermission.EditPrice;
-                            nebChsOutPrice.Focus();
-                        }
+                        mnuEditPrice_Click(null, null);
                         return true;
                     // Pause moves to the ID box and selects ID search.
                     case Keys.Pause:

@@ -904,7 +904,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                     }
 
                     DataGridViewComboBoxCell cboCell = this.dgvSellList.Rows[e.RowIndex].Cells["PriceName"] as DataGridViewComboBoxCell;
-                    MdcPrice mdcPrice = cboCell.Value as MdcPrice;
+                    MdcPrice mdcPrice = ComboValue(cboCell) as MdcPrice;
                     if (mdcPrice == null)
                         return;
 
@@ -925,7 +925,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                     }
 
                     DataGridViewComboBoxCell cboCell = this.dgvSellList.Rows[e.RowIndex].Cells["BatchInfo"] as DataGridViewComboBoxCell;
-                    DataRow dataRow = cboCell.Value as DataRow;
+                    DataRow dataRow = ComboValue(cboCell) as DataRow;
                     if (dataRow == null)
                     {
                         return;
@@ -949,6 +949,48 @@ namespace CalmeVik.GBMMS.Windows.POS
         }
 
         /// <summary>
+        /// The value a combo cell stands for: under Mono the cell holds the chosen item's name,
+        /// not its Tag.
+        /// </summary>
+        public static object ComboValue(DataGridViewComboBoxCell cell)
+        {
+            foreach (object item in cell.Items)
+            {
+                Bind bind = item as Bind;
+                if (bind != null && bind.Name.Equals(cell.Value)) return bind.Tag;
+            }
+            return cell.Value;
+        }
+
+        /// <summary>
+        /// Mono's combo editor lists the items by ToString: it is told to list them by name.
+        /// </summary>
+        public static void ComboEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            ComboBox combo = e.Control as ComboBox;
+            if (combo != null) combo.DisplayMember = "Name";
+        }
+
+        /// <summary>
+        /// Shows a combo cell's item name: Mono's combo cells do not look it up by ValueMember.
+        /// </summary>
+        public static void ComboCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.Value == null) return;
+            DataGridViewComboBoxCell cell = ((DataGridView)sender).Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewComboBoxCell;
+            if (cell == null) return;
+            foreach (object item in cell.Items)
+            {
+                Bind bind = item as Bind;
+                if (bind != null && (bind == e.Value || bind.Tag == e.Value))
+                {
+                    e.Value = bind.Name;
+                    e.FormattingApplied = true;
+                }
+            }
+        }
+
+        /// <summary>
         /// 在中药单元格值变化
         /// </summary>
         /// <param name="sender">中药列表</param>
@@ -965,7 +1007,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                     }
 
                     DataGridViewComboBoxCell cboCell = this.dgvSellChsList.Rows[e.RowIndex].Cells["PriceName"] as DataGridViewComboBoxCell;
-                    MdcPrice mdcPrice = cboCell.Value as MdcPrice;
+                    MdcPrice mdcPrice = ComboValue(cboCell) as MdcPrice;
                     if (mdcPrice == null)
                         return;
 

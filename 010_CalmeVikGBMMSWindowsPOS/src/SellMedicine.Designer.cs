@@ -252,6 +252,7 @@ namespace CalmeVik.GBMMS.Windows.POS
             this.mnuEditPrice.Name = "mnuEditPrice";
             this.mnuEditPrice.Text = "修改单价";
             this.mnuEditPrice.ShortcutKeyDisplayString = "Home";
+            this.mnuEditPrice.Click += new System.EventHandler(this.mnuEditPrice_Click);
             this.mnuEditFraction.Name = "mnuEditFraction";
             this.mnuEditFraction.Text = "修改积分";
             this.mnuEditFraction.Click += new System.EventHandler(this.mnuEditFraction_Click);
@@ -1171,6 +1172,8 @@ namespace CalmeVik.GBMMS.Windows.POS
             this.dgvSellList.SelectionChanged += new System.EventHandler(this.dgvSellList_SelectionChanged);
             this.dgvSellList.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dgvSellList_RowsRemoved);
             this.dgvSellList.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvSellList_CellValueChanged);
+            this.dgvSellList.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(ComboCellFormatting);
+            this.dgvSellList.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(ComboEditingControlShowing);
             this.dgvSellList.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgvSellList_MouseDown);
             this.plnMdc.MouseDown += new System.Windows.Forms.MouseEventHandler(this.plnMdc_MouseDown);
             this.txtChsID.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtChsID_KeyDown);
@@ -1190,6 +1193,8 @@ namespace CalmeVik.GBMMS.Windows.POS
             this.dgvSellChsList.SelectionChanged += new System.EventHandler(this.dgvSellChsList_SelectionChanged);
             this.dgvSellChsList.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dgvSellChsList_RowsRemoved);
             this.dgvSellChsList.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvSellChsList_CellValueChanged);
+            this.dgvSellChsList.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(ComboCellFormatting);
+            this.dgvSellChsList.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(ComboEditingControlShowing);
             this.dgvSellChsList.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgvSellChsList_MouseDown);
             this.plnMdcChs.MouseDown += new System.Windows.Forms.MouseEventHandler(this.plnMdcChs_MouseDown);
             this.rdbID.CheckedChanged += new System.EventHandler(this.rdbID_CheckedChanged);

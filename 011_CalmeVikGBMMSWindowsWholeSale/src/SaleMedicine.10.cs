@@ -135,9 +135,6 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     }
                     else
                     {
-                        // Only the built-in Western medicine path passes the consumption ID
-                        // through billData; the Chinese medicine built-in path does not set it
-                        // here.
                         billData.ConsumptionID = id;
                         ReportTemplate.MdcSaleReport(Settings.Default.BillPaperSize, billData, Settings.Default.PaperSizeRawKind);
                     }
@@ -151,6 +148,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     }
                     else
                     {
+                        billData.ConsumptionID = id;
                         ReportTemplate.MdcChsSaleReport(Settings.Default.BillPaperSize, billData, Settings.Default.PaperSizeRawKind);
                     }
                 }

@@ -154,7 +154,9 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             try
             {
                 // Tabs are rebuilt from the system settings. If both settings are off, the tab
-                // control is left with no pages.
+                // control is left with no pages. No tab is selected while they are cleared: Mono's
+                // TabControl fails when the page removed holds the focus (at a shift handover).
+                tabSellMdc.SelectedIndex = -1;
                 tabSellMdc.TabPages.Clear();
                 if (SysDispositionFCD.Medicine)
                 {

@@ -523,7 +523,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 string chsMdcNo = item.Cells["ChsMdcID"].Value.ToString();
                 if (id == chsMdcNo)
                 {
-                    item.Cells[0].Selected = true;
+                    dgvSellChsList.CurrentCell = item.Cells["ID"];
                     return true;
                 }
             }

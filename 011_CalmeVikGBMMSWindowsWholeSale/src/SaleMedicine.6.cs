@@ -23,6 +23,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             // Clearing first lets this method run more than once without adding the same columns
             // twice. Each column's Name is the key that ColumnChsSort and ReChsCompute use, and
             // DataPropertyName ties the column to the bound table's field of that name.
+            // Rows first: Mono's grid keeps them when its columns are cleared (a handover with lines).
+            this.dgvSellChsList.Rows.Clear();
             this.dgvSellChsList.Columns.Clear();
             DataGridViewTextBoxColumn t0 = new DataGridViewTextBoxColumn();
             t0.HeaderText = "分类";

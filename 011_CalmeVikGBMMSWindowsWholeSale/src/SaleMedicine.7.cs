@@ -302,7 +302,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             // Computed only after all cells and combo lists are filled, because ComputeChsRow
             // reads IsDiscount, IsFraction and the other cells.
             ComputeChsRow(dgvSellChsList.Rows[newRowIndex]);
-            dgvSellChsList.Rows[newRowIndex].Cells["ID"].Selected = true;
+            dgvSellChsList.CurrentCell = dgvSellChsList.Rows[newRowIndex].Cells["ID"];
 		}
 		#endregion
 		#region 杂类

@@ -766,6 +766,23 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
         }
 
         /// <summary>
+        /// 修改单价 (menu and Home key)
+        /// </summary>
+        private void mnuEditPrice_Click(object sender, EventArgs e)
+        {
+            if (this.tabSellMdc.SelectedTab.Name == "tabMdcPage")
+            {
+                this.nebPrice.Enabled = this.mdcSellPermission.EditPrice;
+                this.nebPrice.Focus();
+            }
+            else
+            {
+                this.nebChsOutPrice.Enabled = this.mdcChsSellPermission.EditPrice;
+                this.nebChsOutPrice.Focus();
+            }
+        }
+
+        /// <summary>
         /// 快捷键
         /// </summary>
         /// <param name="msg"></param>
@@ -814,16 +831,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     // Home unlocks the price editor of the active page only if the user may edit
                     // prices, then focuses it.
                     case Keys.Home:
-                        if (this.tabSellMdc.SelectedTab.Name == "tabMdcPage")
-                        {
-                            this.nebPrice.Enabled = this.mdcSellPermission.EditPrice;
-                            this.nebPrice.Focus();
-                        }
-                        else
-                        {
-                            this.nebChsOutPrice.Enabled = this.mdcChsSellPermission.EditPrice;
-                            this.nebChsOutPrice.Focus();
-                        }
+                        this.mnuEditPrice_Click(null, null);
                         return true;
                     // Pause switches the search to ID mode and focuses the ID box.
                     case Keys.Pause:

@@ -258,6 +258,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             this.mnuEditPrice.Name = "mnuEditPrice";
             this.mnuEditPrice.Text = "修改单价";
             this.mnuEditPrice.ShortcutKeyDisplayString = "Home";
+            this.mnuEditPrice.Click += new System.EventHandler(this.mnuEditPrice_Click);
             this.mnuEditFraction.Name = "mnuEditFraction";
             this.mnuEditFraction.Text = "修改积分";
             this.mnuEditFraction.Click += new System.EventHandler(this.mnuEditFraction_Click);
@@ -1266,6 +1267,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             this.dgvSellList.SelectionChanged += new System.EventHandler(this.dgvSellList_SelectionChanged);
             this.dgvSellList.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dgvSellList_RowsRemoved);
             this.dgvSellList.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvSellList_CellValueChanged);
+            this.dgvSellList.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(POS.SellMedicine.ComboCellFormatting);
+            this.dgvSellList.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(POS.SellMedicine.ComboEditingControlShowing);
             this.dgvSellList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgvSellList_KeyDown);
             this.dgvSellList.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgvSellList_MouseDown);
             this.plnMdc.MouseDown += new System.Windows.Forms.MouseEventHandler(this.plnMdc_MouseDown);
@@ -1286,6 +1289,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             this.dgvSellChsList.SelectionChanged += new System.EventHandler(this.dgvSellChsList_SelectionChanged);
             this.dgvSellChsList.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dgvSellChsList_RowsRemoved);
             this.dgvSellChsList.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvSellChsList_CellValueChanged);
+            this.dgvSellChsList.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(POS.SellMedicine.ComboCellFormatting);
+            this.dgvSellChsList.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(POS.SellMedicine.ComboEditingControlShowing);
             this.dgvSellChsList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgvSellChsList_KeyDown);
             this.dgvSellChsList.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgvSellChsList_MouseDown);
             this.plnMdcChs.MouseDown += new System.Windows.Forms.MouseEventHandler(this.plnMdcChs_MouseDown);

@@ -140,6 +140,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
         {            
             // Columns are cleared first, so calling InitGrid again does not duplicate them. Cells
             // are later addressed by these column names, which must stay unique.
+            // Rows first: Mono's grid keeps them when its columns are cleared (a handover with lines).
+            this.dgvSellList.Rows.Clear();
             this.dgvSellList.Columns.Clear();
 
 
@@ -512,7 +514,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 {
                     // Only the first matching row is selected and reported. Later duplicates are
                     // not examined.
-                    dgvr.Cells[0].Selected = true;
+                    this.dgvSellList.CurrentCell = dgvr.Cells["ID"];
                     return true;
                 }
             }
@@ -627,8 +629,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             // This runs last, after every cell including the price and batch choices is filled, so
             // that the computed amount sees the row's final values.
             ComputeRow(this.dgvSellList.Rows[curRowIndex]);
-            // Selecting the new row's ID cell moves the selection onto the row just added.
-            this.dgvSellList.Rows[curRowIndex].Cells["ID"].Selected = true;
+            // The new row's ID cell becomes the current cell, which selects the row (under Mono too).
+            this.dgvSellList.CurrentCell = this.dgvSellList.Rows[curRowIndex].Cells["ID"];
         }
         #endregion
 

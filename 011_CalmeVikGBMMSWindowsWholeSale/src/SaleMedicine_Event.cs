@@ -40,11 +40,11 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     if (e.RowIndex < 0)
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellList.Rows[e.RowIndex].Cells["PriceName"] as DataGridViewComboBoxCell;
-                    // The combo cell's Value holds the MdcPrice object itself. If it holds
+                    // The combo cell stands for the MdcPrice object itself. If it holds
                     // anything else, `as` gives null and the row is left untouched. The cast to
                     // object makes the null test a plain reference check, bypassing any ==
                     // overload on MdcPrice.
-                    MdcPrice price = cbo.Value as MdcPrice;
+                    MdcPrice price = POS.SellMedicine.ComboValue(cbo) as MdcPrice;
                     if ((object)price == null) return;
 
                     // The new code and price are written into the row before the recalculation
@@ -63,7 +63,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     DataGridViewComboBoxCell cbo = this.dgvSellList.Rows[e.RowIndex].Cells["BatchInfo"] as DataGridViewComboBoxCell;
                     // Here the combo's Value is a DataRow of batch data. Unlike the price branch,
                     // every field is stored as its ToString text.
-                    DataRow batch = cbo.Value as DataRow;
+                    DataRow batch = POS.SellMedicine.ComboValue(cbo) as DataRow;
                     if (batch == null)
                         return;
 
@@ -101,7 +101,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     if (e.RowIndex < 0)
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellChsList.Rows[e.RowIndex].Cells["PriceName"] as DataGridViewComboBoxCell;
-                    MdcPrice price = cbo.Value as MdcPrice;
+                    MdcPrice price = POS.SellMedicine.ComboValue(cbo) as MdcPrice;
                     if ((object)price == null) return;
 
                     this.dgvSellChsList.Rows[e.RowIndex].Cells["PriceCode"].Value = price.PriceCode;
@@ -118,7 +118,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     if (e.RowIndex < 0)
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellChsList.Rows[e.RowIndex].Cells["BatchInfo"] as DataGridViewComboBoxCell;
-                    DataRow batch = cbo.Value as DataRow;
+                    DataRow batch = POS.SellMedicine.ComboValue(cbo) as DataRow;
                     if (batch == null)
                         return;
 
