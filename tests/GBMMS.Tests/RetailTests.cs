@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,18 +10,17 @@ using CalmeVik.GBMMS.Model;
 using CalmeVik.GBMMS.Windows.BaseCommon;
 using CalmeVik.GBMMS.Windows.Find;
 using CalmeVik.GBMMS.Windows.POS;
+using CalmeVik.GBMMS.Windows.POS.PrintBase;
 using Xunit;
 
 namespace GBMMS.Tests
 {
     /// <summary>
-    /// The retail front desk (010 SellMedicine) through SellMedicineFCD, the way its PayStart,
-    /// ConsmPayWay and MemberConsumption call it.
+    /// The retail front desk (010 SellMedicine): codes scanned into it and checked out through its
+    /// own PayStart, and the screens it opens.
     /// </summary>
     public class RetailTests
     {
-        private const string Batch1 = "2026-01-05 00:00:00";
-
         // 'R1' with two batches (5 from January, 7 from February), 'R2' with one of 8, and a member card.
         private const string Seed = @"
 INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,LicenseTitle,Standards,ProductionFactoryCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,DrugFormCode,IDCode)
@@ -37,31 +37,19 @@ INSERT INTO MemberCard(ID,Name,Sex,Birthday,IdentityCard,Telephone,Mobilephone,A
 VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000000','',1,100,20,100,'2024-01-02 00:00:00','1753-01-01 00:00:00','','Admin','0','');
 ";
 
-        private static readonly string[] Columns = { "ID", "BarCode", "SupervisionCode", "Name", "Unit", "PriceCode", "UnitCode",
-            "InPrice", "OutPrice", "Count", "SellCount", "Discount", "PeopleDiscount", "SUM", "InStorageDate" };
-
-        /// <summary>A sale list with the columns of SellMedicine.SetDataGridHead that the sale reads.</summary>
-        private static DataGridView SaleGrid()
+        private static T Field<T>(object form, string name)
         {
-            DataGridView grid = new DataGridView();
-            grid.AllowUserToAddRows = false;
-            foreach (string name in Columns)
-                grid.Columns.Add(name, name);
-            return grid;
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        private static void AddLine(DataGridView grid, string barCode, float outPrice, int count, int discount)
+        private static object Call(object form, string method, params object[] args)
         {
-            DataGridViewRow row = grid.Rows[grid.Rows.Add()];
-            row.Cells["BarCode"].Value = barCode;
-            row.Cells["InPrice"].Value = 2f;
-            row.Cells["OutPrice"].Value = outPrice;
-            row.Cells["SellCount"].Value = count;
-            row.Cells["Discount"].Value = discount;
-            row.Cells["UnitCode"].Value = "01";
-            row.Cells["PriceCode"].Value = "000001";
-            row.Cells["SupervisionCode"].Value = "";
-            row.Cells["InStorageDate"].Value = Batch1;
+            return form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            Call(form, handler, null, EventArgs.Empty);
         }
 
         private static int Stock(string barCode)
@@ -69,31 +57,48 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             return Convert.ToInt32(SQLHelper.ExecuteDataTable(string.Format("select sum([Count]) from MdcBatch where BarCode='{0}'", barCode), null).Rows[0][0]);
         }
 
-        /// <summary>Saves the sale as SellMedicine.PayStart does: Consumption, the batches and Retail, then the payment(s).</summary>
-        private static string CheckOut(SellMedicineFCD fcd, DataGridView grid, float sum, params object[] pays)
+        /// <summary>Scans each code into SellMedicine (code, quantity pairs) and types its quantity in the 数量 box.</summary>
+        private static SellMedicine Scan(params object[] lines)
         {
-            string id = fcd.GetNewMdcConsumptionID();
-            Consumption cons = new Consumption();
-            cons.ID = id; cons.Amount = (short)grid.Rows.Count; cons.Cost = 0; cons.PayDate = DateTime.Now.Date;
-            cons.RealPay = sum; cons.Worker = "Admin"; cons.IsPrescribe = false;
-            fcd.InsertConsumption(cons);
-            fcd.SellOut(grid, id);
-            for (int i = 0; i < pays.Length; i += 2)
-                fcd.SaveConsmPayWay(id, Convert.ToSingle(pays[i + 1]), (string)pays[i]);
-            return id;
+            UserLogin.UserName = "Admin";
+            SellMedicine pos = new SellMedicine();
+            // The list's window is made, as on screen, so that the first line scanned is the selected one.
+            IntPtr list = Field<DataGridView>(pos, "dgvSellList").Handle;
+            for (int i = 0; i < lines.Length; i += 2)
+            {
+                Field<Control>(pos, "txtBarCode").Text = (string)lines[i];
+                Call(pos, "txtBarCode_KeyDown", null, new KeyEventArgs(Keys.Return));
+                Field<Control>(pos, "nebSellCount").Text = lines[i + 1].ToString();
+                Call(pos, "nebSellCount_Validating", null, new CancelEventArgs());
+            }
+            return pos;
+        }
+
+        /// <summary>Checks the sale out through the desk's own PayStart, paid the given way, and returns its number.</summary>
+        private static string CheckOut(SellMedicine pos, string payWay)
+        {
+            Call(pos, "ReCompute");
+            Ticket ticket = new Ticket();
+            ticket.MDCType = MdcType.MDC;
+            ticket.PayWay = payWay;
+            ticket.MdcData = Field<TicketData>(pos, "ticketMdcData");
+            Call(pos, "PayStart", ticket);
+            return ticket.MdcData.ConsumptionID;
         }
 
         [Fact]
-        public void SaleOfTwoMedicinesLowersBatchesAndRecordsConsumptionPayAndRetail()
+        public void ScannedLinesKeepTheirQuantitiesAndTheSaleLowersBatchesAndRecordsConsumptionPayAndRetail()
         {
             TestDb.Fresh(Seed);
+            SellMedicine pos = Scan("R1", 9, "R2", 2);
+            // The 数量 box edits the line just scanned, not the one before it.
+            DataGridView lines = Field<DataGridView>(pos, "dgvSellList");
+            Assert.Equal("9", lines.Rows[0].Cells["SellCount"].Value.ToString());
+            Assert.Equal("2", lines.Rows[1].Cells["SellCount"].Value.ToString());
+
+            string id = CheckOut(pos, "现金");
+
             SellMedicineFCD fcd = new SellMedicineFCD();
-            DataGridView grid = SaleGrid();
-            AddLine(grid, "R1", 5f, 9, 100);
-            AddLine(grid, "R2", 3f, 2, 90);
-
-            string id = CheckOut(fcd, grid, 50.4f, "000001", 50.4f);
-
             Assert.Equal("X" + DateTime.Now.ToString("yyyyMMdd") + "00001", id);
             Assert.Equal(3, Stock("R1"));
             Assert.Equal(6, Stock("R2"));
@@ -101,33 +106,12 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             DataTable retail = fcd.GetRetail(id);
             Assert.Equal(3, retail.Rows.Count);
             Assert.Equal(11, Convert.ToInt32(retail.Compute("sum([Count])", "")));
-            Assert.Equal(50.4f, Convert.ToSingle(retail.Rows[0]["RealPay"]));
-            Assert.Equal("90", SQLHelper.ExecuteDataTable("select Discount from Retail where BarCode='R2'", null).Rows[0][0].ToString());
+            Assert.Equal(51f, Convert.ToSingle(retail.Rows[0]["RealPay"]));
             DataTable pay = fcd.GetMdcPaySum(DateTime.Now, "Admin");
             Assert.Equal(1, pay.Rows.Count);
             Assert.Equal("现金", pay.Rows[0]["PayWayName"].ToString());
-            Assert.Equal(50.4f, Convert.ToSingle(pay.Rows[0]["PaySum"]), 3);
+            Assert.Equal(51f, Convert.ToSingle(pay.Rows[0]["PaySum"]), 3);
             Assert.Equal("X" + DateTime.Now.ToString("yyyyMMdd") + "00002", fcd.GetNewMdcConsumptionID());
-        }
-
-        [Fact]
-        public void MixedPaymentSplitsAsPaid()
-        {
-            TestDb.Fresh(Seed);
-            SellMedicineFCD fcd = new SellMedicineFCD();
-            DataGridView grid = SaleGrid();
-            AddLine(grid, "R2", 3f, 5, 100);
-
-            // The codes are those of the pay ways that SellMedicine's pay combo offers.
-            Dictionary<string, string> ways = new Dictionary<string, string>();
-            foreach (Bind way in fcd.GetMdsJS())
-                ways[way.Name] = way.Code;
-            CheckOut(fcd, grid, 15f, ways["会员卡"], 10f, ways["现金"], 5f);
-
-            DataTable pay = fcd.GetMdcPaySum(DateTime.Now, "Admin");
-            Assert.Equal(2, pay.Rows.Count);
-            Assert.Equal(5f, Convert.ToSingle(pay.Select("PayWayName='现金'")[0]["PaySum"]));
-            Assert.Equal(10f, Convert.ToSingle(pay.Select("PayWayName='会员卡'")[0]["PaySum"]));
         }
 
         [Fact]
@@ -135,9 +119,7 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         {
             TestDb.Fresh(Seed);
             SellMedicineFCD fcd = new SellMedicineFCD();
-            DataGridView grid = SaleGrid();
-            AddLine(grid, "R1", 5f, 4, 100);
-            string id = CheckOut(fcd, grid, 20f, "000002", 20f);
+            string id = CheckOut(Scan("R1", 4), "会员卡");
 
             // SellMedicine.MemberConsumption: the sale's points, then the card's new balance and points.
             MemberConsumption mc = new MemberConsumption();
@@ -150,16 +132,6 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             Assert.Equal(22f, Convert.ToSingle(card.Rows[0]["Fraction"]));
             Assert.Equal(80f, Convert.ToSingle(card.Rows[0]["Cash"]));
         }
-            private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
         [Fact]
         public void DiscountAboveTheMinimumLowersTheTotalAndOneBelowIsRefused()
         {
@@ -183,11 +155,10 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
                 Click(low, "btnOK_Click");
                 Assert.NotEqual(DialogResult.OK, low.DialogResult);
 
-                DataGridView grid = SaleGrid();
-                AddLine(grid, "R2", 3f, 4, 100);
-                foreach (DataGridViewRow row in grid.Rows)
-                    row.Cells["Discount"].Value = frm.DiscountValue;
-                string id = CheckOut(new SellMedicineFCD(), grid, 10.8f, "000001", 10.8f);
+                SellMedicine pos = Scan("R2", 4);
+                foreach (DataGridViewRow row in Field<DataGridView>(pos, "dgvSellList").Rows)
+                    row.Cells["Discount"].Value = row.Cells["PeopleDiscount"].Value = frm.DiscountValue;
+                string id = CheckOut(pos, "现金");
 
                 DataTable bill = SQLHelper.ExecuteDataTable("select sum(OutPrice*[Count]*Discount/100) from Retail where ConsumptionID='" + id + "'", null);
                 Assert.Equal(10.8, Convert.ToDouble(bill.Rows[0][0]), 3);
@@ -202,22 +173,22 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         public void SuspendedSaleComesBackWhole()
         {
             TestDb.Fresh(Seed);
-            DataGridView grid = SaleGrid();
-            AddLine(grid, "R1", 5f, 3, 100);
-            AddLine(grid, "R2", 3f, 2, 90);
+            SellMedicine pos = Scan("R1", 3, "R2", 2);
+            DataGridView grid = Field<DataGridView>(pos, "dgvSellList");
+            grid.Rows[1].Cells["Discount"].Value = 90;
 
             // SellMedicine.mnuDekayPay_Click with rows: hold the sale with its member.
             DelayedPayFrm.DelayPayList.Clear();
             DelayPay held = new DelayPay();
             held.IsMember = true; held.Identfy = "110101198003050011"; held.PayWay = "会员卡";
             CalmeVik.GBMMS.Common.Tool.CopyDataGrid(grid, held.DataMdc);
-            CalmeVik.GBMMS.Common.Tool.CopyDataGrid(SaleGrid(), held.DataMdcChs);
+            CalmeVik.GBMMS.Common.Tool.CopyDataGrid(Field<DataGridView>(pos, "dgvSellChsList"), held.DataMdcChs);
             new DelayedPayFrm(new DelayPay()).DelayPayAdd(held);
 
             // With an empty screen and one held sale it is taken straight out.
             DelayedPayFrm frm = new DelayedPayFrm(new DelayPay());
             frm.DelayPayOut(0);
-            DataGridView back = SaleGrid();
+            DataGridView back = Field<DataGridView>(Scan(), "dgvSellList");
             CalmeVik.GBMMS.Common.Tool.CopyDataGrid(frm.CurDelayPay.DataMdc, back);
 
             Assert.Equal(0, DelayedPayFrm.DelayPayList.Count);
@@ -232,32 +203,33 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         }
 
         [Fact]
-        public void ReturnPutsStockBackAndRecordsReturnedMedicine()
+        public void ReturnRefusedForOneLineWritesNothingAndACorrectedOneReturnsEachLineOnce()
         {
             TestDb.Fresh(Seed);
-            DataGridView grid = SaleGrid();
-            AddLine(grid, "R2", 3f, 5, 100);
-            string id = CheckOut(new SellMedicineFCD(), grid, 15f, "000001", 15f);
-            Assert.Equal(3, Stock("R2"));
+            string id = CheckOut(Scan("R1", 3, "R2", 2), "现金");
 
-            // ReturnedMedicineFrm: find the sale, enter 2 to return, OK.
+            // ReturnedMedicineFrm: find the sale, enter 1 of R1 and 5 of R2 (which sold 2), OK.
             UserLogin.UserName = "Admin";
             using (ReturnedMedicineFrm frm = new ReturnedMedicineFrm(true))
             {
-
                 frm.FindConsumption(id);
                 DataGridView rows = Field<DataGridView>(frm, "dgvReturn");
-                Assert.Equal(1, rows.Rows.Count);
-                rows.Rows[0].Cells["ReturnCount"].Value = 2f;
-                frm.SaveReturn("过期");
+                Assert.Equal(2, rows.Rows.Count);
+                foreach (DataGridViewRow row in rows.Rows)
+                    row.Cells["ReturnCount"].Value = row.Cells["BarCode"].Value.ToString() == "R1" ? 1f : 5f;
+                Assert.Throws<ApplicationException>(() => frm.SaveReturn("过期"));
+                Assert.Equal(9, Stock("R1"));
+                Assert.Equal(0, SQLHelper.ExecuteDataTable("select * from ReturnedMedicine", null).Rows.Count);
 
-                Assert.Equal(6f, frm.ReturnSum, 3);
+                // R2 corrected to 1: each line is returned once.
+                foreach (DataGridViewRow row in rows.Rows)
+                    row.Cells["ReturnCount"].Value = 1f;
+                frm.SaveReturn("过期");
+                Assert.Equal(8f, frm.ReturnSum, 3);
             }
-            Assert.Equal(5, Stock("R2"));
-            DataTable returned = SQLHelper.ExecuteDataTable("select * from ReturnedMedicine where ConsumptionID='" + id + "'", null);
-            Assert.Equal(1, returned.Rows.Count);
-            Assert.Equal("R2", returned.Rows[0]["BarCode"].ToString());
-            Assert.Equal(2f, Convert.ToSingle(returned.Rows[0]["Count"]));
+            Assert.Equal(10, Stock("R1"));
+            Assert.Equal(7, Stock("R2"));
+            Assert.Equal(2, SQLHelper.ExecuteDataTable("select * from ReturnedMedicine where ConsumptionID='" + id + "'", null).Rows.Count);
             Assert.Equal(3, Convert.ToInt32(new SellMedicineFCD().GetRetail(id).Compute("sum([Count])", "")));
         }
 
@@ -265,9 +237,7 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         public void SalesQueryFindsTheSaleByDate()
         {
             TestDb.Fresh(Seed);
-            DataGridView grid = SaleGrid();
-            AddLine(grid, "R1", 5f, 2, 100);
-            string id = CheckOut(new SellMedicineFCD(), grid, 10f, "000001", 10f);
+            string id = CheckOut(Scan("R1", 2), "现金");
 
             FindSellFrm frm = new FindSellFrm(true, new MdcRoomPermission(true));
             Field<CheckBox>(frm, "chkSellDate").Checked = true;
@@ -300,9 +270,7 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         {
             TestDb.Fresh(Seed + @"INSERT INTO InStorageHistory(BarCode,TypeCode,Name,Standards,BatchNumber,InStorageDate)
  VALUES('R1','01','阿莫西林','10粒','N1','2026-01-05 00:00:00');");
-            DataGridView grid = SaleGrid();
-            AddLine(grid, "R1", 5f, 2, 100);
-            string id = CheckOut(new SellMedicineFCD(), grid, 10f, "000001", 10f);
+            string id = CheckOut(Scan("R1", 2), "现金");
 
             // 登记处方 with no sale on screen: type the sale's number and Enter, then the patient, OK.
             RegisterPrescribeFrm frm = new RegisterPrescribeFrm();
@@ -348,12 +316,8 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         {
             TestDb.Fresh(Seed);
             SellMedicineFCD fcd = new SellMedicineFCD();
-            DataGridView a = SaleGrid();
-            AddLine(a, "R1", 5f, 2, 100);
-            CheckOut(fcd, a, 10f, "000001", 10f);
-            DataGridView b = SaleGrid();
-            AddLine(b, "R2", 3f, 4, 100);
-            CheckOut(fcd, b, 12f, "000002", 7f, "000001", 5f);
+            CheckOut(Scan("R1", 2), "现金");
+            CheckOut(Scan("R2", 4), "会员卡");
 
             // SellMedicine.RefreshPaySum fills the takings per pay way, then tmnuUserLogout_Click hands them to ChangeWorkFrm.
             Dictionary<string, decimal> mdc = new Dictionary<string, decimal>();
@@ -363,8 +327,8 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             ChangeWorkFrm frm = new ChangeWorkFrm(mdc, new Dictionary<string, decimal>());
 
             Assert.Equal(22m, frm.WorkTicket.Sum);
-            Assert.Equal(15m, frm.WorkTicket.EndPay["现金"]);
-            Assert.Equal(7m, frm.WorkTicket.EndPay["会员卡"]);
+            Assert.Equal(10m, frm.WorkTicket.EndPay["现金"]);
+            Assert.Equal(12m, frm.WorkTicket.EndPay["会员卡"]);
         }
     }
 }

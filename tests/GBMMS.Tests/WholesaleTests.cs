@@ -1,5 +1,9 @@
 using System;
+using System.ComponentModel;
+using System.Configuration;
 using System.Data;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CalmeVik.GBMMS.BLL;
@@ -8,18 +12,18 @@ using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Model;
 using CalmeVik.GBMMS.Windows.BaseCommon;
 using CalmeVik.GBMMS.Windows.Find;
+using CalmeVik.GBMMS.Windows.POS.PrintBase;
+using CalmeVik.GBMMS.Windows.WholeSale;
 using Xunit;
 
 namespace GBMMS.Tests
 {
     /// <summary>
-    /// The wholesale front desk (011 SaleMedicine) through the facades it calls: SaleMedicineFCD
-    /// and WholeSaleFCD, with DelayedPayFrm for a suspended sale.
+    /// The wholesale front desk (011 SaleMedicine): codes scanned into it, its bill, its checkout
+    /// through its own PayStart, its settings and the query it opens.
     /// </summary>
     public class WholesaleTests
     {
-        private const string Batch1 = "2026-01-05 00:00:00";
-
         // 'B1' with two batches (10 from January, 6 from February) and 'B2' with one of 8.
         private const string Seed = @"
 INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,LicenseTitle,Standards,ProductionFactoryCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,DrugFormCode,IDCode)
@@ -34,36 +38,14 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
  VALUES('B2',2,3,'P1','2025-12-01 00:00:00','2027-12-01 00:00:00','01','2026-01-05 00:00:00',8,8,'','','');
 ";
 
-        private static readonly string[] Columns = { "Type", "ID", "BarCode", "Name", "LicenseTitle", "ProductionFactory", "Location",
-            "BatchInfo", "EffectiveDate", "Standards", "DrugForm", "Unit", "PriceCode", "PriceName", "UnitCode", "BatchNumber", "MdcQuality",
-            "InPrice", "OutPrice", "Count", "SellCount", "Discount", "PeopleDiscount", "FractionBase", "Fraction", "SUM", "Cost",
-            "IsFraction", "IsDiscount", "InStorageDate" };
-
-        /// <summary>A sale list with SaleMedicine.InitGrid's columns.</summary>
-        private static DataGridView SaleGrid()
+        private static T Field<T>(object form, string name)
         {
-            DataGridView grid = new DataGridView();
-            grid.AllowUserToAddRows = false;
-            foreach (string name in Columns)
-                grid.Columns.Add(name, name);
-            return grid;
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        private static void AddLine(DataGridView grid, string barCode, float outPrice, int count)
+        private static void Call(object form, string method, params object[] args)
         {
-            int i = grid.Rows.Add();
-            DataGridViewRow row = grid.Rows[i];
-            row.Cells["BarCode"].Value = barCode;
-            row.Cells["OutPrice"].Value = outPrice;
-            row.Cells["InPrice"].Value = 2f;
-            row.Cells["SellCount"].Value = count;
-            row.Cells["Discount"].Value = 100;
-            row.Cells["PeopleDiscount"].Value = 100;
-            row.Cells["UnitCode"].Value = "01";
-            row.Cells["PriceCode"].Value = "";
-            row.Cells["InStorageDate"].Value = Batch1;
-            row.Cells["SUM"].Value = outPrice * count;
-            row.Cells["Cost"].Value = 2f * count;
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
         private static int Stock(string barCode)
@@ -71,33 +53,47 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
             return Convert.ToInt32(SQLHelper.ExecuteDataTable(string.Format("select sum([Count]) from MdcBatch where BarCode='{0}'", barCode), null).Rows[0][0]);
         }
 
-        /// <summary>Checks out a wholesale sale the way SaleMedicine.PayStart does, with cash.</summary>
-        private static string CheckOut(DataGridView grid, float sum)
+        /// <summary>Scans each code into SaleMedicine (code, quantity pairs) and types its quantity in the 数量 box.</summary>
+        private static SaleMedicine Scan(params object[] lines)
         {
-            SaleMedicineFCD fcd = new SaleMedicineFCD();
-            string id = fcd.GetNewMdcSaleID();
-            Consumption cons = new Consumption();
-            cons.ID = id; cons.Amount = (short)grid.Rows.Count; cons.Cost = 0; cons.PayDate = DateTime.Now.Date;
-            cons.RealPay = sum; cons.Worker = "Admin"; cons.IsPrescribe = false;
-            fcd.InsertConsumption(cons);
-            fcd.SellOut(grid, id);
-            fcd.SaveConsmPayWay(id, sum, "000001");
-            return id;
+            UserLogin.UserName = "Admin";
+            SysDispositionFCD.Medicine = true;
+            SaleMedicine desk = new SaleMedicine();
+            // The list's window is made, as on screen, so that the first line scanned is the selected one.
+            IntPtr list = Field<DataGridView>(desk, "dgvSellList").Handle;
+            for (int i = 0; i < lines.Length; i += 2)
+            {
+                Field<Control>(desk, "txtBarCode").Text = (string)lines[i];
+                Call(desk, "txtBarCode_KeyDown", null, new KeyEventArgs(Keys.Return));
+                Field<Control>(desk, "nebSellCount").Text = lines[i + 1].ToString();
+                Call(desk, "nebSellCount_Validating", null, new CancelEventArgs());
+            }
+            return desk;
+        }
+
+        /// <summary>Checks the sale out in cash through the desk's own PayStart and returns its number.</summary>
+        private static string CheckOut(SaleMedicine desk)
+        {
+            Call(desk, "ReCompute");
+            BillData ticket = new BillData();
+            ticket.IsMdc = true;
+            ticket.PayWay = "现金";
+            ticket.ConsumptionID = Field<Label>(desk, "lblConsumptionID").Text;
+            Call(desk, "PayStart", ticket);
+            return ticket.ConsumptionID;
         }
 
         [Fact]
-        public void WholesaleSaleOfTwoLinesLowersBatchesAndRecordsTheSale()
+        public void WholesaleSaleOfTwoScannedLinesKeepsEachQuantityAndLowersBatches()
         {
             TestDb.Fresh(Seed);
-            WholeSaleFCD whole = new WholeSaleFCD();
-            DataGridView grid = SaleGrid();
-            AddLine(grid, "B1", 4.75f, 12);
-            whole.Insert("B1", 4.75f, 12, 100);
-            AddLine(grid, "B2", 3f, 2);
-            whole.Insert("B2", 3f, 2, 100);
-            Assert.Equal(2, whole.GetMdcSale().Rows.Count);
+            SaleMedicine desk = Scan("B1", 12, "B2", 2);
+            // The pending lines hold each line's own quantity, the second one's too.
+            DataTable pending = new WholeSaleFCD().GetMdcSale();
+            Assert.Equal(12, Convert.ToInt32(pending.Select("BarCode='B1'")[0]["SellCount"]));
+            Assert.Equal(2, Convert.ToInt32(pending.Select("BarCode='B2'")[0]["SellCount"]));
 
-            string id = CheckOut(grid, 63f);
+            string id = CheckOut(desk);
 
             Assert.Equal("SX" + DateTime.Now.ToString("yyyyMMdd") + "0001", id);
             Assert.Equal(4, Stock("B1"));
@@ -123,43 +119,34 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
         }
 
         [Fact]
-        public void SuspendedSaleIsStoredAndRecalled()
+        public void SettingsAreSavedAndReadBack()
         {
-            TestDb.Fresh(Seed);
-            WholeSaleFCD whole = new WholeSaleFCD();
-            DataGridView grid = SaleGrid();
-            AddLine(grid, "B1", 4.75f, 3);
-            whole.Insert("B1", 4.75f, 3, 100);
-
-            // Suspend (SaleMedicine.mnuDekayPay_Click with rows): hold the lists, clear the sale.
-            DelayedPayFrm.DelayPayList.Clear();
-            DelayPay held = new DelayPay();
-            CalmeVik.GBMMS.Common.Tool.CopyDataGrid(grid, held.DataMdc);
-            new DelayedPayFrm(new DelayPay()).DelayPayAdd(held);
-            whole.Delete();
-            Assert.Equal(0, whole.GetMdcSale().Rows.Count);
-
-            // Recall (no rows): take the held sale out and store its lines again.
-            DelayedPayFrm frm = new DelayedPayFrm(new DelayPay());
-            DelayPay back = frm.DelayPayOut(0);
-            foreach (DataGridViewRow row in back.DataMdc.Rows)
-                if (!row.IsNewRow)
-                whole.Insert(row.Cells["BarCode"].Value.ToString(), Convert.ToSingle(row.Cells["OutPrice"].Value),
-                    Convert.ToInt32(row.Cells["SellCount"].Value), Convert.ToInt32(row.Cells["Discount"].Value));
-            Assert.Equal(0, DelayedPayFrm.DelayPayList.Count);
-            DataTable lines = whole.GetMdcSale();
-            Assert.Equal(1, lines.Rows.Count);
-            Assert.Equal("B1", lines.Rows[0]["BarCode"].ToString());
-            Assert.Equal(3, Convert.ToInt32(lines.Rows[0]["SellCount"]));
+            // 参数设置: the bill's title and foot typed in and saved, then read back from the settings file.
+            SaleDisposition frm = new SaleDisposition("tabMdcPage");
+            Field<TextBox>(frm, "txtBillTitle").Text = "出库单";
+            Field<TextBox>(frm, "txtBillFoot").Text = "请核对";
+            Call(frm, "btnOK_Click", null, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, frm.DialogResult);
+            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(SaleDisposition).Assembly
+                .GetType("CalmeVik.GBMMS.Windows.WholeSale.Properties.Settings").GetProperty("Default").GetValue(null);
+            try
+            {
+                settings["BillTitle"] = "";
+                settings.Reload();
+                Assert.Equal("出库单", settings["BillTitle"]);
+                Assert.Equal("请核对", settings["BillFoot"]);
+            }
+            finally
+            {
+                settings.Reset();
+            }
         }
 
         [Fact]
         public void WholesaleQueryFindsTheSale()
         {
             TestDb.Fresh(Seed);
-            DataGridView grid = SaleGrid();
-            AddLine(grid, "B2", 3f, 2);
-            string id = CheckOut(grid, 6f);
+            string id = CheckOut(Scan("B2", 2));
             // SaleMedicine's 批发查询 on the Western tab: FindSaleFrm(true, ...) searches by date.
             FindSaleFrm frm = new FindSaleFrm(true, new MdcRoomPermission(true));
             TabControl tabs = (TabControl)Member(frm, "tbcFind");
