@@ -13,6 +13,7 @@ using CalmeVik.GBMMS.Model;
 using CalmeVik.GBMMS.Windows.BaseCommon;
 using CalmeVik.GBMMS.Windows.Find;
 using CalmeVik.GBMMS.Windows.POS.PrintBase;
+using CalmeVik.GBMMS.Windows.Report;
 using CalmeVik.GBMMS.Windows.WholeSale;
 using Xunit;
 
@@ -105,6 +106,29 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
             Assert.Equal(63f, Convert.ToSingle(pay.Rows[0]["PaySum"]));
             // The next sale of the day takes the next number.
             Assert.Equal("SX" + DateTime.Now.ToString("yyyyMMdd") + "0002", new SaleMedicineFCD().GetNewMdcSaleID());
+        }
+
+        [Fact]
+        public void PrintedBillListsTheScannedLinesAndTheirSum()
+        {
+            TestDb.Fresh(Seed);
+            SaleMedicine desk = Scan("B1", 4, "B2", 2);
+            Call(desk, "ReCompute");
+            string dir = Path.Combine(Path.GetTempPath(), "gbmms-bill-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("GBMMS_REPORT_PRINT_DIR", dir);
+            // btnPrint_Click's built-in bill: the pending lines, summed as the desk shows them.
+            BillData bill = new BillData();
+            bill.ConsumptionID = Field<Label>(desk, "lblConsumptionID").Text;
+            bill.Sum = Convert.ToDouble(Field<CalmeVik.GBMMS.Ctrl.EditNumBox>(desk, "nebAllSum").Value);
+            ReportTemplate.MdcSaleReport("", bill, true, 0);
+            string[] lines = File.ReadAllLines(Directory.GetFiles(dir).Single());
+            string[] names = lines.First(l => l.StartsWith("Type\t")).Split('\t');
+            string[] b1 = lines.First(l => l.Contains("\tB1\t")).Split('\t');
+            string[] b2 = lines.First(l => l.Contains("\tB2\t")).Split('\t');
+            Assert.Equal(4, Convert.ToDouble(b1[Array.IndexOf(names, "SellCount")]));
+            Assert.Equal(19, Convert.ToDouble(b1[Array.IndexOf(names, "Sum")]), 3);
+            Assert.Equal(2, Convert.ToDouble(b2[Array.IndexOf(names, "SellCount")]));
+            Assert.Contains("SmalSum: 25", lines);
         }
 
         [Fact]
