@@ -622,7 +622,7 @@ INSERT INTO Role(ID,Name) VALUES(0,'超级管理员');
 -- and written the way Save writes it. DBVersion is DataBaseInfo's database version; DBType
 -- 'Person' is what AccessData.IsEffective accepts.
 INSERT INTO SysDisposition(ID,KeyCode,Name,Value) VALUES(1,'ArriveEffectiveDay','有效天数','0');
-INSERT INTO SysDisposition(ID,KeyCode,Name,Value) VALUES(2,'ReturnCashBase','退货基数','0');
+INSERT INTO SysDisposition(ID,KeyCode,Name,Value) VALUES(2,'ReturnCashBase','退货基数','100');
 INSERT INTO SysDisposition(ID,KeyCode,Name,Value) VALUES(3,'Medicine','药品','True');
 INSERT INTO SysDisposition(ID,KeyCode,Name,Value) VALUES(4,'MedicineChinese','中药','True');
 INSERT INTO SysDisposition(ID,KeyCode,Name,Value) VALUES(5,'ReturnOption','是否自动退货到财务室','False');

@@ -177,12 +177,16 @@ INSERT INTO Retail(BarCode,InStorageDate) VALUES('B1','2019-05-06 00:00:00');");
             NumericUpDown minDiscount = (NumericUpDown)Field(frm, "nudMinDiscount");
             Assert.Equal(90, minDiscount.Value);
             minDiscount.Value = 80;
+            NumericUpDown returnBase = (NumericUpDown)Field(frm, "nudReturnBase");
+            Assert.Equal(100, returnBase.Value);
+            returnBase.Value = 5;
             ((CheckBox)Field(frm, "ckbBackUpPathIs")).Checked = true;
             ((TextBox)Field(frm, "txtBackUpPath")).Text = "/tmp/gbmms-bak";
             WithMessageBoxesClosed(delegate { Invoke(frm, "btnOK_Click", null, EventArgs.Empty); });
 
             new SysDispositionFCD().SetDisposition();
             Assert.Equal(80, SysDispositionFCD.MinDiscount);
+            Assert.Equal(5, SysDispositionFCD.ReturnBase);
             Assert.True(SysDispositionFCD.BackUpPathIs);
             Assert.Equal("/tmp/gbmms-bak", SysDispositionFCD.BackUpPath);
             SysDispositionFCD.BackUpPathIs = false;
