@@ -1,9 +1,16 @@
 using System;
 using System.Data;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using CalmeVik.CSharp.Ctrl;
+using CalmeVik.GBMMS.Common;
+using CalmeVik.GBMMS.Ctrl;
 using CalmeVik.GBMMS.DBUtility;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Model;
+using CalmeVik.GBMMS.Windows.EnterStorage;
+using CalmeVik.GBMMS.Windows.Find;
 using Xunit;
 
 namespace GBMMS.Tests
@@ -36,6 +43,16 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
         private static int Rows(string sql)
         {
             return SQLHelper.ExecuteDataTable(sql, null).Rows.Count;
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Call(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         private static InStorageView NewLine(string voucher)
@@ -194,6 +211,46 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
 
             Assert.Equal(9, BatchCount("B1", Batch1));
             Assert.Equal(24, BatchCount("B1*", Batch1));
+        }
+
+        [Fact]
+        public void StockInVoucherIsSavedFromItsDialog()
+        {
+            TestDb.Fresh("INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('C','RK','000001','采购入库','CGRK');");
+            UserLogin.UserName = "Admin";
+            string id;
+            using (InStorageOrder dlg = new InStorageOrder(true))
+            {
+                Field<ComboBox>(dlg, "cboInStorageType").SelectedIndex = 0;
+                ComboxChsCode supplier = Field<ComboxChsCode>(dlg, "cboSupplyFactory");
+                supplier.Text = "供应商甲";
+                supplier.Tag = "000001";
+                Field<TextBox>(dlg, "txtVoucherNo").Text = "FP001";
+                Call(dlg, "btnOk_Click");
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+                id = Field<Label>(dlg, "lblID").Text;
+            }
+            DataTable saved = new InStorageFCD().GetMdcInVouchers(id);
+            Assert.Equal("FP001", saved.Rows[0]["VoucherNo"].ToString());
+            Assert.Equal("000001", saved.Rows[0]["SupplyFactoryCode"].ToString());
+            Assert.Equal("000001", saved.Rows[0]["InStorageTypeCode"].ToString());
+        }
+
+        [Fact]
+        public void StockInHistoryQueryFindsTheStockedLine()
+        {
+            TestDb.Fresh(Seed);
+            InStorageFCD fcd = new InStorageFCD();
+            fcd.InsertInStorageHistory(fcd.ToInStorageHistory(NewLine("RX1")));
+            using (FindInStorageFrm frm = new FindInStorageFrm(true, new MdcRoomPermission(true)))
+            {
+                Field<CheckBox>(frm, "chkBarCode").Checked = true;
+                Field<TextBox>(frm, "txtBarCode").Text = "B2";
+                Call(frm, "btnFind_Click");
+                DataGridView grid = Field<DataGridView>(frm, "dgvMdc");
+                Assert.Equal(1, grid.RowCount);
+                Assert.Equal("板蓝根颗粒", grid.Rows[0].Cells["Name"].Value.ToString());
+            }
         }
     }
 }
