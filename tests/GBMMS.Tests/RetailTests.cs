@@ -252,9 +252,9 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             SellMedicine pos = new SellMedicine();
             frm.PrintTicket += number => pos.GetType().GetMethod("PrintTicketEvent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pos, new object[] { number });
             string file = CalmeVik.GBMMS.Windows.POS.Print.FilePrinter.TicketFile;
-            long before = System.IO.File.Exists(file) ? new System.IO.FileInfo(file).Length : 0;
+            int before = System.IO.File.Exists(file) ? System.IO.File.ReadAllText(file).Length : 0;
             Click(frm, "btnPrint_Click");
-            string[] lines = System.IO.File.ReadAllText(file).Substring((int)before).Split(new[] { "\r\n" }, StringSplitOptions.None);
+            string[] lines = System.IO.File.ReadAllText(file).Substring(before).Split(new[] { "\r\n" }, StringSplitOptions.None);
             Assert.Contains("No." + id, lines);
             Assert.Contains(lines, line => line.StartsWith("阿莫西林") && line.EndsWith("10.00"));
 
