@@ -9,8 +9,10 @@ using CalmeVik.GBMMS.Ctrl;
 using CalmeVik.GBMMS.DBUtility;
 using CalmeVik.GBMMS.Facade;
 using CalmeVik.GBMMS.Model;
+using CalmeVik.GBMMS.Windows.CheckStorage;
 using CalmeVik.GBMMS.Windows.EnterStorage;
 using CalmeVik.GBMMS.Windows.Find;
+using CalmeVik.GBMMS.Windows.OutStorage;
 using Xunit;
 
 namespace GBMMS.Tests
@@ -33,6 +35,13 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
 INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,EffectiveDate,SupplyFactoryCode,InStorageDate,Count,InCount,PriceCode,Location,SupervisionCode)
  VALUES('B1',2.5,4.75,'N2','2025-12-01 00:00:00','2027-12-01 00:00:00','01','2026-02-05 00:00:00',6,6,'','','');
 ";
+
+        public StockTests()
+        {
+            UserLogin.UserID = 0;
+            UserLogin.RoleID = 0;
+            UserLogin.UserName = "Admin";
+        }
 
         private static int BatchCount(string barCode, string inDate)
         {
@@ -217,7 +226,6 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
         public void StockInVoucherIsSavedFromItsDialog()
         {
             TestDb.Fresh("INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('C','RK','000001','采购入库','CGRK');");
-            UserLogin.UserName = "Admin";
             string id;
             using (InStorageOrder dlg = new InStorageOrder(true))
             {
@@ -250,6 +258,74 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
                 DataGridView grid = Field<DataGridView>(frm, "dgvMdc");
                 Assert.Equal(1, grid.RowCount);
                 Assert.Equal("板蓝根颗粒", grid.Rows[0].Cells["Name"].Value.ToString());
+            }
+        }
+
+        [Fact]
+        public void StockInSheetExportedAfterTheDictionaryViewImportsItsRows()
+        {
+            TestDb.Fresh();
+            new InStorageFCD().InsertInStorage(NewLine("RX1"));
+            using (InStorageFrm frm = new InStorageFrm())
+            {
+                Field<TextBox>(frm, "txtId").Text = "RX1";
+                TreeView tree = Field<TreeView>(frm, "tvwMedicine");
+                tree.SelectedNode = tree.Nodes[0];
+                Field<RadioButton>(frm, "rdoDictionary").Checked = true;
+                Field<RadioButton>(frm, "rdoInStorage").Checked = true;
+                DataGridExtend grid = Field<DataGridExtend>(frm, "dgveInStorage");
+                Assert.Equal(1, grid.Rows.Count);
+
+                // 导出 writes the grid to the file chosen; 导入 reads it back row by row.
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+                grid.ToExcel(file, frm);
+                DataTable sheet = grid.ExecleDs(file);
+                MethodInfo toLine = typeof(InStorageFrm).GetMethod("ToExcelInStorage", BindingFlags.NonPublic | BindingFlags.Instance,
+                    null, new Type[] { typeof(DataColumnCollection), typeof(DataRow) }, null);
+                InStorage line = (InStorage)toLine.Invoke(frm, new object[] { sheet.Columns, sheet.Rows[0] });
+                Assert.NotNull(line);
+                Assert.Equal("B2", line.BarCode);
+                Assert.Equal(12, line.Count);
+            }
+        }
+
+        // A stock-out voucher (CX) and a retail sale (XS) of B1, and a count (PX) of B1.
+        private const string Issued = @"
+INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker) VALUES('CX0126010500001',9.5,9.5,'2026-01-05 00:00:00',1,'Admin');
+INSERT INTO Retail(BarCode,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate,PriceCode) VALUES('B1',2,'01',2.5,4.75,'CX0126010500001',100,'2026-01-05 00:00:00','2026-01-05 00:00:00','');
+INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker) VALUES('XS2601050001',4.75,4.75,'2026-01-05 00:00:00',1,'Admin');
+INSERT INTO Retail(BarCode,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate,PriceCode) VALUES('B1',1,'01',2.5,4.75,'XS2601050001',100,'2026-01-05 00:00:00','2026-01-05 00:00:00','');
+INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker) VALUES('PX2601060001',0,0,'2026-01-06 00:00:00',1,'Admin');
+INSERT INTO Retail(BarCode,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate,PriceCode) VALUES('B1',3,'01',2.5,4.75,'PX2601060001',100,'2026-01-06 00:00:00','2026-01-05 00:00:00','');
+";
+
+        [Fact]
+        public void StockOutQueryFindsTheVoucherAndNoSale()
+        {
+            TestDb.Fresh(Seed + Issued);
+            // 库存 > 药品出库 as MainFrm opens it; its 搜索 opens the query.
+            using (new OutStorageFrm()) { }
+            using (FindOutStorageFrm frm = new FindOutStorageFrm(true, new MdcRoomPermission(true)))
+            {
+                Call(frm, "btnFind_Click");
+                DataGridView grid = Field<DataGridView>(frm, "dgvMdc");
+                Assert.Equal(1, grid.RowCount);
+                Assert.Equal("CX0126010500001", grid.Rows[0].Cells["ID"].Value.ToString());
+            }
+        }
+
+        [Fact]
+        public void StockCountQueryFindsTheCountedMedicine()
+        {
+            TestDb.Fresh(Seed + Issued);
+            // 库存 > 库存盘点 as MainFrm opens it; its 查询 opens the query.
+            using (new CheckStorageFrm()) { }
+            using (FindCheckStorageFrm frm = new FindCheckStorageFrm(true, new MdcRoomPermission(true)))
+            {
+                Call(frm, "btnFind_Click");
+                DataGridView grid = Field<DataGridView>(frm, "dgvMdc");
+                Assert.Equal(1, grid.RowCount);
+                Assert.Equal("B1", grid.Rows[0].Cells["BarCode"].Value.ToString());
             }
         }
     }
