@@ -964,7 +964,7 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                     // place instead of requerying, so the list shrinks by one.
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
-                        this.dgveMdcCheckStorage.Rows.Remove(this.dgveMdcCheckStorage.SelectedRows[0]);
+                        ((DataRowView)this.dgveMdcCheckStorage.SelectedRows[0].DataBoundItem).Delete();
 
                         if (this.tvwMedicine.SelectedNode != null)
                         {
@@ -1189,7 +1189,7 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                     {
                         // Removing the row in place keeps the rest of the list and its scroll
                         // position without a new query.
-                        this.dgveMdcChsCheckStorage.Rows.Remove(this.dgveMdcChsCheckStorage.SelectedRows[0]);
+                        ((DataRowView)this.dgveMdcChsCheckStorage.SelectedRows[0].DataBoundItem).Delete();
 
                         if (this.tvwChsMedicine.SelectedNode != null)
                         {

@@ -167,17 +167,44 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
         [Fact]
         public void WholeCountPostsTheDifferenceAsAnOut()
         {
-            TestDb.Fresh(Seed);
-            CheckStorageFCD fcd = new CheckStorageFCD();
-            DataTable item = fcd.GetMdcUnCheckStorageItem("B1");
-            Assert.Equal(16, Convert.ToInt32(item.Rows[0]["Count"]));
-            Retail r = new Retail();
-            r.ConsumptionID = fcd.GetNewMdcConsumptionID(); r.BarCode = "B1"; r.Count = 16 - 20; r.Discount = 100;
-            r.RetailDate = DateTime.Now.Date; r.UnitCode = "01"; r.PriceCode = "";
-            r.InStorageDate = Convert.ToDateTime(item.Rows[0]["InStorageDate"]);
-            fcd.CheckOutStorage(r);
+            TestDb.Fresh(Seed + "INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,IsUnSell) VALUES('B0','01','板蓝根','BLG','01',0);");
+            // 库存 > 库存盘点 as MainFrm opens it; 盘点 on B1's row under 全部分类 opens the count dialog, where 20 is typed.
+            using (CheckStorageFrm frm = new CheckStorageFrm())
+            {
+                frm.Show();
+                TreeView tree = Field<TreeView>(frm, "tvwMedicine");
+                tree.SelectedNode = tree.Nodes[0];
+                DataGridView grid = Field<DataGridView>(frm, "dgveMdcCheckStorage");
+                Assert.Equal(2, grid.RowCount);
+                foreach (DataGridViewRow row in grid.Rows)
+                    row.Selected = row.Cells["BarCode"].Value.ToString() == "B1";
+                string book = null;
+                Timer timer = new Timer();
+                timer.Tick += delegate
+                {
+                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                        if (f is CheckOutStorageFrm)
+                        {
+                            timer.Stop();
+                            book = Field<TextBox>(f, "nebCurCount").Text;
+                            Field<TextBox>(f, "nebCheckCount").Text = "20";
+                            Call(f, "btnCheckOutStorage_Click");
+                        }
+                };
+                timer.Start();
+                Call(frm, "btnCheckStorage_Click");
+                timer.Dispose();
+                Assert.Equal("16", book);
 
+                // The counted row leaves the list; the other stays.
+                Assert.Equal(1, grid.RowCount);
+                Assert.Equal("B0", grid.Rows[0].Cells["BarCode"].Value.ToString());
+            }
+            CheckStorageFCD fcd = new CheckStorageFCD();
             Assert.Equal(20, Convert.ToInt32(fcd.GetMdcUnCheckStorageItem("B1").Rows[0]["Count"]));
+            DataTable counted = fcd.GetMdcCheckedStorage(DateTime.Now.Date.AddDays(-1), DateTime.Now.Date.AddDays(1));
+            Assert.Equal(1, counted.Rows.Count);
+            Assert.Equal(4, Convert.ToInt32(counted.Rows[0]["CheckCount"]));
         }
 
         [Fact]
