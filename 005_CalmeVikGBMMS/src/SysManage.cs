@@ -324,6 +324,8 @@ namespace CalmeVik.GBMMS
 						// Relaunch below still runs and launches the new instance.
 						Application.Exit(); 
 						Relaunch(strArgs);
+						// Under Mono, Exit called from this dialog leaves the main loop running.
+						Environment.Exit(0);
 					}
 				}
 				this.ActiveFrom.Cursor = Cursors.Default;
@@ -366,6 +368,7 @@ namespace CalmeVik.GBMMS
 					//自身dos执行
 					//如登陆界面检查未建数据库，则调用此参数后，再执行老数据库优化
 					Relaunch("Optimize");
+					Environment.Exit(0);
 				}
 			}
 			catch (Exception ce)

@@ -125,6 +125,40 @@ namespace GBMMS.Tests
         }
 
         [Fact]
+        public void OptimiseFromTheSystemDialogEndsTheRunningProgram()
+        {
+            // A program started as GBMMS is (a hidden splash runs the loop, the main window opens
+            // SysManage as a dialog) answers Yes to 数据库优化: it must end once it has relaunched
+            // GBMMS (a script here).
+            string db = TestDb.Fresh(), dir = Path.GetDirectoryName(db), bin = Path.Combine(TestDb.Root, "bin");
+            File.WriteAllText(Path.Combine(dir, "GBMMS"), "#!/bin/sh\nprintf '%s' \"$*\" > \"$0.args\"\n");
+            File.WriteAllText(Path.Combine(dir, "child.cs"), "using System.Windows.Forms; class C { static void Main(string[] a) {"
+                + " CalmeVik.GBMMS.Common.DataBaseInfo.ConnectionString = \"" + DataBaseInfo.ConnectionString + "\";"
+                + " CalmeVik.GBMMS.Common.DataBaseInfo.DataBasePath = a[0]; Form main = new Form(); var sys = new CalmeVik.GBMMS.SysManage();"
+                + " Timer t = new Timer(); t.Interval = 100; t.Start(); t.Tick += delegate { foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))"
+                + " if (f.GetType().Name == \"MessageBoxForm\") f.DialogResult = DialogResult.Yes; };"
+                + " sys.Shown += delegate { sys.BeginInvoke((MethodInvoker)delegate { sys.btnoptimize_Click(null, null); }); };"
+                + " main.Shown += delegate { main.BeginInvoke((MethodInvoker)delegate { sys.ShowDialog(main); }); };"
+                + " Form splash = new Form(); splash.Shown += delegate { main.Show(); splash.Visible = false; }; Application.Run(splash); } }");
+            System.Diagnostics.Process.Start("chmod", "+x " + dir + "/GBMMS").WaitForExit();
+            System.Diagnostics.Process.Start("mcs", "-r:System.Windows.Forms.dll -r:" + bin + "/GBMMS.exe -r:" + bin
+                + "/CalmeVik.GBMMS.Common.dll -out:" + dir + "/child.exe " + dir + "/child.cs").WaitForExit();
+            File.Copy(Path.Combine(bin, "GBMMS.exe.config"), Path.Combine(dir, "child.exe.config"));
+            var info = new System.Diagnostics.ProcessStartInfo("mono", dir + "/child.exe " + db);
+            info.UseShellExecute = false;
+            info.EnvironmentVariables["MONO_PATH"] = bin;
+            info.EnvironmentVariables["PATH"] = dir + ":" + Environment.GetEnvironmentVariable("PATH");
+            using (var child = System.Diagnostics.Process.Start(info))
+            {
+                bool ended = child.WaitForExit(30000);
+                if (!ended)
+                    child.Kill();
+                Assert.True(ended);
+            }
+            Assert.Equal("Optimize|" + db, File.ReadAllText(Path.Combine(dir, "GBMMS.args")));
+        }
+
+        [Fact]
         public void InitialiseLeavesOnlyAdminAndRoleZero()
         {
             TestDb.Fresh();
