@@ -962,7 +962,7 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
                 string curBarCode = curRow.Cells["BarCode"].Value.ToString();
                 if (barCode == curBarCode)
                 {
-                    curRow.Cells[0].Selected = true;
+                    dgvSellList.CurrentCell = curRow.Cells[0];
                     return true;
                 }
             }
@@ -1045,9 +1045,10 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
             //修改成本、合计
             ComputeRow(this.dgvSellList.Rows[rowIndex]);
 
-            // Selecting the new row fires SelectionChanged, which copies its values into the
-            // detail boxes and enables the quantity and price boxes.
-            dgvSellList.Rows[rowIndex].Cells[0].Selected = true;
+            // Making the new row's first cell current selects the row (under Mono too), which fires
+            // SelectionChanged: it copies the row's values into the detail boxes and enables the
+            // quantity and price boxes.
+            dgvSellList.CurrentCell = dgvSellList.Rows[rowIndex].Cells[0];
             // Once the list holds a line, it can be cancelled.
             this.btnCancel.Enabled = true;
         }
@@ -1353,7 +1354,7 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
                 string chsID = curRow.Cells["ChsMdcID"].Value.ToString();
                 if (id == chsID)
                 {
-                    curRow.Cells[0].Selected = true;
+                    dgvSellChsList.CurrentCell = curRow.Cells[0];
                     return true;
                 }
             }
@@ -1780,7 +1781,7 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
             this.ComputeRow(this.dgvSellChsList.Rows[rowIndex]);
 
             // Selecting the new row fills the Chinese detail boxes through SelectionChanged.
-            dgvSellChsList.Rows[rowIndex].Cells[0].Selected = true;
+            dgvSellChsList.CurrentCell = dgvSellChsList.Rows[rowIndex].Cells[0];
             this.btnCancel.Enabled = true;
         }
         /// <summary>
@@ -2930,7 +2931,7 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
 
                     // The chosen batch is expected as a DataRow. Any other value, including null,
                     // leaves the row unchanged.
-                    DataRow row = dgvCbColumn.Value as DataRow;
+                    DataRow row = POS.SellMedicine.ComboValue(dgvCbColumn) as DataRow;
 
                     if (row == null)
                         return;
@@ -3160,6 +3161,8 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
             this.dgvSellList.TabIndex = 4;
             this.dgvSellList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgvSellList_KeyDown);
             this.dgvSellList.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvSellList_CellValueChanged);
+            this.dgvSellList.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(POS.SellMedicine.ComboCellFormatting);
+            this.dgvSellList.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(POS.SellMedicine.ComboEditingControlShowing);
             this.dgvSellList.SelectionChanged += new System.EventHandler(this.dgvSellList_SelectionChanged);
             // 
             // panel7

@@ -119,22 +119,45 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
         [Fact]
         public void StockOutLowersTheBatchAndRecordsThePartnerShop()
         {
-            TestDb.Fresh(Seed);
-            OutStorageFCD fcd = new OutStorageFCD();
-            string id = fcd.GetNewMdcConsumptionID("01");
-            DataGridView grid = new DataGridView();
-            grid.AllowUserToAddRows = false;
-            foreach (string col in new string[] { "BarCode", "SellCount", "InPrice", "OutPrice", "UnitCode", "InStorageDate", "PriceCode" })
-                grid.Columns.Add(col, col);
-            grid.Rows.Add("B1", "4", "2.5", "4.75", "01", DateTime.Parse(Batch2).ToString(), "");
-
-            fcd.OutBatchStorage(grid, id);
-            fcd.InsertOutContactShop(id, "01");
+            TestDb.Fresh(Seed + @"
+INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,LicenseTitle,Standards,ProductionFactoryCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,DrugFormCode,IDCode)
+ VALUES('B2','01','板蓝根颗粒','BLGKL','01','L2','10g','01',0,0,1,0,0,24,100,'','');
+INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,EffectiveDate,SupplyFactoryCode,InStorageDate,Count,InCount,PriceCode,Location,SupervisionCode)
+ VALUES('B2',3.5,6,'P1','2025-12-01 00:00:00','2027-12-01 00:00:00','01','2026-01-05 00:00:00',12,12,'','','');
+INSERT INTO BaseInfo VALUES('C','CK','000001','调拨出库','DBCK');
+INSERT INTO BaseInfo VALUES('X','WL','000001','城南分店','CNFD');");
+            string id;
+            // 库存 > 药品出库 as MainFrm opens it: type and partner shop picked, B2 and B1 scanned,
+            // 4 typed in 出库数量 for B1, its February batch chosen in the 批号 cell, then posted.
+            using (OutStorageFrm frm = new OutStorageFrm())
+            {
+                Func<string, object> field = name => frm.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                Action<string, object[]> call = (name, args) => frm.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, args);
+                DataGridView grid = (DataGridView)field("dgvSellList");
+                IntPtr handle = grid.Handle;
+                ((ComboBox)field("cboOutStorageType")).SelectedIndex = 0;
+                ((ComboBox)field("cboConnectShop")).SelectedIndex = 0;
+                foreach (string code in new string[] { "B2", "B1" })
+                {
+                    ((Control)field("txtBarCode")).Text = code;
+                    call("txtBarCode_KeyDown", new object[] { null, new KeyEventArgs(Keys.Return) });
+                }
+                ((Control)field("nebSellCount")).Text = "4";
+                call("nebSellCount_Validating", new object[] { null, new System.ComponentModel.CancelEventArgs() });
+                // The cell shows its batch by name; Mono's editor puts the chosen name in the cell.
+                DataGridViewComboBoxCell batch = (DataGridViewComboBoxCell)grid.Rows[1].Cells["BatchInfo"];
+                Assert.StartsWith("批号:N1", batch.FormattedValue.ToString());
+                foreach (Bind b in batch.Items)
+                    if (b.Name.StartsWith("批号:N2")) batch.Value = b.Name;
+                id = ((Label)field("lblConsumptionID")).Text;
+                call("MdcPay", null);
+            }
 
             Assert.Equal(2, BatchCount("B1", Batch2));
             Assert.Equal(10, BatchCount("B1", Batch1));
+            Assert.Equal(11, BatchCount("B2", Batch1));
             Assert.Equal(1, Rows(string.Format("select * from Retail where ConsumptionID='{0}' and BarCode='B1' and [Count]=4", id)));
-            Assert.Equal(1, Rows(string.Format("select * from OutContactShop where ConsumptionID='{0}' and ContactShopCode='01'", id)));
+            Assert.Equal(1, Rows(string.Format("select * from OutContactShop where ConsumptionID='{0}' and ContactShopCode='000001'", id)));
         }
 
         [Fact]
