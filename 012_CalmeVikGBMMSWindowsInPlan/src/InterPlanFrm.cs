@@ -759,7 +759,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                     // otherwise the list stays as it was and no reload follows.
                     if (this.interPlanFCD.DeleteInterChsPlan(this.dgveInterChsPlan.SelectedRows[0].Cells["ChsMdcID"].Value.ToString(), this.dgveInterChsPlan.SelectedRows[0].Cells["Name"].Value.ToString()) > 0)
                     {
-                        this.dgveInterChsPlan.Rows.Remove(this.dgveInterChsPlan.SelectedRows[0]);
+                        ((DataRowView)this.dgveInterChsPlan.SelectedRows[0].DataBoundItem).Delete();
                     }
                 }
             }
@@ -829,7 +829,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                     // grid only when the facade reports a positive count.
                     if (this.interPlanFCD.DeleteInterPlan(this.dgveInterPlan.SelectedRows[0].Cells["BarCode"].Value.ToString(), this.dgveInterPlan.SelectedRows[0].Cells["Name"].Value.ToString()) > 0)
                     {
-                        this.dgveInterPlan.Rows.Remove(this.dgveInterPlan.SelectedRows[0]);
+                        ((DataRowView)this.dgveInterPlan.SelectedRows[0].DataBoundItem).Delete();
                     }
                 }
             }

@@ -854,7 +854,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                     // was.
                     if (this.interPlanFCD.DeleteSupplyMdc(string.Format(" where id='{0}'", EscapeSql(id))) > 0)
                     {
-                        this.dgvSupplyMdc.Rows.Remove(this.dgvSupplyMdc.SelectedRows[0]);
+                        ((System.Data.DataRowView)this.dgvSupplyMdc.SelectedRows[0].DataBoundItem).Delete();
                     }
                 }
             }
@@ -948,7 +948,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                     // when the count returned is positive.
                     if (this.interPlanFCD.DeleteSupplyMdcChs(string.Format(" where id='{0}'", EscapeSql(id))) > 0)
                     {
-                        this.dgvSupplyMdcChs.Rows.Remove(this.dgvSupplyMdcChs.SelectedRows[0]);
+                        ((System.Data.DataRowView)this.dgvSupplyMdcChs.SelectedRows[0].DataBoundItem).Delete();
                     }
                 }
             }

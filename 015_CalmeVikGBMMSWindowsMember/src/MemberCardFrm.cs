@@ -720,7 +720,7 @@ namespace CalmeVik.GBMMS.Windows.Member
                     // Removing the grid row updates the list without a requery.
                     if (memberCardFCD.DeleteMemberCard(identityCard) > 0)
                     {
-                        dgveMemberCard.Rows.Remove(dgveMemberCard.SelectedRows[0]);
+                        ((DataRowView)dgveMemberCard.SelectedRows[0].DataBoundItem).Delete();
                         memberCardFCD.DeleteMemberFillCash(identityCard);
                         memberCardFCD.DeleteMemberConsumption(identityCard);
                     }

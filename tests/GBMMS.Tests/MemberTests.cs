@@ -214,5 +214,38 @@ INSERT INTO MemberConsumption(CardID,IdentityCard,Fraction,ConsumptionID,Consump
             fcd.MemberCardClearFraction();
             Assert.Equal(0f, Convert.ToSingle(Card("110101198003050011")["Fraction"]));
         }
+
+        [Fact]
+        public void ADeletedCardLeavesTheListAndTheOthersStay()
+        {
+            TestDb.Fresh(CARD + CARD.Replace("M001", "M002").Replace("张三", "李四").Replace("0011", "0022"));
+            // 会员 > 会员卡管理 as MainFrm opens it; 删除 from the list's menu on the first row, answered Yes.
+            using (MemberCardFrm frm = new MemberCardFrm())
+            {
+                frm.Show();
+                DataGridView grid = (DataGridView)Field(frm, "dgveMemberCard");
+                Assert.Equal(2, grid.RowCount);
+                grid.Rows[0].Selected = true;
+                string gone = grid.Rows[0].Cells["IdentityCard"].Value.ToString();
+                string kept = grid.Rows[1].Cells["Name"].Value.ToString();
+                Timer timer = new Timer();
+                timer.Tick += delegate
+                {
+                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            timer.Stop();
+                            f.DialogResult = DialogResult.Yes;
+                        }
+                };
+                timer.Start();
+                Click(frm, "mnuItemDelete_Click");
+                timer.Dispose();
+
+                Assert.Equal(1, grid.RowCount);
+                Assert.Equal(kept, grid.Rows[0].Cells["Name"].Value.ToString());
+                Assert.Equal(0, fcd.GetMemberCardByIdentity(gone).Rows.Count);
+            }
+        }
     }
 }

@@ -237,5 +237,43 @@ namespace GBMMS.Tests
                 Assert.Equal("在期内", grid.Rows[0].Cells["Name"].Value.ToString());
             }
         }
+
+        [Fact]
+        public void PlanRow_DeletedFromTheListLeavesItAndTheOthersStay()
+        {
+            TestDb.Fresh(
+                "INSERT INTO InterPlan(BarCode,TypeCode,Name,ChsCode,Price,Count,InDate,Worker) VALUES('P1','000000','计划一','JHY',1,5,'2026-12-01 00:00:00','Admin');" +
+                "INSERT INTO InterPlan(BarCode,TypeCode,Name,ChsCode,Price,Count,InDate,Worker) VALUES('P2','000000','计划二','JHE',1,5,'2026-12-01 00:00:00','Admin');");
+            // 采购 > 采购计划 as MainFrm opens it; 删除 from the list's menu on the first row, answered Yes.
+            using (InterPlanFrm frm = new InterPlanFrm())
+            {
+                frm.Show();
+                DataGridView grid = Field<DataGridView>(frm, "dgveInterPlan");
+                Assert.Equal(2, grid.RowCount);
+                grid.Rows[0].Selected = true;
+                string gone = grid.Rows[0].Cells["BarCode"].Value.ToString();
+                string kept = grid.Rows[1].Cells["BarCode"].Value.ToString();
+                Timer timer = new Timer();
+                timer.Tick += delegate
+                {
+                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            timer.Stop();
+                            f.DialogResult = DialogResult.Yes;
+                        }
+                };
+                timer.Start();
+                Call(frm, "munItemDelete_Click");
+                timer.Dispose();
+
+                Assert.Equal(1, grid.RowCount);
+                Assert.Equal(kept, grid.Rows[0].Cells["BarCode"].Value.ToString());
+                DataTable left = new InterPlanFCD().GetInterPlan();
+                Assert.Equal(1, left.Rows.Count);
+                Assert.Equal(kept, left.Rows[0]["BarCode"].ToString());
+                Assert.NotEqual(gone, kept);
+            }
+        }
     }
 }

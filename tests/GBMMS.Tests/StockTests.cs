@@ -355,5 +355,40 @@ INSERT INTO Retail(BarCode,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discoun
                 Assert.Equal("B1", grid.Rows[0].Cells["BarCode"].Value.ToString());
             }
         }
+
+        [Fact]
+        public void MaintainedMedicineLeavesTheUnmaintainedList()
+        {
+            TestDb.Fresh(Seed + "INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,IsUnSell) VALUES('B0','01','板蓝根','BLG','01',0);"
+                + "INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,Count,InCount) VALUES('B0',1,2,'01','2026-01-05 00:00:00',5,5);");
+            // 库存 > 药品养护 as MainFrm opens it; 养护 on B0's row (not the last) under 全部分类, confirmed in its dialog.
+            using (CalmeVik.GBMMS.Windows.Maintenance.MaintenanceFrm frm = new CalmeVik.GBMMS.Windows.Maintenance.MaintenanceFrm())
+            {
+                frm.Show();
+                TreeView tree = Field<TreeView>(frm, "tvwMedicine");
+                tree.SelectedNode = tree.Nodes[0];
+                DataGridView grid = Field<DataGridView>(frm, "dgveMdcCheckStorage");
+                Assert.Equal(2, grid.RowCount);
+                foreach (DataGridViewRow row in grid.Rows)
+                    row.Selected = row.Cells["BarCode"].Value.ToString() == "B0";
+                Timer timer = new Timer();
+                timer.Tick += delegate
+                {
+                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                        if (f is CalmeVik.GBMMS.Windows.Maintenance.MdcMaintenanceFrm)
+                        {
+                            timer.Stop();
+                            Call(f, "btnCheckOutStorage_Click");
+                        }
+                };
+                timer.Start();
+                Call(frm, "btnCheckStorage_Click");
+                timer.Dispose();
+
+                Assert.Equal(1, grid.RowCount);
+                Assert.Equal("B1", grid.Rows[0].Cells["BarCode"].Value.ToString());
+            }
+            Assert.Equal(1, Rows("select * from MdcMaintenance where BarCode='B0'"));
+        }
     }
 }

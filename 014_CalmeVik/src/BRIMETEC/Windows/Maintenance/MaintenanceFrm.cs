@@ -855,7 +855,7 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
                         // In the unchecked view, a confirmed maintenance removes the row, since it
                         // is no longer unchecked. The count label is then rebuilt from the
                         // remaining rows.
-                        this.dgveMdcCheckStorage.Rows.Remove(this.dgveMdcCheckStorage.SelectedRows[0]);
+                        ((DataRowView)this.dgveMdcCheckStorage.SelectedRows[0].DataBoundItem).Delete();
                         if (tvwMedicine.SelectedNode != null)
                         {
                             if (rdoUnCheckStorage.Checked)
@@ -905,7 +905,7 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         if (this.rdoCheckedStorage.Checked == true) return;
-                        this.dgveMdcChsCheckStorage.Rows.Remove(this.dgveMdcChsCheckStorage.SelectedRows[0]);
+                        ((DataRowView)this.dgveMdcChsCheckStorage.SelectedRows[0].DataBoundItem).Delete();
                         if (tvwChsMedicine.SelectedNode != null)
                         {
                             if (rdoUnCheckStorage.Checked)
