@@ -173,6 +173,7 @@ namespace CalmeVik.GBMMS.Windows.Member
             // dgveMemberCard
             // 
             this.dgveMemberCard.AllowUserToAddRows = false;
+            this.dgveMemberCard.AllowUserToDeleteRows = false;
             dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(225)))));
             dataGridViewCellStyle1.ForeColor = System.Drawing.Color.Green;
             this.dgveMemberCard.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;

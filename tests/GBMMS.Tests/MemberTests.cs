@@ -219,7 +219,7 @@ INSERT INTO MemberConsumption(CardID,IdentityCard,Fraction,ConsumptionID,Consump
         public void ADeletedCardLeavesTheListAndTheOthersStay()
         {
             TestDb.Fresh(CARD + CARD.Replace("M001", "M002").Replace("张三", "李四").Replace("0011", "0022"));
-            // 会员 > 会员卡管理 as MainFrm opens it; 删除 from the list's menu on the first row, answered Yes.
+            // 会员 > 会员卡管理 as MainFrm opens it; the Delete key on the first row, answered Yes.
             using (MemberCardFrm frm = new MemberCardFrm())
             {
                 frm.Show();
@@ -239,7 +239,8 @@ INSERT INTO MemberConsumption(CardID,IdentityCard,Fraction,ConsumptionID,Consump
                         }
                 };
                 timer.Start();
-                Click(frm, "mnuItemDelete_Click");
+                typeof(DataGridView).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
                 timer.Dispose();
 
                 Assert.Equal(1, grid.RowCount);
