@@ -42,21 +42,6 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             Invoke(form, method, null, EventArgs.Empty);
         }
 
-        /// <summary>Closes every message box that the code under test shows while this runs.</summary>
-        private static void WithMessageBoxesClosed(Action action)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-                    if (f.GetType().Name == "MessageBoxForm")
-                        f.Close();
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-        }
 
         private DataRow Card(string identity)
         {
@@ -107,11 +92,11 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             MemberCardFill frm = new MemberCardFill();
             ((RadioButton)Field(frm, "rdoIdentityCard")).Checked = true;
             ((TextBox)Field(frm, "txtFindIdentityCard")).Text = "110101198003050011";
-            WithMessageBoxesClosed(() => Click(frm, "btnFind_Click"));
+            TestDb.WithMessageBoxesClosed(() => Click(frm, "btnFind_Click"));
             Assert.True(((Button)Field(frm, "btnOK")).Enabled);
             ((TextBox)Field(frm, "nebCash")).Text = "50";
             Assert.Equal("150", ((TextBox)Field(frm, "nebCashed")).Text);
-            WithMessageBoxesClosed(() => Click(frm, "btnOK_Click"));
+            TestDb.WithMessageBoxesClosed(() => Click(frm, "btnOK_Click"));
 
             Assert.Equal(150f, Convert.ToSingle(Card("110101198003050011")["Cash"]));
             DataTable fills = fcd.GetMemberFillCashByIdentity("110101198003050011");
@@ -133,7 +118,7 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
                 cash.Focus();
                 cash.Text = "0";
                 ((Button)Field(frm, "btnOK")).Focus();
-                WithMessageBoxesClosed(() => Click(frm, "btnOK_Click"));
+                TestDb.WithMessageBoxesClosed(() => Click(frm, "btnOK_Click"));
             }
             Assert.Equal(0, fcd.GetMemberFillCashByIdentity("110101198003050011").Rows.Count);
         }
@@ -143,14 +128,14 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         {
             TestDb.Fresh(CARD);
             string identity = "110101198003050011";
-            WithMessageBoxesClosed(() => Click(new MemberCardLog(MemberCardLog.FormType.Lost, identity), "btnOK_Click"));
+            TestDb.WithMessageBoxesClosed(() => Click(new MemberCardLog(MemberCardLog.FormType.Lost, identity), "btnOK_Click"));
             Assert.Equal("挂失", Card(identity)["CardState"].ToString());
             // the top-up and a second report of loss are closed to a lost card
             Assert.False(((Button)Field(new MemberCardFill(identity), "btnOK")).Enabled);
             Assert.False(((Button)Field(new MemberCardLog(MemberCardLog.FormType.Lost, identity), "btnOK")).Enabled);
 
             // the retail front desk's name for enable reaches the enable branch
-            WithMessageBoxesClosed(() => Click(new MemberCardLog(MemberCardLog.FormType.Effective, identity), "btnOK_Click"));
+            TestDb.WithMessageBoxesClosed(() => Click(new MemberCardLog(MemberCardLog.FormType.Effective, identity), "btnOK_Click"));
             Assert.Equal("正常", Card(identity)["CardState"].ToString());
             Assert.True(((Button)Field(new MemberCardFill(identity), "btnOK")).Enabled);
         }
@@ -160,7 +145,7 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         {
             TestDb.Fresh(CARD);
             string identity = "110101198003050011";
-            WithMessageBoxesClosed(() => Click(new MemberCardLog(MemberCardLog.FormType.CancelMember, identity), "btnOK_Click"));
+            TestDb.WithMessageBoxesClosed(() => Click(new MemberCardLog(MemberCardLog.FormType.CancelMember, identity), "btnOK_Click"));
 
             DataRow dr = Card(identity);
             Assert.Equal("注销", dr["CardState"].ToString());
@@ -177,7 +162,7 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             TestDb.Fresh(CARD);
             SysDispositionFCD.ReturnBase = 100;
             ReturnMoneyFrm frm = new ReturnMoneyFrm("110101198003050011");
-            WithMessageBoxesClosed(() => Click(frm, "btnOK_Click"));
+            TestDb.WithMessageBoxesClosed(() => Click(frm, "btnOK_Click"));
 
             DataRow dr = Card("110101198003050011");
             Assert.Equal(112f, Convert.ToSingle(dr["Cash"]));
@@ -228,20 +213,9 @@ INSERT INTO MemberConsumption(CardID,IdentityCard,Fraction,ConsumptionID,Consump
                 grid.Rows[0].Selected = true;
                 string gone = grid.Rows[0].Cells["IdentityCard"].Value.ToString();
                 string kept = grid.Rows[1].Cells["Name"].Value.ToString();
-                Timer timer = new Timer();
-                timer.Tick += delegate
-                {
-                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-                        if (f.GetType().Name == "MessageBoxForm")
-                        {
-                            timer.Stop();
-                            f.DialogResult = DialogResult.Yes;
-                        }
-                };
-                timer.Start();
-                typeof(DataGridView).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
-                timer.Dispose();
+                MethodInfo keyDown = typeof(DataGridView).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                TestDb.Answering(TestDb.IsMessageBox, f => f.DialogResult = DialogResult.Yes,
+                    () => keyDown.Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) }));
 
                 Assert.Equal(1, grid.RowCount);
                 Assert.Equal(kept, grid.Rows[0].Cells["Name"].Value.ToString());

@@ -253,19 +253,7 @@ namespace GBMMS.Tests
                 grid.Rows[0].Selected = true;
                 string gone = grid.Rows[0].Cells["BarCode"].Value.ToString();
                 string kept = grid.Rows[1].Cells["BarCode"].Value.ToString();
-                Timer timer = new Timer();
-                timer.Tick += delegate
-                {
-                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-                        if (f.GetType().Name == "MessageBoxForm")
-                        {
-                            timer.Stop();
-                            f.DialogResult = DialogResult.Yes;
-                        }
-                };
-                timer.Start();
-                Call(frm, "munItemDelete_Click");
-                timer.Dispose();
+                TestDb.Answering(TestDb.IsMessageBox, f => f.DialogResult = DialogResult.Yes, () => Call(frm, "munItemDelete_Click"));
 
                 Assert.Equal(1, grid.RowCount);
                 Assert.Equal(kept, grid.Rows[0].Cells["BarCode"].Value.ToString());

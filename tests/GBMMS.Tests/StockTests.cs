@@ -202,21 +202,12 @@ INSERT INTO BaseInfo VALUES('X','WL','000001','城南分店','CNFD');");
                 foreach (DataGridViewRow row in grid.Rows)
                     row.Selected = row.Cells["BarCode"].Value.ToString() == "B1";
                 string book = null;
-                Timer timer = new Timer();
-                timer.Tick += delegate
+                TestDb.Answering(f => f is CheckOutStorageFrm, delegate(Form f)
                 {
-                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-                        if (f is CheckOutStorageFrm)
-                        {
-                            timer.Stop();
-                            book = Field<TextBox>(f, "nebCurCount").Text;
-                            Field<TextBox>(f, "nebCheckCount").Text = "20";
-                            Call(f, "btnCheckOutStorage_Click");
-                        }
-                };
-                timer.Start();
-                Call(frm, "btnCheckStorage_Click");
-                timer.Dispose();
+                    book = Field<TextBox>(f, "nebCurCount").Text;
+                    Field<TextBox>(f, "nebCheckCount").Text = "20";
+                    Call(f, "btnCheckOutStorage_Click");
+                }, () => Call(frm, "btnCheckStorage_Click"));
                 Assert.Equal("16", book);
 
                 // The counted row leaves the list; the other stays.
@@ -394,19 +385,8 @@ INSERT INTO Retail(BarCode,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discoun
                 Assert.Equal(2, grid.RowCount);
                 foreach (DataGridViewRow row in grid.Rows)
                     row.Selected = row.Cells["BarCode"].Value.ToString() == "B0";
-                Timer timer = new Timer();
-                timer.Tick += delegate
-                {
-                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-                        if (f is CalmeVik.GBMMS.Windows.Maintenance.MdcMaintenanceFrm)
-                        {
-                            timer.Stop();
-                            Call(f, "btnCheckOutStorage_Click");
-                        }
-                };
-                timer.Start();
-                Call(frm, "btnCheckStorage_Click");
-                timer.Dispose();
+                TestDb.Answering(f => f is CalmeVik.GBMMS.Windows.Maintenance.MdcMaintenanceFrm,
+                    f => Call(f, "btnCheckOutStorage_Click"), () => Call(frm, "btnCheckStorage_Click"));
 
                 Assert.Equal(1, grid.RowCount);
                 Assert.Equal("B1", grid.Rows[0].Cells["BarCode"].Value.ToString());

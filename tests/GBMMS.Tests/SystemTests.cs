@@ -34,23 +34,6 @@ namespace GBMMS.Tests
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
 
-        /// <summary>
-        /// Closes every message box that the code under test shows while this runs.
-        /// </summary>
-        private static void WithMessageBoxesClosed(Action action)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-                    if (f.GetType().Name == "MessageBoxForm")
-                        f.Close();
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-        }
 
         private static int NewUser(string name, string password, int roleID)
         {
@@ -216,7 +199,7 @@ INSERT INTO Retail(BarCode,InStorageDate) VALUES('B1','2019-05-06 00:00:00');");
             returnBase.Value = 5;
             ((CheckBox)Field(frm, "ckbBackUpPathIs")).Checked = true;
             ((TextBox)Field(frm, "txtBackUpPath")).Text = "/tmp/gbmms-bak";
-            WithMessageBoxesClosed(delegate { Invoke(frm, "btnOK_Click", null, EventArgs.Empty); });
+            TestDb.WithMessageBoxesClosed(delegate { Invoke(frm, "btnOK_Click", null, EventArgs.Empty); });
 
             new SysDispositionFCD().SetDisposition();
             Assert.Equal(80, SysDispositionFCD.MinDiscount);
@@ -236,7 +219,7 @@ INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('L1','2020-01-02 00:00:
 INSERT INTO MdcRoom(BarCode,Name,MinStorage,IsUnSell) VALUES('H1','enough',1,0);
 INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:00',20);");
             MsgInfoFrm frm = null;
-            WithMessageBoxesClosed(delegate { frm = new MsgInfoFrm("XLittleMdc", 1); });
+            TestDb.WithMessageBoxesClosed(delegate { frm = new MsgInfoFrm("XLittleMdc", 1); });
             DataGridView grid = (DataGridView)Field(frm, "dgvXLittleMdc");
             DataTable rows = (DataTable)grid.DataSource;
             Assert.Equal(1, rows.Rows.Count);
@@ -300,7 +283,7 @@ INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:
                 Assert.True(((ToolStripMenuItem)Field(main, "mnuOutStorage")).Enabled);
                 Assert.False(((ToolStripMenuItem)Field(main, "mnuCheckStorage")).Enabled);
                 InStorageFrm frm = null;
-                WithMessageBoxesClosed(delegate { frm = new InStorageFrm(); });
+                TestDb.WithMessageBoxesClosed(delegate { frm = new InStorageFrm(); });
                 Assert.Equal(1, ((TabControl)Field(frm, "tbcMedicine")).TabPages.Count);
                 Assert.True(((ToolStripMenuItem)Field(frm, "mnuItemAdd")).Enabled);
                 Assert.True(((Button)Field(frm, "btnInStorage")).Enabled);
@@ -322,7 +305,7 @@ INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:
             ((TextBox)Field(frm, "txtOldPassword")).Text = "111111";
             ((TextBox)Field(frm, "txtNewPassword")).Text = "abc";
             ((TextBox)Field(frm, "txtConfirm")).Text = "abc";
-            WithMessageBoxesClosed(delegate { Invoke(frm, "btnOK_Click", null, EventArgs.Empty); });
+            TestDb.WithMessageBoxesClosed(delegate { Invoke(frm, "btnOK_Click", null, EventArgs.Empty); });
 
             LoginFCD loginFCD = new LoginFCD();
             Assert.True(loginFCD.IsLogin(id, "abc"));
@@ -367,7 +350,7 @@ INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:
             string[] sql = UpdateGBMMS.Tool.GetDB_SQL(updateDB + "\\");
             Assert.Equal(2, sql.Length);
             UpdateGBMMS.UpdateFrm frm = new UpdateGBMMS.UpdateFrm();
-            WithMessageBoxesClosed(delegate { Invoke(frm, "Update_SQL", new object[] { sql }); });
+            TestDb.WithMessageBoxesClosed(delegate { Invoke(frm, "Update_SQL", new object[] { sql }); });
 
             SQLHelper.ReConnect();
             DataTable rows = Query("select Name from BaseInfo where Code='U9'");

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Windows.Forms;
 using CalmeVik.GBMMS.Common;
 using CalmeVik.GBMMS.DBUtility;
 
@@ -34,6 +35,40 @@ namespace GBMMS.Tests
             DataBaseInfo.DataBasePath = file;
             SQLHelper.ReConnect();
             return file;
+        }
+
+        /// <summary>
+        /// Runs the action; each form that the code under test shows meanwhile and that matches is
+        /// handed once to answer (a message box answered, a dialog filled and confirmed).
+        /// </summary>
+        public static void Answering(Predicate<Form> which, Action<Form> answer, Action action)
+        {
+            System.Collections.ArrayList answered = new System.Collections.ArrayList();
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                    if (!answered.Contains(f) && which(f))
+                    {
+                        answered.Add(f);
+                        answer(f);
+                    }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        public static bool IsMessageBox(Form f)
+        {
+            return f.GetType().Name == "MessageBoxForm";
+        }
+
+        /// <summary>Closes every message box that the code under test shows while this runs.</summary>
+        public static void WithMessageBoxesClosed(Action action)
+        {
+            Answering(IsMessageBox, f => f.Close(), action);
         }
 
         public static void Sqlite(string file, string sql)
