@@ -289,6 +289,45 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
             }
         }
 
+        [Fact]
+        public void PriceTypedInTheStockInItemGridBecomesTheSalePrice()
+        {
+            TestDb.Fresh();
+            using (InStorageEdit dlg = new InStorageEdit(new InStorageView(), new InStoragePermission(true), true))
+            {
+                dlg.Show();
+                DataGridView prices = Field<DataGridView>(dlg, "dgvPrice");
+                Assert.Equal("零售价", prices.Rows[0].Cells["PriceName"].Value);
+                Assert.Equal("批发价", prices.Rows[1].Cells["PriceName"].Value);
+                // Type 4.75 as 零售价 and move on to 批发价, as the user does.
+                prices.CurrentCell = prices.Rows[0].Cells["Price"];
+                prices.BeginEdit(true);
+                prices.EditingControl.Text = "4.75";
+                prices.NotifyCurrentCellDirty(true);
+                prices.CurrentCell = prices.Rows[1].Cells["Price"];
+                Assert.Equal("4.75", Field<Control>(dlg, "nebOutPrice").Text);
+            }
+        }
+
+        [Fact]
+        public void NewVoucherShowsTheSupplierAndTypeAddedFromItsDialog()
+        {
+            string db = TestDb.Fresh();
+            using (InStorageFrm frm = new InStorageFrm())
+            {
+                // Made with the voucher dialog's own buttons after the stock-in screen opened.
+                TestDb.Sqlite(db, "INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('X','GY','000001','供应商甲','GYSJ');"
+                    + "INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('C','RK','000001','采购入库','CGRK');");
+                MdcInVouchersView view = new MdcInVouchersView();
+                view.ID = "RX2601050001"; view.SupplyFactoryCode = "000001"; view.SupplyFactory = "供应商甲";
+                view.InStorageTypeCode = "000001"; view.InStorageType = "采购入库";
+                typeof(InStorageFrm).GetMethod("ShowData", BindingFlags.NonPublic | BindingFlags.Instance, null,
+                    new Type[] { typeof(MdcInVouchersView) }, null).Invoke(frm, new object[] { view });
+                Assert.Equal("供应商甲", Field<ComboBox>(frm, "cboSupplyFactory").Text);
+                Assert.Equal("采购入库", Field<ComboBox>(frm, "cboInStorageType").Text);
+            }
+        }
+
         // A stock-out voucher (CX) and a retail sale (XS) of B1, and a count (PX) of B1.
         private const string Issued = @"
 INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker) VALUES('CX0126010500001',9.5,9.5,'2026-01-05 00:00:00',1,'Admin');

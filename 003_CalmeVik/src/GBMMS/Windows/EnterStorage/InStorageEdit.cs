@@ -145,7 +145,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
             for (int i = 0; (i < bindList.Length); i++) {
                 this.dgvPrice.Rows[i].Cells["PriceName"].Value = bindList[i].Name;
                 this.dgvPrice.Rows[i].Cells["PriceCode"].Value = bindList[i].Code;
-                this.dgvPrice.Rows[i].Cells["Price"].Value = 0;
+                this.dgvPrice.Rows[i].Cells["Price"].Value = 0f;
             }
             // Row 0 starts both selected and checked. dgvPrice_CellValidating reads
             // SelectedRows[0] and its CurPrice cell, so editing the first price right away already
@@ -926,7 +926,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
                             mdcPrice.BarCode = this.txtBarCode.Text.Trim();
                             mdcPrice.PriceCode = row.Cells["PriceCode"].Value.ToString();
                             // The cell value goes through ToString before parsing, because
-                            // untouched cells still hold the integer 0 set in InitPrice.
+                            // untouched cells still hold the 0 set in InitPrice.
                             mdcPrice.PriceValue = float.Parse(row.Cells["Price"].Value.ToString());
                             if ((mdcPrice.PriceValue != 0)) {
                                 this.storageManageFCD.InsertMdcPrice(mdcPrice);

@@ -220,8 +220,15 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             txtMemo.Text = view.Memo;
             if (view.VoucherDate > dtpVoucherDate.MinDate)
                 dtpVoucherDate.Value = view.VoucherDate;
+            // The voucher dialog can add types and suppliers, so both lists are read again.
+            cboInStorageType.Items.Clear();
+            cboInStorageType.Items.AddRange(CommonFCD.GetInStorageType());
             cboInStorageType.Text = view.InStorageType;
-            SelectSupplyFactory(view.SupplyFactoryCode);
+            cboSupplyFactory.Tag = view.SupplyFactoryCode;
+            if (tbcMedicine.SelectedTab == tabMdcPage)
+                MdcSupplyFactory();
+            else
+                MdcChsSupplyFactory();
             IsInStoraged = view.IsIn;
             lblIsIn.Visible = IsInStoraged;
             rdoDictionary.Visible = btnDictionary.Visible = !IsInStoraged;
