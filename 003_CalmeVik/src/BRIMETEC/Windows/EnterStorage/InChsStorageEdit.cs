@@ -282,7 +282,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             {
                 dgvPrice.Rows[i].Cells["PriceName"].Value = bind[i].Name;
                 dgvPrice.Rows[i].Cells["PriceCode"].Value = bind[i].Code;
-                dgvPrice.Rows[i].Cells["Price"].Value = 0;
+                dgvPrice.Rows[i].Cells["Price"].Value = 0f;
             }
 
             // Assumes at least one price type. The first row is pre-ticked as current, but only
