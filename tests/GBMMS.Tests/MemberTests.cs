@@ -42,7 +42,6 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             Invoke(form, method, null, EventArgs.Empty);
         }
 
-
         private DataRow Card(string identity)
         {
             DataTable dt = fcd.GetMemberCardByIdentity(identity);

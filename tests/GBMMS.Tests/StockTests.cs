@@ -59,9 +59,19 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        private static void Call(object form, string handler)
+        private static void Call(object form, string handler, params object[] args)
         {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+        }
+
+        /// <summary>Runs a query form's 查询 and returns the one row it must find.</summary>
+        private static DataGridViewRow FoundRow(Form query)
+        {
+            Call(query, "btnFind_Click");
+            DataGridView grid = Field<DataGridView>(query, "dgvMdc");
+            Assert.Equal(1, grid.RowCount);
+            return grid.Rows[0];
         }
 
         private static InStorageView NewLine(string voucher)
@@ -131,26 +141,24 @@ INSERT INTO BaseInfo VALUES('X','WL','000001','城南分店','CNFD');");
             // 4 typed in 出库数量 for B1, its February batch chosen in the 批号 cell, then posted.
             using (OutStorageFrm frm = new OutStorageFrm())
             {
-                Func<string, object> field = name => frm.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
-                Action<string, object[]> call = (name, args) => frm.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, args);
-                DataGridView grid = (DataGridView)field("dgvSellList");
+                DataGridView grid = Field<DataGridView>(frm, "dgvSellList");
                 IntPtr handle = grid.Handle;
-                ((ComboBox)field("cboOutStorageType")).SelectedIndex = 0;
-                ((ComboBox)field("cboConnectShop")).SelectedIndex = 0;
+                Field<ComboBox>(frm, "cboOutStorageType").SelectedIndex = 0;
+                Field<ComboBox>(frm, "cboConnectShop").SelectedIndex = 0;
                 foreach (string code in new string[] { "B2", "B1" })
                 {
-                    ((Control)field("txtBarCode")).Text = code;
-                    call("txtBarCode_KeyDown", new object[] { null, new KeyEventArgs(Keys.Return) });
+                    Field<Control>(frm, "txtBarCode").Text = code;
+                    Call(frm, "txtBarCode_KeyDown", null, new KeyEventArgs(Keys.Return));
                 }
-                ((Control)field("nebSellCount")).Text = "4";
-                call("nebSellCount_Validating", new object[] { null, new System.ComponentModel.CancelEventArgs() });
+                Field<Control>(frm, "nebSellCount").Text = "4";
+                Call(frm, "nebSellCount_Validating", null, new System.ComponentModel.CancelEventArgs());
                 // The cell shows its batch by name; Mono's editor puts the chosen name in the cell.
                 DataGridViewComboBoxCell batch = (DataGridViewComboBoxCell)grid.Rows[1].Cells["BatchInfo"];
                 Assert.StartsWith("批号:N1", batch.FormattedValue.ToString());
                 foreach (Bind b in batch.Items)
                     if (b.Name.StartsWith("批号:N2")) batch.Value = b.Name;
-                id = ((Label)field("lblConsumptionID")).Text;
-                call("MdcPay", null);
+                id = Field<Label>(frm, "lblConsumptionID").Text;
+                frm.GetType().GetMethod("MdcPay", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, null);
             }
 
             Assert.Equal(2, BatchCount("B1", Batch2));
@@ -295,10 +303,7 @@ INSERT INTO BaseInfo VALUES('X','WL','000001','城南分店','CNFD');");
             {
                 Field<CheckBox>(frm, "chkBarCode").Checked = true;
                 Field<TextBox>(frm, "txtBarCode").Text = "B2";
-                Call(frm, "btnFind_Click");
-                DataGridView grid = Field<DataGridView>(frm, "dgvMdc");
-                Assert.Equal(1, grid.RowCount);
-                Assert.Equal("板蓝根颗粒", grid.Rows[0].Cells["Name"].Value.ToString());
+                Assert.Equal("板蓝根颗粒", FoundRow(frm).Cells["Name"].Value.ToString());
             }
         }
 
@@ -387,10 +392,7 @@ INSERT INTO Retail(BarCode,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discoun
             using (new OutStorageFrm()) { }
             using (FindOutStorageFrm frm = new FindOutStorageFrm(true, new MdcRoomPermission(true)))
             {
-                Call(frm, "btnFind_Click");
-                DataGridView grid = Field<DataGridView>(frm, "dgvMdc");
-                Assert.Equal(1, grid.RowCount);
-                Assert.Equal("CX0126010500001", grid.Rows[0].Cells["ID"].Value.ToString());
+                Assert.Equal("CX0126010500001", FoundRow(frm).Cells["ID"].Value.ToString());
             }
         }
 
@@ -402,10 +404,7 @@ INSERT INTO Retail(BarCode,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discoun
             using (new CheckStorageFrm()) { }
             using (FindCheckStorageFrm frm = new FindCheckStorageFrm(true, new MdcRoomPermission(true)))
             {
-                Call(frm, "btnFind_Click");
-                DataGridView grid = Field<DataGridView>(frm, "dgvMdc");
-                Assert.Equal(1, grid.RowCount);
-                Assert.Equal("B1", grid.Rows[0].Cells["BarCode"].Value.ToString());
+                Assert.Equal("B1", FoundRow(frm).Cells["BarCode"].Value.ToString());
             }
         }
 

@@ -34,7 +34,6 @@ namespace GBMMS.Tests
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
 
-
         private static int NewUser(string name, string password, int roleID)
         {
             UserFCD userFCD = new UserFCD();
