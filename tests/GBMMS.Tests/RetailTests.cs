@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
@@ -62,15 +61,7 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         {
             UserLogin.UserName = "Admin";
             SellMedicine pos = new SellMedicine();
-            // The list's window is made, as on screen, so that the first line scanned is the selected one.
-            IntPtr list = Field<DataGridView>(pos, "dgvSellList").Handle;
-            for (int i = 0; i < lines.Length; i += 2)
-            {
-                Field<Control>(pos, "txtBarCode").Text = (string)lines[i];
-                Call(pos, "txtBarCode_KeyDown", null, new KeyEventArgs(Keys.Return));
-                Field<Control>(pos, "nebSellCount").Text = lines[i + 1].ToString();
-                Call(pos, "nebSellCount_Validating", null, new CancelEventArgs());
-            }
+            TestDb.Scan(pos, lines);
             return pos;
         }
 

@@ -59,10 +59,9 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        private static void Call(object form, string handler, params object[] args)
+        private static void Call(object form, string handler)
         {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         /// <summary>Runs a query form's 查询 and returns the one row it must find.</summary>
@@ -141,17 +140,10 @@ INSERT INTO BaseInfo VALUES('X','WL','000001','城南分店','CNFD');");
             // 4 typed in 出库数量 for B1, its February batch chosen in the 批号 cell, then posted.
             using (OutStorageFrm frm = new OutStorageFrm())
             {
-                DataGridView grid = Field<DataGridView>(frm, "dgvSellList");
-                IntPtr handle = grid.Handle;
                 Field<ComboBox>(frm, "cboOutStorageType").SelectedIndex = 0;
                 Field<ComboBox>(frm, "cboConnectShop").SelectedIndex = 0;
-                foreach (string code in new string[] { "B2", "B1" })
-                {
-                    Field<Control>(frm, "txtBarCode").Text = code;
-                    Call(frm, "txtBarCode_KeyDown", null, new KeyEventArgs(Keys.Return));
-                }
-                Field<Control>(frm, "nebSellCount").Text = "4";
-                Call(frm, "nebSellCount_Validating", null, new System.ComponentModel.CancelEventArgs());
+                TestDb.Scan(frm, "B2", 1, "B1", 4);
+                DataGridView grid = Field<DataGridView>(frm, "dgvSellList");
                 // The cell shows its batch by name; Mono's editor puts the chosen name in the cell.
                 DataGridViewComboBoxCell batch = (DataGridViewComboBoxCell)grid.Rows[1].Cells["BatchInfo"];
                 Assert.StartsWith("批号:N1", batch.FormattedValue.ToString());

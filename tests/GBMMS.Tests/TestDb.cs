@@ -71,6 +71,25 @@ namespace GBMMS.Tests
             Answering(IsMessageBox, f => f.Close(), action);
         }
 
+        /// <summary>
+        /// Scans each code into a sale or stock-out form (code, quantity pairs) and types its
+        /// quantity in the 数量 box, through the form's own handlers.
+        /// </summary>
+        public static void Scan(Form desk, params object[] lines)
+        {
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<string, Control> control = name => (Control)desk.GetType().GetField(name, own).GetValue(desk);
+            // The list's window is made, as on screen, so that the first line scanned is the selected one.
+            IntPtr list = control("dgvSellList").Handle;
+            for (int i = 0; i < lines.Length; i += 2)
+            {
+                control("txtBarCode").Text = (string)lines[i];
+                desk.GetType().GetMethod("txtBarCode_KeyDown", own).Invoke(desk, new object[] { null, new KeyEventArgs(Keys.Return) });
+                control("nebSellCount").Text = lines[i + 1].ToString();
+                desk.GetType().GetMethod("nebSellCount_Validating", own).Invoke(desk, new object[] { null, new System.ComponentModel.CancelEventArgs() });
+            }
+        }
+
         public static void Sqlite(string file, string sql)
         {
             ProcessStartInfo info = new ProcessStartInfo("sqlite3", "\"" + file + "\"");

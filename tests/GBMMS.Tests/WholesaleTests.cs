@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Configuration;
 using System.Data;
 using System.IO;
@@ -60,15 +59,7 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
             UserLogin.UserName = "Admin";
             SysDispositionFCD.Medicine = true;
             SaleMedicine desk = new SaleMedicine();
-            // The list's window is made, as on screen, so that the first line scanned is the selected one.
-            IntPtr list = Field<DataGridView>(desk, "dgvSellList").Handle;
-            for (int i = 0; i < lines.Length; i += 2)
-            {
-                Field<Control>(desk, "txtBarCode").Text = (string)lines[i];
-                Call(desk, "txtBarCode_KeyDown", null, new KeyEventArgs(Keys.Return));
-                Field<Control>(desk, "nebSellCount").Text = lines[i + 1].ToString();
-                Call(desk, "nebSellCount_Validating", null, new CancelEventArgs());
-            }
+            TestDb.Scan(desk, lines);
             return desk;
         }
 
