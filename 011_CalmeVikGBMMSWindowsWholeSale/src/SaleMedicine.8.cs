@@ -718,6 +718,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                         {
                             // 重新登陆成功则重新设置页面
                             SellMedicineInit();
+                            // The selected page's pending lines are loaded again, as at the desk's Load.
+                            tabSellMdc_SelectedIndexChanged(null, null);
 
                             if (UserChange != null)
                                 UserChange();
