@@ -55,6 +55,9 @@ namespace CalmeVik.GBMMS.Windows.Login
                 tbcPermission.TabPages.Remove(tbpMdc);
             if (!SysDispositionFCD.MedicineChinese)
                 tbcPermission.TabPages.Remove(tbpChsMdc);
+            // Under Mono a hidden page's scroll bar drops to 0 while its groups stay scrolled, so the
+            // page shown again lays them out anew to get its scroll bar back.
+            tbcPermission.SelectedIndexChanged += delegate { tbcPermission.SelectedTab.PerformLayout(); };
             // Both role lists are loaded before the first user is shown, so cboRole can match the
             // user's role name.
             RefreshRole();

@@ -117,5 +117,25 @@ namespace GBMMS.Tests
                 Assert.True(Field<TabControl>(form, "tbcPermission").Height > group.Height);
             }
         }
+
+        [Fact]
+        public void ThePermissionPageScrollsToItsLastGroupAfterSwitchingTabs()
+        {
+            TestDb.Fresh();
+            UserLogin.UserID = 0;
+            UserLogin.RoleID = 0;
+            using (UserFrm form = new UserFrm())
+            {
+                form.Show();
+                Field<TabControl>(form, "tbcUser").SelectedIndex = 1;
+                TabControl tabs = Field<TabControl>(form, "tbcPermission");
+                TabPage page = Field<TabPage>(form, "tbpMdc");
+                page.AutoScrollPosition = new System.Drawing.Point(0, 1000);
+                tabs.SelectedIndex = 1;
+                tabs.SelectedIndex = 0;
+                page.AutoScrollPosition = new System.Drawing.Point(0, 1000);
+                Assert.True(page.Controls.Cast<Control>().Max(c => c.Bottom) <= page.ClientSize.Height);
+            }
+        }
     }
 }
