@@ -915,9 +915,8 @@ namespace CalmeVik.GBMMS.Windows.POS
         /// </summary>
         private void InitGrid()
         {
-            // Rows first: Mono's grid keeps them when its columns are cleared (a handover with lines).
-            this.dgvSellList.Rows.Clear();
-            this.dgvSellList.Columns.Clear();
+            // The columns are the same for every user: a handover's new login keeps them and the lines.
+            if (this.dgvSellList.Columns.Count > 0) return;
             DataGridView head = SetDataGridHead();
             while (head.Columns.Count > 0)
             {
@@ -933,9 +932,8 @@ namespace CalmeVik.GBMMS.Windows.POS
         /// </summary>
         private void InitChsGrid()
         {
-            // Rows first: Mono's grid keeps them when its columns are cleared (a handover with lines).
-            this.dgvSellChsList.Rows.Clear();
-            this.dgvSellChsList.Columns.Clear();
+            // The columns are the same for every user: a handover's new login keeps them and the lines.
+            if (this.dgvSellChsList.Columns.Count > 0) return;
             DataGridView head = SetDataGridHeadChs();
             while (head.Columns.Count > 0)
             {

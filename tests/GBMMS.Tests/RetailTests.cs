@@ -306,20 +306,26 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         public void ShiftHandoverSumsEqualTheShiftsSales()
         {
             TestDb.Fresh(Seed);
-            SellMedicineFCD fcd = new SellMedicineFCD();
+            UserLogin.RoleID = 0;
             CheckOut(Scan("R1", 2), "现金");
             CheckOut(Scan("R2", 4), "会员卡");
+            SellMedicine pos = Scan("R1", 3);
+            // The takings per pay way, as the desk reads them when shown; 交接班 hands them to ChangeWorkFrm.
+            Call(pos, "RefreshPaySum");
+            // The desk's window is made, as on screen: the re-login's takings thread posts to it.
+            IntPtr window = pos.Handle;
+            // 交接班: the question, the handover list (its slip read) and the next login all answered OK.
+            WorkTicket slip = null;
+            TestDb.Answering(f => !(f is SellMedicine), f => { if (f is ChangeWorkFrm) slip = ((ChangeWorkFrm)f).WorkTicket; f.DialogResult = DialogResult.OK; },
+                () => pos.tmnuUserLogout_Click(null, EventArgs.Empty));
 
-            // SellMedicine.RefreshPaySum fills the takings per pay way, then tmnuUserLogout_Click hands them to ChangeWorkFrm.
-            Dictionary<string, decimal> mdc = new Dictionary<string, decimal>();
-            foreach (DataRow r in fcd.GetMdcPaySum(DateTime.Now, "Admin").Rows)
-                mdc[r["PayWayName"].ToString()] = decimal.Parse(r["PaySum"].ToString());
-            mdc["过天退药"] = fcd.GetMdcReturnSum("Admin");
-            ChangeWorkFrm frm = new ChangeWorkFrm(mdc, new Dictionary<string, decimal>());
-
-            Assert.Equal(22m, frm.WorkTicket.Sum);
-            Assert.Equal(10m, frm.WorkTicket.EndPay["现金"]);
-            Assert.Equal(12m, frm.WorkTicket.EndPay["会员卡"]);
+            Assert.Equal(22m, slip.Sum);
+            Assert.Equal(10m, slip.EndPay["现金"]);
+            Assert.Equal(12m, slip.EndPay["会员卡"]);
+            DataGridView list = Field<DataGridView>(pos, "dgvSellList");
+            Assert.Equal(1, list.RowCount);
+            Assert.Equal("R1", list.Rows[0].Cells["BarCode"].Value);
+            Assert.Equal("3", list.Rows[0].Cells["SellCount"].Value.ToString());
         }
     }
 }
