@@ -105,8 +105,15 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
             if (IsDictionary)
             {
                 this.dgvBaseInfo.DataSource = isMdc ? baseInfoFCD.GetDictionaryMdc() : baseInfoFCD.GetDictionaryMdcChs();
+                // headed as in the dictionary editors; IsSysMdc, which they don't show, is hidden
+                string[] headers = { "BarCode", "条形码", "Name", "名称", "ChsCode", "拼音码", "Unit", "单位", "LicenseTitle", "批准文号",
+                    "Standards", "规格", "ProductionFactory", "生产厂商", "DrugForm", "剂型", "ProductionArea", "产地" };
                 foreach (DataGridViewColumn column in this.dgvBaseInfo.Columns)
-                    column.Visible = !column.Name.EndsWith("Code") || column.Name == "BarCode" || column.Name == "ChsCode";
+                {
+                    column.Visible = (!column.Name.EndsWith("Code") || column.Name == "BarCode" || column.Name == "ChsCode") && column.Name != "IsSysMdc";
+                    int i = Array.IndexOf(headers, column.Name);
+                    if (i >= 0) column.HeaderText = headers[i + 1];
+                }
             }
             else
             {

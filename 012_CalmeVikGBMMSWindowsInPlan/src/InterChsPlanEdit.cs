@@ -330,9 +330,9 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                     return;
 
                 }
-                // Save is refused while the count text is exactly "0"; focus moves to the box so
-                // the user can fix it.
-                if (this.nebCount.Text == "0")
+                // Save is refused while the count is 0 ("0", "0.000" ...); focus moves to the box
+                // so the user can fix it.
+                if (this.nebCount.Value == 0)
                 {
                     error.SetError(nebCount, "未填写采购数量！");
                     this.nebCount.Focus();
@@ -343,9 +343,9 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                 // without touching storage.
                 InterChsPlan ic = ToUIInterChsPlan();
                 // The existence check uses the original ID and name from the hidden labels, not
-                // the edited values. A false result leads to an update and a true result to an
+                // the edited values. A true result leads to an update and a false result to an
                 // insert.
-                if (!interPlanFCD.IsInterChsPlanExistName(lblOldID.Text, lblOldName.Text))
+                if (interPlanFCD.IsInterChsPlanExistName(lblOldID.Text, lblOldName.Text))
                 {
                     // The old ID and name are passed so the stored row can be found even if the
                     // user changed them. The dialog closes with OK only when at least one row was

@@ -414,8 +414,8 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                     return;
                 }
 
-                // The price box keeps four decimals, so an untouched zero price reads "0.0000".
-                if (nebPrice.Text == "0.0000")
+                // A price whose number is 0 ("0", "0.0000" ...) is refused.
+                if (nebPrice.Value == 0)
                 {
                     error.SetError(nebPrice, "进价不能为空值！");
                     nebPrice.Focus();

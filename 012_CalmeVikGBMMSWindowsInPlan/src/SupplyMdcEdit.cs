@@ -390,9 +390,8 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 					error.SetError(cboSupplyFactory,"未选择供应厂商！");
 					return;
 				}
-				// nebPrice starts as "0.00" with two decimals, so this text means no price was
-				// entered.
-				if(nebPrice.Text=="0.00")
+				// A price whose number is 0 ("0", "0.00" ...) means no price was entered.
+				if(nebPrice.Value==0)
 				{
 					error.SetError(nebPrice,"进价不能为空值！");
 					nebPrice.Focus();

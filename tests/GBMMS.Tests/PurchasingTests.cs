@@ -100,10 +100,19 @@ namespace GBMMS.Tests
         {
             TestDb.Fresh("INSERT INTO BaseInfo VALUES('Z','GY','000001','同仁堂','TRT');");
             InterPlanFCD fcd = new InterPlanFCD();
-            InterChsPlan plan = new InterChsPlan { ChsMdcID = "Z1", Name = "当归", ChsCode = "DG", TypeCode = "000000", Count = 1.5f, Price = 0.25f, SupplyFactoryCode = "000001", InDate = DateTime.Today, Worker = "Admin" };
-            Assert.Equal(1, fcd.InsertInterChsPlan(plan));
-            plan.Count = 2.5f;
-            Assert.Equal(1, fcd.UpdateInterChsPlan(plan));
+            InterChsPlanView plan = new InterChsPlanView { ChsMdcID = "Z1", Name = "当归", ChsCode = "DG", TypeCode = "000000", Price = 0.25f, SupplyFactory = "同仁堂", SupplyFactoryCode = "000001" };
+            // 保存 inserts (Yes); on the saved row a count left at 0.000 is refused, another is an update (OK)
+            float[] counts = { 1.5f, 0, 2.5f };
+            DialogResult[] results = { DialogResult.Yes, DialogResult.None, DialogResult.OK };
+            for (int i = 0; i < 3; i++)
+            {
+                plan.Count = counts[i];
+                using (InterChsPlanEdit frm = new InterChsPlanEdit(plan))
+                {
+                    Call(frm, "btnSave_Click");
+                    Assert.Equal(results[i], frm.DialogResult);
+                }
+            }
             DataTable rows = fcd.GetInterChsPlanBySF("000000", "000001");
             Assert.Equal(1, rows.Rows.Count);
             Assert.Equal(2.5, Convert.ToDouble(rows.Rows[0]["Count"]), 3);
@@ -169,6 +178,19 @@ namespace GBMMS.Tests
                 }
             }
             Assert.Equal(2, new InterPlanFCD().GetSupplyMdc(" where UnitCode='000001' and DrugFormCode='000001'").Rows.Count);
+        }
+
+        [Fact]
+        public void SupplyEntry_TypedPriceOfZeroRefused()
+        {
+            TestDb.Fresh("INSERT INTO BaseInfo VALUES('X','GY','000001','医药公司','YYGS');");
+            using (SupplyMdcEdit frm = new SupplyMdcEdit(new SupplyMdcView { Name = "阿司匹林", SupplyFactory = "医药公司", SupplyFactoryCode = "000001" }))
+            {
+                Field<TextBox>(frm, "nebPrice").Text = "0";
+                Call(frm, "btnSave_Click");
+                Assert.Equal("进价不能为空值！", Field<ErrorProvider>(frm, "error").GetError(Field<TextBox>(frm, "nebPrice")));
+            }
+            Assert.Equal(0, new InterPlanFCD().GetSupplyMdc("").Rows.Count);
         }
 
         [Fact]

@@ -884,8 +884,8 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                     return;
                 }
 
-                // The price box starts at 0.0000, so an untouched price reads exactly that.
-                if (this.nebPrice.Text == "0.0000")
+                // A price whose number is 0 ("0", "0.0000" ...) is refused.
+                if (this.nebPrice.Value == 0)
                 {
                     this.error.SetError(this.nebPrice, "进价不能为空值！");
                     this.nebPrice.Focus();
@@ -999,7 +999,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                     return;
                 }
 
-                if (this.nebPrice.Text == "0.0000")
+                if (this.nebPrice.Value == 0)
                 {
                     this.error.SetError(this.nebPrice, "进价不能为空值！");
                     this.nebPrice.Focus();

@@ -747,8 +747,8 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
                         return;
                     }
                 }
-                // The price box's text is compared with "0.00", the box's starting text.
-                if ((this.nebPrice.Text == "0.00")) {
+                // A price whose number is 0 ("0", "0.00" ...) is refused.
+                if ((this.nebPrice.Value == 0)) {
                     this.error.SetError(this.nebPrice, "进价不能为空值！");
                     this.nebPrice.Focus();
                     return;
@@ -892,7 +892,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
                         return;
                     }
                 }
-                if ((this.nebPrice.Text == "0.00")) {
+                if ((this.nebPrice.Value == 0)) {
                     this.error.SetError(this.nebPrice, "进价不能为空值！");
                     this.nebPrice.Focus();
                     return;
