@@ -743,6 +743,7 @@ namespace CalmeVik.GBMMS.Windows.Member
 				if(!row["Birthday"].ToString().Equals(""))
 				this.dtpBirthday.Value = DateTime.Parse(row["Birthday"].ToString()).ToString("yyyy-MM-dd");
 				this.rdoWoman.Checked = true;
+				this.rdoMan.Checked = row["Sex"].ToString() == "男";
 				this.txtAddress.Text = row["Address"].ToString();
 				this.txtID.Text = row["ID"].ToString();
 				this.txtCardState.Text = row["CardState"].ToString();
