@@ -117,7 +117,7 @@ namespace CalmeVik.GBMMS.Facade
         public Bind[] GetMdcPriceList(string barCode)
         {
             DataTable prices = mdcPriceBLL.GetMdcPrice(barCode);
-            DataTable types = baseInfoBLL.GetBaseInfos('C', "JG");
+            DataTable types = baseInfoBLL.GetBaseInfoJG();
             Bind[] binds = new Bind[prices.Rows.Count];
             for (int i = 0; i < prices.Rows.Count; i++)
             {
@@ -138,7 +138,7 @@ namespace CalmeVik.GBMMS.Facade
         public Bind[] GetMdcChsPriceList(string chsMdcID)
         {
             DataTable prices = mdcChsPriceBLL.GetMdcChsPrice(chsMdcID);
-            DataTable types = baseInfoBLL.GetBaseInfos('C', "JG");
+            DataTable types = baseInfoBLL.GetBaseInfoJG();
             Bind[] binds = new Bind[prices.Rows.Count];
             for (int i = 0; i < prices.Rows.Count; i++)
             {

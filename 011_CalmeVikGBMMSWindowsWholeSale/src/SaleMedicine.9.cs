@@ -516,8 +516,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     {
                         tabSellMdc.SelectedTab = tabMdcPage;
                     }
-                    this.ColumnSort();
-                    this.ColumnChsSort();
+                    // The columns are not sorted again: under Mono each ColumnSort moves some of them.
 
                     RefreshMdcCount();
                     RefreshMdcChsCount();

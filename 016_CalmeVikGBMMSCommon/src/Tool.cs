@@ -164,7 +164,17 @@ namespace CalmeVik.GBMMS.Common
                 DataGridViewRow copy = new DataGridViewRow();
                 copy.CreateCells(target);
                 foreach (DataGridViewCell cell in row.Cells)
+                {
                     copy.Cells[cell.ColumnIndex].Value = cell.Value;
+                    // A drop-down cell also keeps the list and look it was given as its line was added.
+                    DataGridViewComboBoxCell combo = cell as DataGridViewComboBoxCell, to = copy.Cells[cell.ColumnIndex] as DataGridViewComboBoxCell;
+                    if (combo == null)
+                        continue;
+                    to.Items.AddRange(combo.Items);
+                    to.DisplayMember = combo.DisplayMember;
+                    to.ValueMember = combo.ValueMember;
+                    to.Style = combo.Style;
+                }
                 target.Rows.Add(copy);
             }
         }

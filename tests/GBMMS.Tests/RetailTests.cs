@@ -191,6 +191,8 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             Assert.Equal("R2", back.Rows[1].Cells["BarCode"].Value.ToString());
             Assert.Equal("2", back.Rows[1].Cells["SellCount"].Value.ToString());
             Assert.Equal("90", back.Rows[1].Cells["Discount"].Value.ToString());
+            // The 批号 cell still lists the batches and shows the held one by name.
+            Assert.StartsWith("批号:N1 ", back.Rows[0].Cells["BatchInfo"].FormattedValue.ToString());
         }
 
         [Fact]

@@ -134,6 +134,21 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
         }
 
         [Fact]
+        public void HeldSaleComesBackWithItsPriceTypeByNameAndItsColumnsInPlace()
+        {
+            TestDb.Fresh(Seed + "INSERT INTO MdcPrice VALUES('B2','000001',3); INSERT INTO MdcPrice VALUES('B2','000002',2.5); UPDATE MdcBatch SET PriceCode='000001';");
+            SaleMedicine desk = Scan("B2", 2);
+            DataGridView grid = Field<DataGridView>(desk, "dgvSellList");
+            int[] order = grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DisplayIndex).ToArray();
+            // 挂单, then 取单 on the emptied desk, through its own menu handler.
+            DelayedPayFrm.DelayPayList.Clear();
+            Call(desk, "mnuDekayPay_Click", null, EventArgs.Empty);
+            Call(desk, "mnuDekayPay_Click", null, EventArgs.Empty);
+            Assert.Equal("零售价 3.00", grid.Rows[0].Cells["PriceName"].FormattedValue);
+            Assert.Equal(order, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DisplayIndex).ToArray());
+        }
+
+        [Fact]
         public void SettingsAreSavedAndReadBack()
         {
             // 参数设置: the bill's title and foot typed in and saved, then read back from the settings file.
