@@ -704,6 +704,10 @@ INSERT INTO Permission(Code,Name,"Key") VALUES('1305','导出','InStorage_Excel'
 INSERT INTO Permission(Code,Name,"Key") VALUES('1306','载入计划','InStorage_Load');
 INSERT INTO Permission(Code,Name,"Key") VALUES('1307','入库','InStorage_Item');
 INSERT INTO Permission(Code,Name,"Key") VALUES('1308','查询','InStorage_Find');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1309','新建药品库','InStorage_CreateDB');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1310','新建入库单','InStorage_Order');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1311','打印入库单','InStorage_Report');
+INSERT INTO Permission(Code,Name,"Key") VALUES('1312','修改入库单','InStorage_EditOrder');
 INSERT INTO Permission(Code,Name,"Key") VALUES('1400','零售','Sell');
 INSERT INTO Permission(Code,Name,"Key") VALUES('1401','退药','SellOut_Return');
 INSERT INTO Permission(Code,Name,"Key") VALUES('1402','查询','Sell_Find');

@@ -3,7 +3,8 @@
  * list of sub check boxes (SubCheckBox) filled from SubItem, the Bind entries (Name, Code) of the
  * group's permissions, laid out in as many columns as the width holds. Ticking or clearing the
  * root by hand ticks or clears every sub item; setting RootCheck from code changes the root only,
- * so UserFrm can load a role's ticks one by one.
+ * so UserFrm can load a role's ticks one by one. Ticking or clearing an item checks the root while
+ * any item is ticked, as UserFrm saves a group's items only under a checked root.
  */
 using System;
 using System.Windows.Forms;
@@ -26,6 +27,7 @@ namespace CalmeVik.GBMMS.Windows.Login
             this.clbSub.CheckOnClick = true;
             this.clbSub.MultiColumn = true;
             this.clbSub.DisplayMember = "Name";
+            this.clbSub.ItemCheck += new ItemCheckEventHandler(this.clbSub_ItemCheck);
             this.Controls.Add(this.clbSub);
             this.Controls.Add(this.chkRoot);
             this.FitHeight();
@@ -88,8 +90,18 @@ namespace CalmeVik.GBMMS.Windows.Login
         {
             if (this.settingRoot)
                 return;
+            this.settingRoot = true;
             for (int i = 0; i < this.clbSub.Items.Count; i++)
                 this.clbSub.SetItemChecked(i, this.chkRoot.Checked);
+            this.settingRoot = false;
+        }
+
+        /// <summary>Runs before the item changes, so its new state is counted in place of the old.</summary>
+        private void clbSub_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            if (!this.settingRoot)
+                this.RootCheck = this.clbSub.CheckedIndices.Count + (e.NewValue == CheckState.Checked ? 1 : 0)
+                    - (e.CurrentValue == CheckState.Checked ? 1 : 0) > 0;
         }
     }
 }

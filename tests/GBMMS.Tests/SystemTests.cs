@@ -262,19 +262,28 @@ INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:
         public void ARoleGivenStockInOpensItWithTheButtonsItsPermissionsAllow()
         {
             TestDb.Fresh();
-            UserFCD userFCD = new UserFCD();
-            Role role = new Role();
-            role.ID = userFCD.GetNewRoleID();
-            role.Name = "入库员";
-            userFCD.InsertRole(role);
-            foreach (string code in new[] { "X1302", "X1307", "X2101" })
+            UserLogin.UserID = 0;
+            UserLogin.RoleID = 0;
+            using (UserFrm form = new UserFrm())
             {
-                RolePermission permission = new RolePermission();
-                permission.RoleID = role.ID;
-                permission.Code = code;
-                userFCD.InsertRolePermission(permission);
+                form.Show();
+                Invoke(form, "btnAddRole_Click", null, EventArgs.Empty);
+                ((ComboBox)Field(form, "cboRoleNew")).Text = "入库员";
+                // Items ticked alone, as a user clicks them, check their group's root.
+                Control.ControlCollection groups = ((TabPage)Field(form, "tbpMdc")).Controls;
+                foreach (string code in new[] { "1302", "1307", "1310", "1312", "2101" })
+                {
+                    PermissionCheckBox pmc = (PermissionCheckBox)groups["X" + code.Substring(0, 2) + "00"];
+                    pmc.SubCheckBox.SetItemChecked(Array.FindIndex(pmc.SubItem, b => b.Code == code), true);
+                }
+                Invoke(form, "btnOK_Click", null, EventArgs.Empty);
+                // Saving reopens the role with those items ticked.
+                Assert.Equal(4, ((PermissionCheckBox)groups["X1300"]).SubCheckBox.CheckedItems.Count);
             }
-            UserLogin.RoleID = role.ID;
+            int roleID = Convert.ToInt32(Query("select ID from Role where Name='入库员'").Rows[0][0]);
+            DataTable rows = Query("select Code from RolePermission where RoleID=" + roleID + " order by Code");
+            Assert.Equal("X1302 X1307 X1310 X1312 X2101", string.Join(" ", Array.ConvertAll(rows.Select(), r => r[0])));
+            UserLogin.RoleID = roleID;
             try
             {
                 MainFrm main = new MainFrm();
@@ -286,6 +295,11 @@ INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:
                 Assert.Equal(1, ((TabControl)Field(frm, "tbcMedicine")).TabPages.Count);
                 Assert.True(((ToolStripMenuItem)Field(frm, "mnuItemAdd")).Enabled);
                 Assert.True(((Button)Field(frm, "btnInStorage")).Enabled);
+                Assert.True(((Button)Field(frm, "btnInStorageOder")).Enabled);
+                Assert.True(((Button)Field(frm, "btnEditOrder")).Enabled);
+                Assert.True(((Button)Field(frm, "btnCancel")).Enabled);
+                Assert.False(((Button)Field(frm, "btnReport")).Enabled);
+                Assert.False(((CheckBox)Field(frm, "chkNewDataBase")).Enabled);
                 Assert.False(((Button)Field(frm, "btnFind")).Enabled);
                 Assert.False(((ToolStripMenuItem)Field(frm, "mnuItemDelete")).Enabled);
             }

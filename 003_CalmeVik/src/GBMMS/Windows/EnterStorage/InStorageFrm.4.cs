@@ -113,6 +113,10 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                 permission.Load |= PermissionConst.InStorage_Load.Equals(code);
                 permission.InStorageItem |= PermissionConst.InStorage_Item.Equals(code);
                 permission.Find |= PermissionConst.InStorage_Find.Equals(code);
+                permission.CreateDB |= PermissionConst.InStorage_CreateDB.Equals(code);
+                permission.Order |= PermissionConst.InStorage_Order.Equals(code);
+                permission.Report |= PermissionConst.InStorage_Report.Equals(code);
+                permission.InStorage_EditOrder |= PermissionConst.InStorage_EditOrder.Equals(code);
             }
         }
 
@@ -135,7 +139,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             chkNewDataBase.Enabled = SelectStoragePermission.CreateDB;
             btnInStorageOder.Enabled = SelectStoragePermission.Order;
             btnReport.Enabled = SelectStoragePermission.Report;
-            btnEditOrder.Enabled = SelectStoragePermission.InStorage_EditOrder && !IsInStoraged;
+            btnEditOrder.Enabled = btnCancel.Enabled = SelectStoragePermission.InStorage_EditOrder && !IsInStoraged;
         }
 
         private void Completing(int percent)
@@ -232,7 +236,6 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             IsInStoraged = view.IsIn;
             lblIsIn.Visible = IsInStoraged;
             rdoDictionary.Visible = btnDictionary.Visible = !IsInStoraged;
-            btnCancel.Enabled = !IsInStoraged;
             CheckRolePermission();
             if (IsInStoraged)
             {

@@ -56,5 +56,29 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
                 return ResourceManager.GetString("InStorage_Find");
             }
         }
+
+        internal static string InStorage_CreateDB {
+            get {
+                return ResourceManager.GetString("InStorage_CreateDB");
+            }
+        }
+
+        internal static string InStorage_Order {
+            get {
+                return ResourceManager.GetString("InStorage_Order");
+            }
+        }
+
+        internal static string InStorage_Report {
+            get {
+                return ResourceManager.GetString("InStorage_Report");
+            }
+        }
+
+        internal static string InStorage_EditOrder {
+            get {
+                return ResourceManager.GetString("InStorage_EditOrder");
+            }
+        }
     }
 }
