@@ -52,6 +52,13 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             // controls exist and the form is about to appear.
             IsMdc = isMdc;
             InitializeComponent();
+            // Mono raises no CellClick for a column header click, which the Add and Delete-all
+            // headers need; .NET raises both events, so only Mono gets the header event too.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                this.dgvSupplyMdc.ColumnHeaderMouseClick += (s, e) => this.dgvSupplyMdc_CellClick(s, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+                this.dgvSupplyMdcChs.ColumnHeaderMouseClick += (s, e) => this.dgvSupplyMdcChs_CellClick(s, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+            }
         }
         #endregion
         #region Completed

@@ -194,6 +194,31 @@ namespace GBMMS.Tests
         }
 
         [Fact]
+        public void SupplyList_AddAndDeleteAllHeadersWork()
+        {
+            TestDb.Fresh("INSERT INTO BaseInfo VALUES('X','GY','000001','医药公司','YYGS');");
+            using (MdcSupplyFrm frm = new MdcSupplyFrm(true))
+            {
+                frm.Show();
+                DataGridView grid = Field<DataGridView>(frm, "dgvSupplyMdc");
+                // A header click as Mono raises it: ColumnHeaderMouseClick, no CellClick.
+                Action<string> header = name => typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(grid.Columns[name].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                TestDb.Answering(f => f is SupplyMdcEdit, f =>
+                {
+                    Field<TextBox>(f, "txtName").Text = "阿司匹林";
+                    Field<Control>(f, "cboSupplyFactory").Text = "医药公司";
+                    Field<Control>(f, "cboSupplyFactory").Tag = "000001";
+                    Field<TextBox>(f, "nebPrice").Text = "11.5";
+                    Call(f, "btnSave_Click");
+                }, () => header("Add"));
+                Assert.Equal(1, grid.Rows.Count);
+                TestDb.Answering(TestDb.IsMessageBox, f => f.DialogResult = DialogResult.OK, () => header("Delete"));
+            }
+            Assert.Equal(0, new InterPlanFCD().GetSupplyMdc("").Rows.Count);
+        }
+
+        [Fact]
         public void SupplierDetails_SavedAndShownReadOnly()
         {
             TestDb.Fresh("INSERT INTO BaseInfo VALUES('X','GY','000001','医药公司','YYGS');");

@@ -892,7 +892,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                     return;
                 }
 
-                if (this.nebCount.Text == "0")
+                if (this.nebCount.Value == 0)
                 {
                     this.error.SetError(this.nebCount, "采购数量不能为空值！");
                     this.nebCount.Focus();
@@ -1006,7 +1006,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                     return;
                 }
 
-                if (this.nebCount.Text == "0")
+                if (this.nebCount.Value == 0)
                 {
                     this.error.SetError(this.nebCount, "采购数量不能为空值！");
                     this.nebCount.Focus();
