@@ -96,7 +96,7 @@ namespace GBMMS.Tests
         }
 
         [Fact]
-        public void TickingAPermissionRootTicksItsSubItemsButRootCheckDoesNot_TabsGetRoom()
+        public void TickingAPermissionRootTicksItsSubItemsButRootCheckDoesNot_TabsGetRoomAndScroll()
         {
             TestDb.Fresh();
             UserLogin.UserID = 0;
@@ -114,21 +114,10 @@ namespace GBMMS.Tests
                 Assert.Equal(pmc.SubCheckBox.Items.Count, pmc.SubCheckBox.CheckedItems.Count);
                 // The general groups leave the 药品 tab room for its groups.
                 Control group = Field<TabPage>(form, "tbpMdc").Controls[0];
-                Assert.True(Field<TabControl>(form, "tbcPermission").Height > group.Height);
-            }
-        }
-
-        [Fact]
-        public void ThePermissionPageScrollsToItsLastGroupAfterSwitchingTabs()
-        {
-            TestDb.Fresh();
-            UserLogin.UserID = 0;
-            UserLogin.RoleID = 0;
-            using (UserFrm form = new UserFrm())
-            {
-                form.Show();
-                Field<TabControl>(form, "tbcUser").SelectedIndex = 1;
                 TabControl tabs = Field<TabControl>(form, "tbcPermission");
+                Assert.True(tabs.Height > group.Height);
+                // After switching tabs away and back, the 药品 page still scrolls to its last group.
+                Field<TabControl>(form, "tbcUser").SelectedIndex = 1;
                 TabPage page = Field<TabPage>(form, "tbpMdc");
                 page.AutoScrollPosition = new System.Drawing.Point(0, 1000);
                 tabs.SelectedIndex = 1;
