@@ -55,9 +55,9 @@ namespace CalmeVik.GBMMS.Windows.Login
                 tbcPermission.TabPages.Remove(tbpMdc);
             if (!SysDispositionFCD.MedicineChinese)
                 tbcPermission.TabPages.Remove(tbpChsMdc);
-            // Under Mono a hidden page's scroll bar drops to 0 while its groups stay scrolled, so the
-            // page shown again lays them out anew to get its scroll bar back.
-            tbcPermission.SelectedIndexChanged += delegate { tbcPermission.SelectedTab.PerformLayout(); };
+            // Under Mono a hidden page's scroll bar drops to 0 while its groups stay scrolled, which
+            // cuts its scroll range by as much, so a page is scrolled back to its top as it is left.
+            tbcPermission.Deselecting += delegate(object sender, TabControlCancelEventArgs e) { e.TabPage.AutoScrollPosition = System.Drawing.Point.Empty; };
             // Both role lists are loaded before the first user is shown, so cboRole can match the
             // user's role name.
             RefreshRole();

@@ -116,14 +116,16 @@ namespace GBMMS.Tests
                 Control group = Field<TabPage>(form, "tbpMdc").Controls[0];
                 TabControl tabs = Field<TabControl>(form, "tbcPermission");
                 Assert.True(tabs.Height > group.Height);
-                // After switching tabs away and back, the 药品 page still scrolls to its last group.
+                // Scrolled part way, switched away and back, the 药品 page still scrolls to its last and first groups.
                 Field<TabControl>(form, "tbcUser").SelectedIndex = 1;
                 TabPage page = Field<TabPage>(form, "tbpMdc");
-                page.AutoScrollPosition = new System.Drawing.Point(0, 1000);
+                page.AutoScrollPosition = new System.Drawing.Point(0, 100);
                 tabs.SelectedIndex = 1;
                 tabs.SelectedIndex = 0;
                 page.AutoScrollPosition = new System.Drawing.Point(0, 1000);
                 Assert.True(page.Controls.Cast<Control>().Max(c => c.Bottom) <= page.ClientSize.Height);
+                page.AutoScrollPosition = System.Drawing.Point.Empty;
+                Assert.True(page.Controls.Cast<Control>().Min(c => c.Top) >= 0);
             }
         }
     }
