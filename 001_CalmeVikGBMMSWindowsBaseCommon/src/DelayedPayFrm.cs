@@ -54,8 +54,8 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
         private System.Windows.Forms.Button btnGetPay;
         private System.Windows.Forms.Button btnDelete;
         private System.Windows.Forms.Button btnCancel;
-        private DataGridView dgvSellList;
-        private DataGridView dgvSellChsList;
+        public DataGridView dgvSellList;
+        public DataGridView dgvSellChsList;
         private Label lblMdc;
         private Label lblMdcChs;
         private Panel pnlData;

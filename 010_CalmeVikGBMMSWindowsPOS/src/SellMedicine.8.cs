@@ -217,6 +217,12 @@ namespace CalmeVik.GBMMS.Windows.POS
                     }
                     else
                     {
+                        // The picker's preview shows the drop-down cells by name, as this desk's grids do.
+                        // Under Mono, reading a cell's list first makes the picker's BindingContext, which
+                        // refills the preview while it is painted: it is made beforehand.
+                        delayedPayFrm.BindingContext = new BindingContext();
+                        delayedPayFrm.dgvSellList.CellFormatting += ComboCellFormatting;
+                        delayedPayFrm.dgvSellChsList.CellFormatting += ComboCellFormatting;
                         if (delayedPayFrm.ShowDialog() != DialogResult.Yes)
                         {
                             return;
