@@ -193,6 +193,8 @@ namespace CalmeVik.GBMMS.Windows.POS
 
         private void dgvSellList_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
+            // Under Mono a grid being disposed drops its columns and then its rows: nothing to show.
+            if (this.dgvSellList.ColumnCount == 0) return;
             // Removing a row clears the detail boxes and recomputes totals, since the removed row
             // may have been the one shown.
             this.nebCount.Text = "";
@@ -432,6 +434,7 @@ namespace CalmeVik.GBMMS.Windows.POS
 
         private void dgvSellChsList_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
+            if (this.dgvSellChsList.ColumnCount == 0) return;
             this.txtProductionArea.Text = "";
             this.txtChsStandards.Text = "";
             this.txtCount.Text = "";

@@ -446,6 +446,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
 		//删除
 		private void dgvSellList_RowsRemoved(object sender, System.Windows.Forms.DataGridViewRowsRemovedEventArgs e)
 		{
+			// Under Mono a grid being disposed drops its columns and then its rows: nothing to show.
+			if (dgvSellList.ColumnCount == 0) return;
 			nebCount.Text = "";
 			txtProductionFactory.Text = "";
 			txtLicenseTitle.Text = "";
@@ -701,6 +703,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
 		//删除 pos-3
 		private void dgvSellChsList_RowsRemoved(object sender, System.Windows.Forms.DataGridViewRowsRemovedEventArgs e)
 		{
+			if (dgvSellChsList.ColumnCount == 0) return;
 			txtProductionArea.Text = "";
 			txtChsStandards.Text = "";
 			txtCount.Text= "";

@@ -117,6 +117,19 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
         }
 
         [Fact]
+        public void EscapeClosesTheDeskAndKeepsItsPendingLines()
+        {
+            TestDb.Fresh(Seed);
+            UserLogin.RoleID = 0;
+            SaleMedicine desk = Scan("B1", 3);
+            desk.Show();
+            Call(desk, "ProcessCmdKey", new Message(), Keys.Escape);
+            // The desk is gone (the tray's sign to open a fresh one); its line waits in MdcSale.
+            Assert.Null(desk.ActiveControl);
+            Assert.Equal(3, Convert.ToInt32(new WholeSaleFCD().GetMdcSale().Rows[0]["SellCount"]));
+        }
+
+        [Fact]
         public void PrintedBillListsTheScannedLinesAndTheirSum()
         {
             TestDb.Fresh(Seed);
