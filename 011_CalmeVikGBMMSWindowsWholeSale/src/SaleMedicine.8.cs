@@ -718,8 +718,9 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                         {
                             // 重新登陆成功则重新设置页面
                             SellMedicineInit();
-                            // The selected page's pending lines are loaded again, as at the desk's Load.
-                            tabSellMdc_SelectedIndexChanged(null, null);
+                            // As at the desk's Load: the selected page's pending lines are loaded again, and the
+                            // rebuilt columns are sorted twice as there (under Mono each sort moves some of them).
+                            SellMedicine_Load(null, null);
 
                             if (UserChange != null)
                                 UserChange();

@@ -105,15 +105,19 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
             TestDb.Fresh(Seed);
             UserLogin.RoleID = 0;
             SaleMedicine desk = Scan("B1", 3);
-            // The desk's window is made, as on screen: the re-login's takings thread posts to it.
+            // The desk's window is made and loaded, as on screen: the re-login's takings thread posts to it.
             IntPtr window = desk.Handle;
+            Call(desk, "SellMedicine_Load", null, EventArgs.Empty);
+            DataGridView list = Field<DataGridView>(desk, "dgvSellList");
+            string[] order = list.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.Name).ToArray();
             // 交接班: the question, the handover list and the next login all answered OK.
             TestDb.Answering(f => !(f is SaleMedicine), f => f.DialogResult = DialogResult.OK,
                 () => desk.tmnuUserLogout_Click(null, EventArgs.Empty));
-            DataGridView list = Field<DataGridView>(desk, "dgvSellList");
             Assert.Equal(1, list.RowCount);
             Assert.Equal("B1", list.Rows[0].Cells["BarCode"].Value);
             Assert.Equal(3, Convert.ToInt32(list.Rows[0].Cells["SellCount"].Value));
+            // The rebuilt columns come back in their order.
+            Assert.Equal(order, list.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.Name).ToArray());
         }
 
         [Fact]
