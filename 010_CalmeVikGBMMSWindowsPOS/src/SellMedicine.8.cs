@@ -217,12 +217,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                     }
                     else
                     {
-                        // The picker's preview shows the drop-down cells by name, as this desk's grids do.
-                        // Under Mono, reading a cell's list first makes the picker's BindingContext, which
-                        // refills the preview while it is painted: it is made beforehand.
-                        delayedPayFrm.BindingContext = new BindingContext();
-                        delayedPayFrm.dgvSellList.CellFormatting += ComboCellFormatting;
-                        delayedPayFrm.dgvSellChsList.CellFormatting += ComboCellFormatting;
+                        ComboCellsByName(delayedPayFrm);
                         if (delayedPayFrm.ShowDialog() != DialogResult.Yes)
                         {
                             return;
@@ -975,6 +970,18 @@ namespace CalmeVik.GBMMS.Windows.POS
         {
             ComboBox combo = e.Control as ComboBox;
             if (combo != null) combo.DisplayMember = "Name";
+        }
+
+        /// <summary>
+        /// The held-sale picker's preview shows the drop-down cells by name, as the desks' grids do.
+        /// Under Mono, reading a cell's list first makes the picker's BindingContext, which refills
+        /// the preview while it is painted: it is made beforehand.
+        /// </summary>
+        public static void ComboCellsByName(DelayedPayFrm picker)
+        {
+            picker.BindingContext = new BindingContext();
+            picker.dgvSellList.CellFormatting += ComboCellFormatting;
+            picker.dgvSellChsList.CellFormatting += ComboCellFormatting;
         }
 
         /// <summary>

@@ -462,12 +462,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     {
                         // With more than one held order the picker must return Yes; any other
                         // result leaves the form untouched.
-                        // The picker's preview shows the drop-down cells by name, as this desk's grids do.
-                        // Under Mono, reading a cell's list first makes the picker's BindingContext, which
-                        // refills the preview while it is painted: it is made beforehand.
-                        delayedPayFrm.BindingContext = new BindingContext();
-                        delayedPayFrm.dgvSellList.CellFormatting += POS.SellMedicine.ComboCellFormatting;
-                        delayedPayFrm.dgvSellChsList.CellFormatting += POS.SellMedicine.ComboCellFormatting;
+                        POS.SellMedicine.ComboCellsByName(delayedPayFrm);
                         if (delayedPayFrm.ShowDialog() != DialogResult.Yes)
                         {
                             return;

@@ -64,6 +64,22 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
+        /// <summary>
+        /// Shows a count or maintenance form, picks 全部分类 in its tree and selects the row of the
+        /// code in its list of two; returns the list.
+        /// </summary>
+        private static DataGridView SelectUnderAllClasses(Form frm, string barCode)
+        {
+            frm.Show();
+            TreeView tree = Field<TreeView>(frm, "tvwMedicine");
+            tree.SelectedNode = tree.Nodes[0];
+            DataGridView grid = Field<DataGridView>(frm, "dgveMdcCheckStorage");
+            Assert.Equal(2, grid.RowCount);
+            foreach (DataGridViewRow row in grid.Rows)
+                row.Selected = row.Cells["BarCode"].Value.ToString() == barCode;
+            return grid;
+        }
+
         /// <summary>Runs a query form's 查询 and returns the one row it must find.</summary>
         private static DataGridViewRow FoundRow(Form query)
         {
@@ -194,13 +210,7 @@ INSERT INTO BaseInfo VALUES('X','WL','000001','城南分店','CNFD');");
             // 库存 > 库存盘点 as MainFrm opens it; 盘点 on B1's row under 全部分类 opens the count dialog, where 20 is typed.
             using (CheckStorageFrm frm = new CheckStorageFrm())
             {
-                frm.Show();
-                TreeView tree = Field<TreeView>(frm, "tvwMedicine");
-                tree.SelectedNode = tree.Nodes[0];
-                DataGridView grid = Field<DataGridView>(frm, "dgveMdcCheckStorage");
-                Assert.Equal(2, grid.RowCount);
-                foreach (DataGridViewRow row in grid.Rows)
-                    row.Selected = row.Cells["BarCode"].Value.ToString() == "B1";
+                DataGridView grid = SelectUnderAllClasses(frm, "B1");
                 string book = null;
                 TestDb.Answering(f => f is CheckOutStorageFrm, delegate(Form f)
                 {
@@ -408,13 +418,7 @@ INSERT INTO Retail(BarCode,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discoun
             // 库存 > 药品养护 as MainFrm opens it; 养护 on B0's row (not the last) under 全部分类, confirmed in its dialog.
             using (CalmeVik.GBMMS.Windows.Maintenance.MaintenanceFrm frm = new CalmeVik.GBMMS.Windows.Maintenance.MaintenanceFrm())
             {
-                frm.Show();
-                TreeView tree = Field<TreeView>(frm, "tvwMedicine");
-                tree.SelectedNode = tree.Nodes[0];
-                DataGridView grid = Field<DataGridView>(frm, "dgveMdcCheckStorage");
-                Assert.Equal(2, grid.RowCount);
-                foreach (DataGridViewRow row in grid.Rows)
-                    row.Selected = row.Cells["BarCode"].Value.ToString() == "B0";
+                DataGridView grid = SelectUnderAllClasses(frm, "B0");
                 TestDb.Answering(f => f is CalmeVik.GBMMS.Windows.Maintenance.MdcMaintenanceFrm,
                     f => Call(f, "btnCheckOutStorage_Click"), () => Call(frm, "btnCheckStorage_Click"));
 
