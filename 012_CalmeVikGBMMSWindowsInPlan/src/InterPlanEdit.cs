@@ -273,9 +273,9 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                     this.txtName.Focus();
                     return;
                 }
-                // Only the exact text "0" is caught here; other text that is not a number is
-                // rejected later by int.Parse.
-                if (nebCount.Text == "0")
+                // A count whose number is 0 ("0", "00" ...) is caught here; other text that is not
+                // a number is rejected later by int.Parse.
+                if (nebCount.Value == 0)
                 {
                     error.SetError(nebCount, "未填写采购数量！");
                     this.nebCount.Focus();
