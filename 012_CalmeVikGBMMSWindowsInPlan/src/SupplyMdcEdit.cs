@@ -95,9 +95,8 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 			// record.
 			mdc.SupplyFactoryCode = SelectSupplyMdc.SupplyFactoryCode = cboSupplyFactory.Text;
 			SelectSupplyMdc.SupplyFactoryCode=cboSupplyFactory.Text;
-			// Price is taken from nebPrice.Value as a float, not from its text; the save check
-			// compares the text "0.00" instead, so the two can disagree when the box holds a value
-			// formatted differently.
+			// Price is taken from nebPrice.Value as a float, not from its text, as the save check
+			// reads it.
 			SelectSupplyMdc.Price = mdc.Price = Convert.ToSingle(nebPrice.Value);
 			// A null Tag means no coded supplier was picked; the entry is stored with an empty
 			// code and SelectSupplyMdc keeps its previous SupplyFactory name.
