@@ -919,8 +919,8 @@ namespace CalmeVik.GBMMS.Windows.Member
 		{
 			try
 			{
-				// The check compares the text with "0" exactly; any other text goes on to save.
-				if(this.nebCash.Text.Equals("0"))
+				// A top-up whose number is 0 ("0", "0.00" ...) means no amount was entered.
+				if(this.nebCash.Value==0)
 					this.error.SetError(nebCash,"未输入充值金额！");
 				else
 				{

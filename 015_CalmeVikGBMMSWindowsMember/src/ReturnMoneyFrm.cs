@@ -101,6 +101,7 @@ namespace CalmeVik.GBMMS.Windows.Member
 					this.dtpBirthday.Value = System.Convert.ToDateTime(dataRow["Birthday"].ToString()).ToString("yyyy-MM-dd");
 				}
 				this.rdoWoman.Checked = true;
+				this.rdoMan.Checked = dataRow["Sex"].ToString() == "男";
 				this.txtAddress.Text = dataRow["Address"].ToString();
 				this.txtID.Text = dataRow["ID"].ToString();
 				this.txtCardState.Text = dataRow["CardState"].ToString();
