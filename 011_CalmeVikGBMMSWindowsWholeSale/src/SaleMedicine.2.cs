@@ -60,6 +60,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
 
         private bool IsMember = false;//标识是否是会员是离线销售    
         private bool oneTime = false;
+        private bool reloading = false;//重新加载挂起的销售记录时,定价方式与批次不改写单价
         #endregion
 
         #region 构造函数

@@ -227,6 +227,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale {
         private void LoadOutMdcStorage() {
             this.dgvSellList.Rows.Clear();
             DataTable allSell = this.wholeSaleFCD.GetMdcSale();
+            this.reloading = true;
             foreach (DataRow dr in allSell.Rows) {
                 string barCode = dr["BarCode"].ToString();
                 // The stored quantity and price are put into the input boxes before LoadSell,
@@ -239,13 +240,17 @@ namespace CalmeVik.GBMMS.Windows.WholeSale {
                 if (tblMdcRoom.Rows.Count < 1) {
                     continue;
                 }
-                // The stored sale price and discount overwrite the current stock values. A
-                // reloaded sale then shows the price it was made at, not today's price.
+                // The stored sale price and discount overwrite the current stock values, and the
+                // price type that has that price (if one has) is the one shown. A reloaded sale
+                // then shows the price it was made at, not today's price.
                 tblMdcRoom.Rows[0]["OutPrice"] = nebPrice.Text;
                 tblMdcRoom.Rows[0]["Discount"] = dr["Discount"];
+                Bind held = Array.Find(this.sellMedicineFCD.GetMdcPriceList(barCode), b => ((MdcPrice)b.Tag).PriceValue == Convert.ToSingle(dr["OutPrice"]));
+                if (held != null) tblMdcRoom.Rows[0]["PriceCode"] = held.Code;
                 LoadSell(tblMdcRoom, barCode);
                 ReCompute();
             }
+            this.reloading = false;
         }
         /// <summary>
         /// 加载中药销售记录
@@ -253,6 +258,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale {
         private void LoadOutMdcChsStorage() {
             this.dgvSellChsList.Rows.Clear();
             DataTable allSell = this.wholeSaleFCD.GetMdcChsSale();
+            this.reloading = true;
             foreach (DataRow dr in allSell.Rows) {
                 string chsMdcID = dr["ChsMdcID"].ToString();
                 this.txtSellCount.Text = dr["SellCount"].ToString();
@@ -263,9 +269,12 @@ namespace CalmeVik.GBMMS.Windows.WholeSale {
                 }
                 tblMdcRoom.Rows[0]["OutPrice"] = this.nebChsOutPrice.Text;
                 tblMdcRoom.Rows[0]["Discount"] = dr["Discount"];
+                Bind held = Array.Find(this.sellMedicineFCD.GetMdcChsPriceList(chsMdcID), b => ((MdcPrice)b.Tag).PriceValue == Convert.ToSingle(dr["OutPrice"]));
+                if (held != null) tblMdcRoom.Rows[0]["PriceCode"] = held.Code;
                 this.LoadSellChs(tblMdcRoom, chsMdcID);
                 this.ReChsCompute();
             }
+            this.reloading = false;
         }
 
         /// <summary>

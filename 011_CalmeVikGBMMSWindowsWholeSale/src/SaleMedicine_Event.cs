@@ -37,7 +37,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 // this. A column has one name, so at most one of the two branches runs per event.
                 if (this.dgvSellList.Columns[e.ColumnIndex].Name == "PriceName")//选择定价方式
                 {
-                    if (e.RowIndex < 0)
+                    if (e.RowIndex < 0 || this.reloading)
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellList.Rows[e.RowIndex].Cells["PriceName"] as DataGridViewComboBoxCell;
                     // The combo cell stands for the MdcPrice object itself. If it holds
@@ -58,7 +58,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 }
                 if (this.dgvSellList.Columns[e.ColumnIndex].Name == "BatchInfo")//选择批次
                 {
-                    if (e.RowIndex < 0)
+                    if (e.RowIndex < 0 || this.reloading)
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellList.Rows[e.RowIndex].Cells["BatchInfo"] as DataGridViewComboBoxCell;
                     // Here the combo's Value is a DataRow of batch data. Unlike the price branch,
@@ -98,7 +98,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 // and total routines.
                 if (this.dgvSellChsList.Columns[e.ColumnIndex].Name == "PriceName")//选择定价方式
                 {
-                    if (e.RowIndex < 0)
+                    if (e.RowIndex < 0 || this.reloading)
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellChsList.Rows[e.RowIndex].Cells["PriceName"] as DataGridViewComboBoxCell;
                     MdcPrice price = POS.SellMedicine.ComboValue(cbo) as MdcPrice;
@@ -115,7 +115,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 }
                 if (this.dgvSellChsList.Columns[e.ColumnIndex].Name == "BatchInfo")//选择批次
                 {
-                    if (e.RowIndex < 0)
+                    if (e.RowIndex < 0 || this.reloading)
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellChsList.Rows[e.RowIndex].Cells["BatchInfo"] as DataGridViewComboBoxCell;
                     DataRow batch = POS.SellMedicine.ComboValue(cbo) as DataRow;

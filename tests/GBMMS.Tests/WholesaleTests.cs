@@ -102,13 +102,16 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
         [Fact]
         public void HandoverReloginShowsThePendingLineAgain()
         {
-            TestDb.Fresh(Seed);
+            TestDb.Fresh(Seed + "INSERT INTO MdcPrice VALUES('B1','000001',4.75); INSERT INTO MdcPrice VALUES('B1','000002',4); UPDATE MdcBatch SET PriceCode='000001';");
             UserLogin.RoleID = 0;
             SaleMedicine desk = Scan("B1", 3);
             // The desk's window is made and loaded, as on screen: the re-login's takings thread posts to it.
             IntPtr window = desk.Handle;
             Call(desk, "SellMedicine_Load", null, EventArgs.Empty);
             DataGridView list = Field<DataGridView>(desk, "dgvSellList");
+            // The line is held at 批发价, chosen in its price-type cell.
+            DataGridViewComboBoxCell type = (DataGridViewComboBoxCell)list.Rows[0].Cells["PriceName"];
+            type.Value = type.Items.Cast<Bind>().Single(b => b.Code == "000002").Tag;
             string[] order = list.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.Name).ToArray();
             // 交接班: the question, the handover list and the next login all answered OK.
             TestDb.Answering(f => !(f is SaleMedicine), f => f.DialogResult = DialogResult.OK,
@@ -116,6 +119,9 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
             Assert.Equal(1, list.RowCount);
             Assert.Equal("B1", list.Rows[0].Cells["BarCode"].Value);
             Assert.Equal(3, Convert.ToInt32(list.Rows[0].Cells["SellCount"].Value));
+            Assert.Equal(4f, Convert.ToSingle(list.Rows[0].Cells["OutPrice"].Value));
+            Assert.Equal("000002", list.Rows[0].Cells["PriceCode"].Value);
+            Assert.Equal("批发价 4.00", list.Rows[0].Cells["PriceName"].FormattedValue);
             // The rebuilt columns come back in their order.
             Assert.Equal(order, list.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.Name).ToArray());
         }
