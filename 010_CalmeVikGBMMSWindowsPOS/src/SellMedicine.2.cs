@@ -573,7 +573,7 @@ namespace CalmeVik.GBMMS.Windows.POS
             dataGrid.Rows[rowidx].Cells["Standards"].Value = curRow["Standards"];
             dataGrid.Rows[rowidx].Cells["Unit"].Value = curRow["Unit"];
             dataGrid.Rows[rowidx].Cells["InPrice"].Value = curRow["InPrice"];
-            dataGrid.Rows[rowidx].Cells["OutPrice"].Value = curRow["OutPrice"];
+            dataGrid.Rows[rowidx].Cells["OutPrice"].Value = retailRow["OutPrice"];
             dataGrid.Rows[rowidx].Cells["Count"].Value = curRow["Count"];
             dataGrid.Rows[rowidx].Cells["LicenseTitle"].Value = curRow["LicenseTitle"];
             dataGrid.Rows[rowidx].Cells["ProductionFactory"].Value = curRow["ProductionFactory"];

@@ -280,10 +280,10 @@ namespace CalmeVik.GBMMS.Windows.POS
             dataGrid.Rows[i].Cells["Standards"].Value = curRow["Standards"];
             dataGrid.Rows[i].Cells["Unit"].Value = curRow["Unit"];
             dataGrid.Rows[i].Cells["InPrice"].Value = curRow["InPrice"];
-            dataGrid.Rows[i].Cells["OutPrice"].Value = curRow["OutPrice"];
+            dataGrid.Rows[i].Cells["OutPrice"].Value = retailRow["OutPrice"];
             // The original price starts out equal to the selling price, giving later price changes
             // a base value to compare against.
-            dataGrid.Rows[i].Cells["Price"].Value = curRow["OutPrice"];
+            dataGrid.Rows[i].Cells["Price"].Value = retailRow["OutPrice"];
             dataGrid.Rows[i].Cells["Count"].Value = curRow["Count"];
             // The dose is taken from the form's current amount control, not from the stored sale
             // row, so a reprint shows whatever that control holds.

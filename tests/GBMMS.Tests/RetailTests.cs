@@ -229,8 +229,12 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         [Fact]
         public void SalesQueryFindsTheSaleByDate()
         {
-            TestDb.Fresh(Seed);
-            string id = CheckOut(Scan("R1", 2), "现金");
+            TestDb.Fresh(Seed + "INSERT INTO MdcPrice VALUES('R1','000001',5); INSERT INTO MdcPrice VALUES('R1','000002',4);");
+            SellMedicine sale = Scan("R1", 2);
+            // The line is sold at 批发价 (4.00), chosen in its price list as on screen.
+            DataGridViewComboBoxCell price = (DataGridViewComboBoxCell)Field<DataGridView>(sale, "dgvSellList").Rows[0].Cells["PriceName"];
+            price.Value = ((Bind)price.Items[1]).Tag;
+            string id = CheckOut(sale, "现金");
 
             FindSellFrm frm = new FindSellFrm(true, new MdcRoomPermission(true));
             Field<CheckBox>(frm, "chkSellDate").Checked = true;
@@ -249,7 +253,9 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             Click(frm, "btnPrint_Click");
             string[] lines = System.IO.File.ReadAllText(file).Substring(before).Split(new[] { "\r\n" }, StringSplitOptions.None);
             Assert.Contains("No." + id, lines);
-            Assert.Contains(lines, line => line.StartsWith("阿莫西林") && line.EndsWith("10.00"));
+            // The reprinted line is at the sale's 批发价 (2 x 4.00), not today's 零售价, and adds up to the Sum.
+            Assert.Contains(lines, line => line.StartsWith("阿莫西林") && line.EndsWith(" 8.00"));
+            Assert.Contains("Sum     8.00", lines);
 
             // A day with no sales finds nothing.
             Field<DateTimePicker>(frm, "dtpStart").Value = DateTime.Now.Date.AddDays(-3);
