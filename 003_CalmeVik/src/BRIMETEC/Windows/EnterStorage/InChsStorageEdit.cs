@@ -1017,7 +1017,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                 {
                     // Create mode also needs a sale price. nebOutPrice gets one only from the
                     // price grid, because the box is disabled.
-                    if (this.nebOutPrice.Text.Equals("0.0000"))
+                    if (this.nebOutPrice.Value == 0)
                     {
                         this.error.SetError(this.nebOutPrice, "未定价！");
                         return;

@@ -753,8 +753,8 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
                     this.nebPrice.Focus();
                     return;
                 }
-                // The count box is compared with the text "0".
-                if ((this.nebCount.Text == "0")) {
+                // A count whose number is 0 ("0", "00" ...) is refused.
+                if ((this.nebCount.Value == 0)) {
                     this.error.SetError(this.nebCount, "采购数量不能为空值！");
                     this.nebCount.Focus();
                     return;
@@ -897,7 +897,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
                     this.nebPrice.Focus();
                     return;
                 }
-                if ((this.nebCount.Text == "0")) {
+                if ((this.nebCount.Value == 0)) {
                     this.error.SetError(this.nebCount, "采购数量不能为空值！");
                     this.nebCount.Focus();
                     return;
@@ -910,9 +910,9 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
                         this.error.SetError(this.nebMaxStorage, "最大库存量已经小于最小库存量！");
                         return;
                     }
-                    // "0.00" means no current tier price has been given, because nebOutPrice only
-                    // changes through the grid handlers or the stored batch price.
-                    if (this.nebOutPrice.Text.Equals("0.00")) {
+                    // A sale price of 0 (no tier price given, or a tier of 0) is refused; nebOutPrice
+                    // only changes through the grid handlers or the stored batch price.
+                    if ((this.nebOutPrice.Value == 0)) {
                         this.error.SetError(this.nebOutPrice, "未定价！");
                         return;
                     }
