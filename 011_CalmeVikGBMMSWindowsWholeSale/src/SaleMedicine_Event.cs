@@ -29,6 +29,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
         /// </summary>
         private void dgvSellList_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            // Lines being loaded again keep the price they were held at (LoadOutMdcStorage).
+            if (this.reloading) return;
             // The try covers every cell lookup and all three recalculation calls, so a failure
             // part way through still ends in a message box.
             try
@@ -37,7 +39,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 // this. A column has one name, so at most one of the two branches runs per event.
                 if (this.dgvSellList.Columns[e.ColumnIndex].Name == "PriceName")//选择定价方式
                 {
-                    if (e.RowIndex < 0 || this.reloading)
+                    if (e.RowIndex < 0)
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellList.Rows[e.RowIndex].Cells["PriceName"] as DataGridViewComboBoxCell;
                     // The combo cell stands for the MdcPrice object itself. If it holds
@@ -58,7 +60,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 }
                 if (this.dgvSellList.Columns[e.ColumnIndex].Name == "BatchInfo")//选择批次
                 {
-                    if (e.RowIndex < 0 || this.reloading)
+                    if (e.RowIndex < 0)
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellList.Rows[e.RowIndex].Cells["BatchInfo"] as DataGridViewComboBoxCell;
                     // Here the combo's Value is a DataRow of batch data. Unlike the price branch,
@@ -92,13 +94,14 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
         /// </summary>
         private void dgvSellChsList_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            if (this.reloading) return;
             try
             {
                 // Mirrors the first grid's handler, but uses the Chs variants of the update, row
                 // and total routines.
                 if (this.dgvSellChsList.Columns[e.ColumnIndex].Name == "PriceName")//选择定价方式
                 {
-                    if (e.RowIndex < 0 || this.reloading)
+                    if (e.RowIndex < 0)
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellChsList.Rows[e.RowIndex].Cells["PriceName"] as DataGridViewComboBoxCell;
                     MdcPrice price = POS.SellMedicine.ComboValue(cbo) as MdcPrice;
@@ -115,7 +118,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 }
                 if (this.dgvSellChsList.Columns[e.ColumnIndex].Name == "BatchInfo")//选择批次
                 {
-                    if (e.RowIndex < 0 || this.reloading)
+                    if (e.RowIndex < 0)
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellChsList.Rows[e.RowIndex].Cells["BatchInfo"] as DataGridViewComboBoxCell;
                     DataRow batch = POS.SellMedicine.ComboValue(cbo) as DataRow;
