@@ -456,7 +456,7 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
 				}
 				else
 				{
-                    dictMdcChs.No = baseInfoFCD.GetDictionaryMdcChsMaxNo() + 1;
+                    CurDictionaryMdcChsView.No = dictMdcChs.No = baseInfoFCD.GetDictionaryMdcChsMaxNo() + 1;
 
                     if (baseInfoFCD.Insert(dictMdcChs) > 0)
 					{
