@@ -700,9 +700,9 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
             }
             else
             {
-                // The number must also start with "X": "X" found at index 0 passes, any other
-                // position or no match fails.
-                if (id.IndexOf("X") != 0)
+                // An "X", if present, must be at the start: "X" at index 0 or no match passes,
+                // any other position fails.
+                if (id.IndexOf("X") > 0)
                 {
                     error.SetError(txtID, "消费单号录入错误！");
                     e.Cancel = true;
