@@ -567,15 +567,17 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
             this.cboMdcType.Text = "";
             // DateEdit takes its Value as a string.
             this.dtpInStorageDate.Value = "";
+            this.dtpEffectiveDate.Value = "    -  -";
+            this.dtpProductionDate.Value = "    -  -";
             this.txtName.Text = "";
             this.cboProductionFactory.Text = "";
             this.nebCount.Text = "";
             this.txtStandards.Text = "";
             this.cboUnit.Text = "";
+            this.nudScrapsCount.Value = 0;
             this.nebPrice.Text = "";
             this.enbScrapsInCount.Text = "";
             this.cboScrapsUnit.Text = "";
-            this.nudScrapsCount.Value = 0;
             this.enbScrapsInPrice.Text = "";
             this.nebScrapsOutPrice.Text = "";
             this.cboIsFraction.Checked = false;
@@ -1010,8 +1012,10 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
             {
                 // Modal dialog: the unit list is reloaded only after it closes, so units added
                 // there appear in cboScrapsUnit.
-                BaseInfoFrm tFrm = new BaseInfoFrm(false, "单位");
-                tFrm.ShowDialog();
+                using (BaseInfoFrm tFrm = new BaseInfoFrm(false, "单位"))
+                {
+                    tFrm.ShowDialog();
+                }
                 LoadMdcUnit();
             }
             catch (Exception ex)
