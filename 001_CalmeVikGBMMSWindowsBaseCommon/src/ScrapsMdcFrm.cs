@@ -497,11 +497,12 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
             dtpProductionDate.Value = "";
             cboUnit.Text = "";
             nebCount.Text = "";
+            nudScrapsCount.Value = 0;
             nebPrice.Text = "";
             nebOutPrice.Text = "";
             lblOutUnit.Text = lblInUnit.Text = lblScrapsUnit.Text = "";
-            nudScrapsCount.Value = 0;
             cboScrapsUnit.Text = "";
+            cboScrapsUnit.Tag = null;
             nebScrapsPrice.Text = "";
             nebScrapsOutPrice.Text = "";
             cboIsFraction.Checked = false;
@@ -798,7 +799,7 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
             {
                 Bind selectItem = cboScrapsUnit.SelectedItem as Bind;
                 // The chosen unit's Code is kept in Tag. ToUIMdcRoom and ToUIInStorage save Tag as
-                // the unit code and use an empty code when no item was ever selected.
+                // the unit code and use an empty code when no item was selected for this row.
                 cboScrapsUnit.Tag = selectItem.Code;
             }
 
