@@ -156,15 +156,16 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
         {
             try
             {
+                RetailChs retail = ToRetail();
                 this.checkStorageFCD.InsertConsumption(ToConsumption());
                 if (this.lblInStorageDate.Visible)
                 {
                     // The batch path also receives the counted quantity itself, not just the
                     // difference.
-                    checkStorageFCD.CheckOutBatchChsStorage(ToRetail(), float.Parse(this.nebCheckCount.Text));
+                    checkStorageFCD.CheckOutBatchChsStorage(retail, float.Parse(this.nebCheckCount.Text));
                 }
                 else
-                    this.checkStorageFCD.CheckOutChsStorage(ToRetail());
+                    this.checkStorageFCD.CheckOutChsStorage(retail);
                 this.DialogResult = DialogResult.OK;
             }
             catch (Exception err)
