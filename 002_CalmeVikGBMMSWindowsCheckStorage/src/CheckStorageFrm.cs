@@ -981,6 +981,8 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                         }
                     }
 
+                    frm.Dispose();
+
                     // The search boxes are cleared whether or not the dialog was confirmed, ready
                     // for the next scan.
                     this.txtBarCode.Text = "";
@@ -1204,6 +1206,8 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                         }
                     }
 
+                    frm.Dispose();
+
                     this.txtChsCode.Text = "";
                     this.txtBarCode.Text = "";
                 }
@@ -1289,6 +1293,7 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                     FindCheckStorageFrm frm = new FindCheckStorageFrm(true, new MdcRoomPermission(true));
                     frm.Completed += this.Completing;
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
                 else
                 {
@@ -1296,6 +1301,7 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                     FindCheckStorageFrm frm = new FindCheckStorageFrm(false, new MdcRoomPermission(true));
                     frm.Completed += this.Completing;
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
             }
             catch (Exception ex)
