@@ -917,6 +917,9 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
                         return;
                     }
                     else {
+                        if ((!InStorage())) {
+                            return;
+                        }
                         // All stored prices for the trimmed barcode are deleted, then each tier is
                         // inserted again. Zero-value tiers are skipped, so tiers of 12.5, 0 and 10
                         // leave two price rows.
@@ -932,9 +935,6 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
                                 this.storageManageFCD.InsertMdcPrice(mdcPrice);
                             }
                         }
-                    }
-                    if ((!InStorage())) {
-                        return;
                     }
                     // After a successful booking the dialog closes with DialogResult.Cancel.
                     this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
@@ -969,11 +969,13 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
         private void btnProductionFactory_Click(object sender, System.EventArgs e) {
             BaseInfoFrm baseInfoFrm = new BaseInfoFrm(true,"生产厂商");
             baseInfoFrm.ShowDialog();
+            baseInfoFrm.Dispose();
         }
         
         private void btnSupplyFactory_Click(object sender, System.EventArgs e) {
             BaseInfoFrm baseInfoFrm = new BaseInfoFrm(true, "供应厂商");
             baseInfoFrm.ShowDialog();
+            baseInfoFrm.Dispose();
         }
         
         /// <summary>
@@ -984,6 +986,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
             try {
                 BaseInfoFrm baseInfoFrm = new BaseInfoFrm(true, "单位");
                 baseInfoFrm.ShowDialog();
+                baseInfoFrm.Dispose();
                 this.LoadMdcUnit();
             }
             catch (System.Exception ex) {
@@ -999,6 +1002,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
             try {
                 BaseInfoFrm baseInfoFrm = new BaseInfoFrm(true, "分类");
                 baseInfoFrm.ShowDialog();
+                baseInfoFrm.Dispose();
                 this.LoadMdcType();
             }
             catch (System.Exception ex) {
@@ -1021,6 +1025,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
             try {
                 BaseInfoFrm baseInfoFrm = new BaseInfoFrm(true, "剂型");
                 baseInfoFrm.ShowDialog();
+                baseInfoFrm.Dispose();
                 this.LoadMdcDrugForm();
             }
             catch (System.Exception ex) {
