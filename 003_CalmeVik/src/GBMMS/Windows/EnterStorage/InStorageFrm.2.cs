@@ -58,10 +58,11 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                         return base.ProcessCmdKey(ref msg, keyData);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // If an action throws, the key goes back to normal processing instead of surfacing
-                // the error.
+                // If an action throws, the error is shown and the key goes back to normal
+                // processing.
+                MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return base.ProcessCmdKey(ref msg, keyData);
             }
         }
@@ -805,12 +806,16 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                     frm = new FindInStorageFrm(true, new MdcRoomPermission(true));
                     frm.Completed += Completing;
                     frm.ShowDialog();
+                    frm.Completed -= Completing;
+                    frm.Dispose();
                 }
                 else
                 {
                     frm = new FindInStorageFrm(false, new MdcRoomPermission(true));
                     frm.Completed += Completing;
                     frm.ShowDialog();
+                    frm.Completed -= Completing;
+                    frm.Dispose();
                 }
 
             }
