@@ -704,9 +704,9 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
 
                 string productionFactory =
                     GetRowValue(headCol, row, dgveInChsStorage.Columns["ProductionFactory"].HeaderText).Trim();
-                // Only the production factory is looked up with 'X' here, while every other lookup
-                // in this method uses 'Z'.
-                inStorage.ProductionFactoryCode = this.baseInfoFCD.GetDictionaryCode('X', "SC", productionFactory);
+                // The production factory is looked up with 'Z', like every other lookup in this
+                // method.
+                inStorage.ProductionFactoryCode = this.baseInfoFCD.GetDictionaryCode('Z', "SC", productionFactory);
 
                 return inStorage;
             }
