@@ -99,9 +99,9 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                 {
                     // History is written and the pending line removed only after both the room
                     // update and the batch insert report at least one row changed.
+                    inStorageFCD.InstorageDeleteChsBatch(mdcChsRoom.ID);
                     if (inStorageFCD.IntertMdcChsBatch(mdcChsBatch) > 0)
                     {
-                        inStorageFCD.InstorageDeleteChsBatch(mdcChsRoom.ID);
                         inStorageFCD.InsertInChsStorageHistory(inChsStorageHistory);
                         inStorageFCD.DeleteInChsStorage(mdcChsRoom.ID, mdcChsRoom.Name, txtId.Text);
                     }
@@ -242,7 +242,8 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                    c.Invoke(index * 100 / count);
             }
             // This reports completion once every row has been visited.
-            c.Invoke(100);
+            if (c != null)
+                c.Invoke(100);
 
         }
 
