@@ -409,8 +409,12 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             // Draws two lines at the same height, 10 pixels above the OK button: a 2-pixel white
             // one, then a 1-pixel shadow line ending 2 pixels sooner on top of it, forming an
             // etched separator.
-            e.Graphics.DrawLine(new Pen(Color.White, 2), new Point(5, btnOk.Top - 10), new Point(this.Width - 15, btnOk.Top - 10));
-            e.Graphics.DrawLine(new Pen(SystemColors.ButtonShadow), new Point(5, btnOk.Top - 10), new Point(this.Width - 17, btnOk.Top - 10));
+            using (Pen penWhite = new Pen(Color.White, 2))
+            using (Pen penShadow = new Pen(SystemColors.ButtonShadow))
+            {
+                e.Graphics.DrawLine(penWhite, new Point(5, btnOk.Top - 10), new Point(this.Width - 15, btnOk.Top - 10));
+                e.Graphics.DrawLine(penShadow, new Point(5, btnOk.Top - 10), new Point(this.Width - 17, btnOk.Top - 10));
+            }
         }
 
         private void btnSupplyFactory_Click(object sender, EventArgs e)
@@ -422,12 +426,14 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                 {
                     frm = new BaseInfoFrm(true, "供应厂商");
                     frm.ShowDialog();
+                    frm.Dispose();
                     MdcSupplyFactory();
                 }
                 else
                 {
                     frm = new BaseInfoFrm(false, "供应厂商");
                     frm.ShowDialog();
+                    frm.Dispose();
                     MdcChsSupplyFactory();
                 }
             }
@@ -452,6 +458,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                     frm = new BaseInfoFrm(false, "入库类型");
                     frm.ShowDialog();
                 }
+                frm.Dispose();
                 // Runs after either dialog, so any type picked before is cleared.
                 MdcInStorageType();
             }
