@@ -638,6 +638,7 @@ namespace CalmeVik.GBMMS.Windows.Find
                     error.SetError(dtpStart, "起始日期大于终止日期！");
                     return;
                 }
+                error.SetError(dtpStart, "");
 
                 // The tab's Name, not its index, picks the query, because Init may already have
                 // removed either page.
