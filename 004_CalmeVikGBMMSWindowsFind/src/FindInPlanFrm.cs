@@ -626,12 +626,13 @@ namespace CalmeVik.GBMMS.Windows.Find
             {
                 // Rejects a start date later than the end date before any query runs; this check
                 // runs even when the date filter is unticked, and the error marker set here is
-                // never cleared in this method.
+                // cleared once the dates are valid.
                 if (dtpStart.Value > dtpEnd.Value)
                 {
                     error.SetError(dtpStart, "起始日期大于终止日期！");
                     return;
                 }
+                error.SetError(dtpStart, "");
                 // The tab is chosen by its Name string; renaming a tab page would send every
                 // search to the Chinese branch.
                 if (tbcFind.SelectedTab.Name == "tbpMdc")
