@@ -884,6 +884,7 @@ namespace CalmeVik.GBMMS.Windows.Find
                     error.SetError(dtpStart, "起始日期大于终止日期！");
                     return;
                 }
+                error.SetError(dtpStart, "");
                 // The branch depends on the designer name "tbpMdc". Renaming the tab page sends
                 // every search to the Chinese-medicine query.
                 if (tbcFind.SelectedTab.Name == "tbpMdc")
@@ -1056,31 +1057,35 @@ namespace CalmeVik.GBMMS.Windows.Find
         private void chkContactChsShop_CheckedChanged(object sender, EventArgs e)
         {
             cboContactChsShop.Enabled = chkContactChsShop.Checked;
+            cboContactChsShop.SelectedIndex = -1;
             cboContactChsShop.Text = "";
         }
 
         private void chkOutChsStorageType_CheckedChanged(object sender, EventArgs e)
         {
             cboOutChsStorageType.Enabled = chkOutChsStorageType.Checked;
+            cboOutChsStorageType.SelectedIndex = -1;
             cboOutChsStorageType.Text = "";
         }
 
         /// <summary>
-        /// Only the text is cleared. SelectedItem is not reset here, and SelectedItem is what the
+        /// Both the text and SelectedItem are cleared here, and SelectedItem is what the
         /// WHERE builder reads.
         /// </summary>
         private void chkContactShop_CheckedChanged(object sender, EventArgs e)
         {
             cboContactShop.Enabled = chkContactShop.Checked;
+            cboContactShop.SelectedIndex = -1;
             cboContactShop.Text = "";
         }
 
         /// <summary>
-        /// Like the partner box, this clears only the text. The type filter reads SelectedItem.
+        /// Like the partner box, this clears the text and the selection. The type filter reads SelectedItem.
         /// </summary>
         private void chkOutStorageType_CheckedChanged(object sender, EventArgs e)
         {
             cboOutStorageType.Enabled = chkOutStorageType.Checked;
+            cboOutStorageType.SelectedIndex = -1;
             cboOutStorageType.Text = "";
         }
 
