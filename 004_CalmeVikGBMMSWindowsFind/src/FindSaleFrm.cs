@@ -913,6 +913,7 @@ namespace CalmeVik.GBMMS.Windows.Find
                     error.SetError(dtpStart, "起始日期大于终止日期！");
                     return;
                 }
+                error.SetError(dtpStart, "");
                 // The tab is recognised by its Name string, so renaming tbpMdc would send every
                 // search to the Chinese-medicine branch.
                 if (this.tbcFind.SelectedTab.Name == "tbpMdc")
