@@ -824,6 +824,7 @@ namespace CalmeVik.GBMMS.Windows.Find
                     error.SetError(dtpStart, "起始日期大于终止日期！");
                     return;
                 }
+                error.SetError(dtpStart, "");
                 // Tabs are told apart by page name. The Chinese medicine branch runs for any tab
                 // other than tbpMdc.
                 if (tbcFind.SelectedTab.Name == tbpMdc.Name) {
