@@ -129,6 +129,10 @@ namespace CalmeVik.GBMMS
             gbmmsSetup.SetValue("DBVersion", DataBaseInfo.DBVersion);//应用程序的数据库版本
 
             gbmmsSetup.Flush();
+            gbmmsSetup.Close();
+            softGBMMS.Close();
+            softCalmeVik.Close();
+            softwareCalmeVik.Close();
             currentUserLM.Flush();
             currentUserLM.Close();
 
@@ -149,9 +153,14 @@ namespace CalmeVik.GBMMS
                 softwareCalmeVik.CreateSubKey("CalmeVik");
                 softCalmeVik = softwareCalmeVik.OpenSubKey("CalmeVik", true);
             }
-            // Removes the product key with everything below it, including Setup; it throws when
-            // the key is absent, and OnAfterUninstall catches that.
-            softCalmeVik.DeleteSubKeyTree("GBMMS");//卸载"software/CalmeVik/GBMMS"项
+            // Removes the product key with everything below it, including Setup; nothing is
+            // removed when the key is absent.
+            RegistryKey softGBMMS = softCalmeVik.OpenSubKey("GBMMS");
+            if (softGBMMS != null)
+            {
+                softGBMMS.Close();
+                softCalmeVik.DeleteSubKeyTree("GBMMS");//卸载"software/CalmeVik/GBMMS"项
+            }
             softCalmeVik.Flush();
             currentUserLM.Close();
 
