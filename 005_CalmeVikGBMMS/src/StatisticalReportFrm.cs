@@ -501,9 +501,11 @@ namespace CalmeVik.GBMMS
         private void pnlParam_Paint(object sender, PaintEventArgs e)
         {
             //画白线
-            e.Graphics.DrawLine(new Pen(Color.White, 2), new Point(10, pnlParam.Height - 10), new Point(pnlParam.Width - 20, pnlParam.Height - 10));
+            using (Pen whitePen = new Pen(Color.White, 2))
+                e.Graphics.DrawLine(whitePen, new Point(10, pnlParam.Height - 10), new Point(pnlParam.Width - 20, pnlParam.Height - 10));
             //画灰线
-            e.Graphics.DrawLine(new Pen(SystemColors.ButtonShadow), new Point(10, pnlParam.Height - 10), new Point(pnlParam.Width - 22, pnlParam.Height - 10));
+            using (Pen grayPen = new Pen(SystemColors.ButtonShadow))
+                e.Graphics.DrawLine(grayPen, new Point(10, pnlParam.Height - 10), new Point(pnlParam.Width - 22, pnlParam.Height - 10));
         }
 
         private void StatisticalReportFrm_Resize(object sender, EventArgs e)
