@@ -189,7 +189,8 @@ namespace CalmeVik.GBMMS
             if (SysDispositionFCD.BackUpPerDay == 0)
             {
                 //一天备份一次，备份时间需大于上次备份时间
-                if (SysDispositionFCD.BackUpTime.TimeOfDay.TotalMinutes
+                if (SysDispositionFCD.BackUpLastTime.Date == System.DateTime.Now.Date
+                    && SysDispositionFCD.BackUpTime.TimeOfDay.TotalMinutes
                     < SysDispositionFCD.BackUpLastTime.TimeOfDay.TotalMinutes)
                 {
                     return;
@@ -198,17 +199,29 @@ namespace CalmeVik.GBMMS
             // Stamped before the backup runs. The same value is written to the settings
             // afterwards, in the yyyy-MM-dd HH:mm form that the Parse above expects when it
             // rebuilds checkTime.
+            System.DateTime lastTime = SysDispositionFCD.BackUpLastTime;
             SysDispositionFCD.BackUpLastTime = System.DateTime.Now;
 
-            string path = SysDispositionFCD.BackUpPath + "\\" + System.DateTime.Now.ToString("yyMMdd") + ".bak";
-            if (!File.Exists(path))
+            try
             {
-                CheckBackUpFull(SysDispositionFCD.BackUpPath, SysDispositionFCD.BackUpFileMax); //检查备份文件是否已满
+                string path = SysDispositionFCD.BackUpPath + "\\" + System.DateTime.Now.ToString("yyMMdd") + ".bak";
+                if (!File.Exists(path))
+                {
+                    CheckBackUpFull(SysDispositionFCD.BackUpPath, SysDispositionFCD.BackUpFileMax); //检查备份文件是否已满
+                }
+                Application.DoEvents();
+                this.ActiveFrom.Cursor = Cursors.WaitCursor;
+                sqlDatabase.Backup(sqlDatabase.DataPath, path, this.ActiveFrom);  //备份数据库
             }
-            Application.DoEvents();
-            this.ActiveFrom.Cursor = Cursors.WaitCursor;
-            sqlDatabase.Backup(sqlDatabase.DataPath, path, this.ActiveFrom);  //备份数据库
-            this.ActiveFrom.Cursor = Cursors.Default;
+            catch
+            {
+                SysDispositionFCD.BackUpLastTime = lastTime;
+                throw;
+            }
+            finally
+            {
+                this.ActiveFrom.Cursor = Cursors.Default;
+            }
             //备份完成后更新离线数据库备份最后时间
             SysDispositionFCD.Save("BackUpLastTime", SysDispositionFCD.BackUpLastTime.ToString("yyyy-MM-dd HH:mm"));
             #endregion
@@ -500,8 +513,10 @@ namespace CalmeVik.GBMMS
 			try
 			{
 				//系统各参数设置
-				DispositionFrm disposition = new DispositionFrm();
-				disposition.ShowDialog();
+				using (DispositionFrm disposition = new DispositionFrm())
+				{
+					disposition.ShowDialog();
+				}
 				
 			}
 			catch (Exception re)
