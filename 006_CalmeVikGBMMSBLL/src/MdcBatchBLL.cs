@@ -235,7 +235,7 @@ namespace CalmeVik.GBMMS.BLL
             DataTable mdcInfoRule = mdcBatchDAL.GetMdcBatch(barCode);
             if (mdcInfoRule.Rows.Count > 0)
             {
-                if (mdcInfoRule.Rows[0]["OutPrice"] != null)
+                if (mdcInfoRule.Rows[0]["OutPrice"] != null && mdcInfoRule.Rows[0]["OutPrice"] != DBNull.Value)
                     retVal = float.Parse(mdcInfoRule.Rows[0]["OutPrice"].ToString());
             }
             return retVal;
