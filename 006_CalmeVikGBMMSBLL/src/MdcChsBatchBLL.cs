@@ -174,7 +174,7 @@ namespace CalmeVik.GBMMS.BLL
             float outPrice = 0f;
             DataTable dt = mdcChsBatchDAL.GetMdcChsBatch(id);
             if (dt.Rows.Count > 0)
-                if (dt.Rows[0]["OutPrice"] != null)
+                if (dt.Rows[0]["OutPrice"] != null && dt.Rows[0]["OutPrice"] != DBNull.Value)
                     outPrice = (float.Parse(dt.Rows[0]["OutPrice"].ToString()));
             return outPrice;
         }
