@@ -29,10 +29,10 @@ namespace CalmeVik.GBMMS.BLL
                 string identityCard = dt.Rows[0]["IdentityCard"].ToString();
                 if (identityCard.Length > 15)
                 {
-                    // Every occurrence of the prefix is replaced with a space and then trimmed
-                    // before parsing. Example: with prefix "VIP" and a stored ID
+                    // The leading prefix is removed and the rest trimmed before parsing.
+                    // Example: with prefix "VIP" and a stored ID
                     // "VIP000000000000041", the number read is 41.
-                    IdentityNo = Double.Parse(identityCard.Replace(pres, " ").Trim());
+                    IdentityNo = Double.Parse((identityCard.StartsWith(pres) ? identityCard.Substring(pres.Length) : identityCard.Replace(pres, " ")).Trim());
                 }
             }
             IdentityNo++;
