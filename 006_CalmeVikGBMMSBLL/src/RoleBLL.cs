@@ -61,9 +61,9 @@ namespace CalmeVik.GBMMS.BLL
         {
 
             DataTable dt = roleDAL.GetMaxID();
-            // Parses MaxID of the first row; an empty value throws FormatException, so an empty
-            // role table is not handled here.
-            int id = Convert.ToInt32(dt.Rows[0]["MaxID"].ToString());
+            // Parses MaxID of the first row; an empty role table
+            // yields 0.
+            int id = dt.Rows[0]["MaxID"] == DBNull.Value ? 0 : Convert.ToInt32(dt.Rows[0]["MaxID"].ToString());
             return id;
         }
     }
