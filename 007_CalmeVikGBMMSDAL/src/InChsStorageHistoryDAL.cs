@@ -22,7 +22,7 @@ namespace CalmeVik.GBMMS.DAL
                                                             (select Name from BaseInfo Where (MdsType='X' and NodeType='SC' and Code=ProductionFactoryCode)) as ProductionFactory,
                                                                 iif (ProductionDate is null,'',   iif(format(ProductionDate,'YYYY-MM-DD')='1753-01-01' ,'' ,cstr(ProductionDate)) )as ProductionDate  ,
                                                          iif (EffectiveDate is null,'',  iif(format(EffectiveDate,'YYYY-MM-DD')='1753-01-01' ,'' ,cstr(EffectiveDate))) as EffectiveDate,                      
-　　　　　　　　　　　　　　　　　ChsMdcID,TypeCode ,ChsCode,Price,[Count],Name,UnitCode,Standards,ProductionAreaCode,SupplyFactoryCode,Worker,Location
+                                                         ChsMdcID,TypeCode ,ChsCode,Price,[Count],Name,UnitCode,Standards,ProductionAreaCode,SupplyFactoryCode,Worker,Location
                                                    FROM InChsStorageHistory WHERE TypeCode=@TypeCode";
         private const string SQL_SELECT_BARCODE = "SELECT (select Name from BaseInfo Where (MdsType='Z' and NodeType='FL' and Code=InChsStorageHistory.TypeCode)) as Type,\r\n                                                       (select Name from BaseInfo Where (MdsType='Z' and NodeType='DW' and Code=InChsStorageHistory.UnitCode)) as Unit,\r\n                                                       (select Name from BaseInfo Where (MdsType='Z' and NodeType='CD' and Code=InChsStorageHistory.ProductionAreaCode)) as ProductionArea,\r\n                                                       (select Name from BaseInfo Where (MdsType='Z' and NodeType='GY' and Code=InChsStorageHistory.SupplyFactoryCode)) as SupplyFactory,\r\n                                                         InDate ,InStorageDate ,InStorageID, BatchNumber,ProductionFactoryCode,\r\n                                                            (select Name from BaseInfo Where (MdsType='X' and NodeType='SC' and Code=ProductionFactoryCode)) as ProductionFactory,\r\n                                                                  iif (ProductionDate is null,'',   iif(format(ProductionDate,'YYYY-MM-DD')='1753-01-01' ,'' ,cstr(ProductionDate)) )as ProductionDate  ,\r\n                                                         iif (EffectiveDate is null,'',  iif(format(EffectiveDate,'YYYY-MM-DD')='1753-01-01' ,'' ,cstr(EffectiveDate))) as EffectiveDate,  \r\n                                                         ChsMdcID,TypeCode ,ChsCode,Price,[Count],Name,UnitCode,Standards,ProductionAreaCode,SupplyFactoryCode,Worker,Location,PriceState\r\n                                                       FROM InChsStorageHistory where ChsMdcID=@ChsMdcID order by InStorageDate desc";
         private const string SQL_EDIT = @"UPDATE  InChsStorageHistory SET TypeCode=@TypeCode ,ChsCode=@ChsCode,Price=@Price,[Count]=@Count,InStorageDate=@InStorageDate,Worker=@Worker,
@@ -203,7 +203,7 @@ namespace CalmeVik.GBMMS.DAL
 
         public DataTable GetInChsStorageByChsMdcID(string id)
         {
-            SQLHelper.SetOpenDBTime(Settings.Default.InChsStorageTime);
+            SQLHelper.SetOpenDBTime(Settings.Default.InChsStorageHistoryTime);
 
             OleDbParameter parameter = new OleDbParameter("@ChsMdcID", OleDbType.VarChar, 30);
             parameter.Value = id;
@@ -215,12 +215,12 @@ namespace CalmeVik.GBMMS.DAL
 
             int time = Convert.ToInt32(span.TotalSeconds);
 
-            if ((Settings.Default.InChsStorageTime < time) | (Settings.Default.InChsStorageTime > time + 1))
+            if ((Settings.Default.InChsStorageHistoryTime < time) | (Settings.Default.InChsStorageHistoryTime > time + 1))
             {
-                Settings.Default.InChsStorageTime = time;
+                Settings.Default.InChsStorageHistoryTime = time;
                 Settings.Default.Save();
 
-                SQLHelper.SetOpenDBTime(Settings.Default.InChsStorageTime);
+                SQLHelper.SetOpenDBTime(Settings.Default.InChsStorageHistoryTime);
             }
             return dt;
         }
@@ -260,7 +260,7 @@ namespace CalmeVik.GBMMS.DAL
                 new OleDbParameter("@PriceState", OleDbType.Integer),
                 new OleDbParameter("@InStorageID", OleDbType.VarChar,20), 
                 new OleDbParameter("@ChsMdcID", OleDbType.VarChar,30),
-                new OleDbParameter("@Name", OleDbType.VarChar,20)
+                new OleDbParameter("@Name", OleDbType.VarChar,40)
              };
             parameter[0].Value = inChsStorage.TypeCode;
             parameter[1].Value = inChsStorage.ChsCode;
@@ -314,7 +314,7 @@ namespace CalmeVik.GBMMS.DAL
         {
             OleDbParameter parameter1 = new OleDbParameter("@ChsMdcID", OleDbType.VarChar, 30);
             parameter1.Value = id;
-            OleDbParameter parameter2 = new OleDbParameter("@Name", OleDbType.VarChar, 20);
+            OleDbParameter parameter2 = new OleDbParameter("@Name", OleDbType.VarChar, 40);
             parameter2.Value = name;
             OleDbParameter[] parameters = { parameter1, parameter2 };
             return SQLHelper.ExecuteNonQuery(CommandType.Text, SQL_DELETE_ID_NAME, parameters);
@@ -333,7 +333,7 @@ namespace CalmeVik.GBMMS.DAL
         {
             OleDbParameter parameter1 = new OleDbParameter("@ChsMdcID", OleDbType.VarChar, 30);
             parameter1.Value = id;
-            OleDbParameter parameter2 = new OleDbParameter("@Name", OleDbType.VarChar, 20);
+            OleDbParameter parameter2 = new OleDbParameter("@Name", OleDbType.VarChar, 40);
             parameter2.Value = name;
 
             OleDbParameter[] parameters = { parameter1, parameter2 };
