@@ -263,14 +263,17 @@ namespace CalmeVik.GBMMS.DAL
         /// </summary>
         public int Update(InStorage inStorage)
         {
-            // InStorageID, BarCode and Name act as the key here and cannot be changed by this
-            // method. The other Update is needed to change them. BatchNumber is not part of the
-            // key, so every batch of the same barcode and name in a receipt gets the same new
-            // values.
+            // InStorageID, BarCode, Name and BatchNumber act as the key here and cannot be changed
+            // by this method. The other Update is needed to change them. Other batches of the
+            // same barcode and name in a receipt are left as they are.
             const string SQL_EDIT = @"UPDATE  InStorage SET TypeCode=@TypeCode ,ChsCode=@ChsCode,Price=@Price,[Count]=@Count,Worker=@Worker,BatchNumber=@BatchNumber,ProductionDate=@ProductionDate,EffectiveDate=@EffectiveDate,
                                               UnitCode=@UnitCode,LicenseTitle=@LicenseTitle,Standards=@Standards,ProductionFactoryCode=@ProductionFactoryCode,SupplyFactoryCode=@SupplyFactoryCode,InDate=@InDate,DrugFormCode=@DrugFormCode,Location=@Location,SupervisionCode=@SupervisionCode,IDCode=@IDCode
-                                              WHERE (InStorageID=@InStorageID and BarCode=@BarCode AND Name=@Name)";
-            return SQLHelper.ExecuteNonQuery(CommandType.Text, SQL_EDIT, GetParameterArr(inStorage));
+                                              WHERE (InStorageID=@InStorageID and BarCode=@BarCode AND Name=@Name and BatchNumber=@KeyBatchNumber)";
+            List<OleDbParameter> parms = new List<OleDbParameter>(GetParameterArr(inStorage));
+            OleDbParameter pKeyBatch = new OleDbParameter("@KeyBatchNumber", OleDbType.VarChar, 40);
+            pKeyBatch.Value = inStorage.BatchNumber;
+            parms.Add(pKeyBatch);
+            return SQLHelper.ExecuteNonQuery(CommandType.Text, SQL_EDIT, parms.ToArray());
         }
         /// <summary>
         ///删除所有入库记录

@@ -941,10 +941,10 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
                     return;
                 }
                 // The edit path looks the row up by the current barcode and name, not the loaded
-                // originals, and updates it with the one-argument UpdateInStorage.
+                // originals, and updates that line by its loaded batch number.
                 InStorage inStorage = this.ToUIInStorage();
                 if (inStorageFCD.IsInStorageExistName(inStorage.BarCode, inStorage.Name, this.lblID.Text, this.lblOldBatchNumber.Text)) {
-                    if ((this.inStorageFCD.UpdateInStorage(inStorage) > 0)) {
+                    if ((this.inStorageFCD.UpdateInStorage(inStorage, this.lblID.Text, inStorage.BarCode, inStorage.Name, this.lblOldBatchNumber.Text) > 0)) {
                         this.DialogResult = System.Windows.Forms.DialogResult.Yes;
                     }
                 }
