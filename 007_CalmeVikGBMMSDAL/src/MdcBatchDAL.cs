@@ -62,7 +62,7 @@ namespace CalmeVik.GBMMS.DAL
                                                     MdcBatch.[Count],  MdcRoom.ChsCode, PriceCode,Location,
                                                    (select Name from BaseInfo Where (MdsType='X' and NodeType='JX' and Code=MdcRoom.DrugFormCode)) as DrugForm,DrugFormCode,
                                                    (select Name from BaseInfo Where (MdsType='X' and NodeType='DW' and Code=( select top 1 UnitCode from InStorageHistory where BarCode=MdcRoom.BarCode+'*' and InStorageDate=MdcBatch.InStorageDate))) as ScrapsUnit,
-                                                   (select top 1 Count from InStorageHistory where BarCode=MdcRoom.BarCode+'*' and InStorageDate=MdcBatch.InStorageDate) as ScrapsCount,
+                                                   (select top 1 [Count] from InStorageHistory where BarCode=MdcRoom.BarCode+'*' and InStorageDate=MdcBatch.InStorageDate) as ScrapsCount,
                                                    ( select Top 1 InStorageID from InStorageHistory where BarCode=MdcBatch.BarCode and InStorageDate=MdcBatch.InStorageDate) as InStorageID
                                             FROM  MdcRoom RIGHT OUTER JOIN
                                                    MdcBatch ON  MdcRoom.BarCode =  MdcBatch.BarCode where  MdcRoom.ChsCode like @ChsCode and  MdcRoom.BarCode not like '%*'
