@@ -105,7 +105,7 @@ namespace CalmeVik.GBMMS.DAL
 
         private const string SQL_DELETE = @"delete  from  MdcChsBatch  WHERE (ID=@ID and InStorageDate=@InStorageDate)";
         private const string SQL_DELETE_ID = @"delete  from  MdcChsBatch  WHERE (ID=@ID )";
-        private const string SQL_DELETE_INSTORAGE = @"delete  from  MdcChsBatch  WHERE (ID=@ID ) and Count<=0";
+        private const string SQL_DELETE_INSTORAGE = @"delete  from  MdcChsBatch  WHERE (ID=@ID ) and [Count]<=0";
         private const string SQL_DELETE_ALL = @"delete  from  MdcChsBatch";
 
         private const string SQL_SELECT_CODE = @"SELECT (select Name from BaseInfo Where (MdsType='Z' and NodeType='GY' and Code=MdcChsBatch.SupplyFactoryCode)) as SupplyFactory,
@@ -116,8 +116,8 @@ namespace CalmeVik.GBMMS.DAL
                                                FROM MdcChsBatch  WHERE (ID=@ID) order by InStorageDate";         
         private const string SQL_SELECT_ITEM = @"SELECT (select Name from BaseInfo Where (MdsType='Z' and NodeType='GY' and Code=MdcChsBatch.SupplyFactoryCode)) as SupplyFactory,
                                                 ID,InPrice,OutPrice,[Count],SupplyFactoryCode,InCount,InStorageDate,BatchNumber, 
-                                                 iif(format(ProductionDate,'YYYY-MM-DD')='1753-01-01' ,'' ,cstr(ProductionDate)) as ProductionDate  ,
-                                                         iif(format(EffectiveDate,'YYYY-MM-DD')='1753-01-01' ,'' ,cstr(EffectiveDate)) as EffectiveDate ,Location 
+                                                 iif (ProductionDate is null,'',   iif(format(ProductionDate,'YYYY-MM-DD')='1753-01-01' ,'' ,cstr(ProductionDate)) ) as ProductionDate  ,
+                                                         iif (EffectiveDate is null,'',  iif(format(EffectiveDate,'YYYY-MM-DD')='1753-01-01' ,'' ,cstr(EffectiveDate))) as EffectiveDate ,Location 
                                                FROM MdcChsBatch  WHERE (ID=@ID and InStorageDate=@InStorageDate) ";
         private const string SQL_SELECT_OUTSELL = @"select * from MdcChsBatch  WHERE ID=@ID order by InStorageDate";
 
