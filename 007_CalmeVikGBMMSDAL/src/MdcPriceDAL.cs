@@ -72,13 +72,13 @@ namespace CalmeVik.GBMMS.DAL
         private OleDbParameter[] GetParamArr(MdcPrice mdcPrice)
         {
             OleDbParameter p1 = new OleDbParameter("@BarCode", OleDbType.VarChar, 30);
-            p1.Value = mdcPrice.BarCode;
+            p1.Value = (object)mdcPrice.BarCode ?? DBNull.Value;
 
             OleDbParameter p2 = new OleDbParameter("@PriceCode", OleDbType.VarChar, 8);
-            p2.Value = mdcPrice.PriceCode;
+            p2.Value = (object)mdcPrice.PriceCode ?? DBNull.Value;
 
             OleDbParameter p3 = new OleDbParameter("@PriceValue", OleDbType.Single);
-            p3.Value = mdcPrice.PriceValue;
+            p3.Value = (object)mdcPrice.PriceValue ?? DBNull.Value;
             OleDbParameter[] para = { p1, p2, p3 };
             return para;
         }
