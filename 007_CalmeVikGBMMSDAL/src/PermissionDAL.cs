@@ -96,7 +96,7 @@ namespace CalmeVik.GBMMS.DAL
         /// <returns></returns>
         public DataTable GetPermission(int code)
         {
-            OleDbParameter idParam = new OleDbParameter("@Code", OleDbType.VarChar, 4); idParam.Value = code;
+            OleDbParameter idParam = new OleDbParameter("@Code", OleDbType.VarChar, 4); idParam.Value = code.ToString().PadLeft(idParam.Size, '0');
             OleDbParameter[] sqlParam = { idParam };
             return SQLHelper.ExecuteDataTable(SQL_SELECT_ID, sqlParam);
         }

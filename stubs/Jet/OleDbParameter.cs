@@ -38,7 +38,7 @@ namespace System.Data.OleDb
 
         public object Value { get; set; }
 
-        internal int Size { get; private set; }
+        public int Size { get; private set; }
 
         internal OleDbType OleDbType
         {
