@@ -84,7 +84,7 @@ namespace CalmeVik.GBMMS.DAL
 	@"SELECT (select Name from BaseInfo Where (MdsType='Z' and NodeType='DW' and Code=RetailChs.UnitCode)) as Unit,
                                                                (select Name from BaseInfo Where (MdsType='Z' and NodeType='FL' and Code=MdcChsRoom.TypeCode)) as Type,
                                                                 (select Name from BaseInfo Where (MdsType='Z' and NodeType='CD' and Code=MdcChsRoom.ProductionAreaCode)) as ProductionArea,                                                              
-                                                                  (select Name from BaseInfo Where (MdsType='C' and NodeType='JS' and Code=(select  PayWay from ConsumptionPay where ConsumptionPay.ConsumptionID= Consumption.ID))) as PayWayName,                                                                                                                                
+                                                                  (select Name from BaseInfo Where (MdsType='C' and NodeType='JS' and Code=(select  max(PayWay) from ConsumptionPay where ConsumptionPay.ConsumptionID= Consumption.ID))) as PayWayName,                                                                                                                                
                                                                 RetailChs.ChsMdcID, RetailChs.[Count],  RetailChs.InPrice, 
                                                               RetailChs.OutPrice, RetailChs.Discount, RetailChs.RetailDate, 
                                                                MdcChsRoom.Name, ConsumptionID,RealPay,
