@@ -72,16 +72,21 @@ namespace CalmeVik.GBMMS.DAL
         /// <summary>
         /// DB操作完成业务的 - 委托事件
         /// </summary>
-        public event DBCompletedEventHandler DBCompleted;
+        public event DBCompletedEventHandler DBCompleted
+        {
+            add { dbCompleted += value; SQLHelper.DBCompleted -= DBCompeling; if (dbCompleted != null) SQLHelper.DBCompleted += DBCompeling; }
+            remove { dbCompleted -= value; SQLHelper.DBCompleted -= DBCompeling; if (dbCompleted != null) SQLHelper.DBCompleted += DBCompeling; }
+        }
+        private DBCompletedEventHandler dbCompleted;
         /// <summary>
         /// DB操作完成业务的 - 委托函数
         /// </summary>
         /// <param name="value"></param>
-        private void DBCompeling(int value) { if (DBCompleted != null) DBCompleted(value); }
+        private void DBCompeling(int value) { DBCompletedEventHandler handler = dbCompleted; if (handler != null) handler(value); }
         /// <summary>
         /// 构造函数
         /// </summary>
-        public UserInfoDAL() { SQLHelper.DBCompleted += DBCompeling; }
+        public UserInfoDAL() { }
 
         /// <summary>
         /// 构造参数组
