@@ -33,7 +33,7 @@ namespace CalmeVik.GBMMS.Facade
             {
                 index = dtFra.Rows.IndexOf(row);
                 // The percentage is computed before the row is processed, so it runs from 0 up to
-                // (count-1)*100/count and never reports 100; for 4 rows it gives 0, 25, 50, 75.
+                // (count-1)*100/count; for 4 rows it gives 0, 25, 50, 75. 100 is reported after the loop.
                 present = index*100 / count;
                 // Copies nothing, so a subscriber removed between the check and the call can cause
                 // a null invocation.
@@ -48,13 +48,12 @@ namespace CalmeVik.GBMMS.Facade
                 string identity;
 
                 // Points are divided by ReturnBase to give cash; with base 100, 250 points gives
-                // 2.5, and because this is a float division the cash is fractional.
-                cash = float.Parse(row["Fraction"].ToString()) / SysDispositionFCD.ReturnBase;
-                // The remainder is kept as points: 250 % 100 = 50, even though the 2.5 cash
-                // already covered those 50 points.
+                // 2, as the quotient is rounded down to whole units.
+                cash = (float)System.Math.Floor(float.Parse(row["Fraction"].ToString()) / SysDispositionFCD.ReturnBase);
+                // The remainder is kept as points: 250 % 100 = 50, which the 2 cash did not cover.
                 fra = float.Parse(row["Fraction"].ToString()) % SysDispositionFCD.ReturnBase;
                 // The new balance is the old cash plus the rebate; for an old balance of 10 and
-                // 250 points with base 100 it becomes 12.5.
+                // 250 points with base 100 it becomes 12.
                 cashTotle = float.Parse(row["Cash"].ToString()) + cash;
                 cardID = row["ID"].ToString();
                 identity = row["IdentityCard"].ToString();
@@ -74,6 +73,9 @@ namespace CalmeVik.GBMMS.Facade
                 fillCash.Worker = "SS";
                 bll.InsertMemberFillCash(fillCash);
             }
+            CompleteHandler handler = Completeing;
+            if (handler != null)
+                handler(100);//报告进度
         }
         #endregion
     }
