@@ -299,9 +299,9 @@ namespace CalmeVik.GBMMS.Facade
                 proHead = sysBarCode.Substring(4, 1);
                 count = Convert.ToInt32((sysBarCode.Substring(5, length - 5)));
                 count++;
-                // When the raised count has as many digits as length, it restarts at 1 and the
-                // letter moves up by one character code, from A to B.
-                if (count.ToString().Length == length)
+                // When the raised count has more digits than the five-digit field, it restarts at 1
+                // and the letter moves up by one character code, from A to B.
+                if (count.ToString().Length > length - 5)
                 {
                     count = 1;
                     char _char = Convert.ToChar(proHead);
