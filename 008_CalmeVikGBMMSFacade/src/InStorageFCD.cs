@@ -1005,7 +1005,7 @@ namespace CalmeVik.GBMMS.Facade
             mdcBatch.InStorageDate = System.DateTime.Now.Date;
             mdcBatch.OutPrice = mdcBatchBLL.GetOutPrice(mdcBatch.BarCode);
             mdcBatch.PriceCode = mdcBatchBLL.GetPriceCode(mdcBatch.BarCode);
-            mdcBatch.ProductionDate = inStorageView.EffectiveDate;
+            mdcBatch.ProductionDate = inStorageView.ProductionDate;
             mdcBatch.SupplyFactoryCode = inStorageView.SupplyFactoryCode;
             mdcBatch.Location = inStorageView.Location;
             mdcBatch.SupervisionCode = inStorageView.SupervisionCode;
