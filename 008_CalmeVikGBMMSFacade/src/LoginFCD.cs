@@ -387,19 +387,19 @@ namespace CalmeVik.GBMMS.Facade
             RegistryKey calmevik = software.OpenSubKey("CalmeVik", true);
             if (calmevik == null)
             {
-                software.CreateSubKey("CalmeVik");
+                software.CreateSubKey("CalmeVik").Close();
                 calmevik = software.OpenSubKey("CalmeVik", true);
             }
             RegistryKey _gbmms = calmevik.OpenSubKey("GBMMS", true);
             if (_gbmms == null)
             {
-                calmevik.CreateSubKey("GBMMS");
+                calmevik.CreateSubKey("GBMMS").Close();
                 _gbmms = calmevik.OpenSubKey("GBMMS", true);
             }
             RegistryKey _setup = _gbmms.OpenSubKey("Setup", true);
             if (_setup == null)
             {
-                _gbmms.CreateSubKey("Setup");
+                _gbmms.CreateSubKey("Setup").Close();
                 _setup = _gbmms.OpenSubKey("Setup", true);
             }
             //设定Path键值为执行目录 
@@ -407,6 +407,10 @@ namespace CalmeVik.GBMMS.Facade
             // After Path and Version are stored in the Setup key, WritePath records the database
             // location in the settings file.
             _setup.SetValue("Version", DataBaseInfo.Version);
+            _setup.Close();
+            _gbmms.Close();
+            calmevik.Close();
+            software.Close();
             root.Close();
             WritePath(_path);
         }
