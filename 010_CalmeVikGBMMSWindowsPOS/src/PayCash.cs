@@ -369,6 +369,7 @@ namespace CalmeVik.GBMMS.Windows.POS
 			catch
 			{
 				nebGiveSmall.Text="-"+nebPay.Text;
+				btnOk.Enabled =false; 
 				error.SetError(nebRealPay, "输入数据错误！");
 			}
 		}
@@ -534,6 +535,13 @@ namespace CalmeVik.GBMMS.Windows.POS
 			// While the amount due is read-only, the constructor's own text set does not trigger a
 			// discount or change recalculation.
 			if(nebPay.ReadOnly)return;
+
+			float parsed;
+			if(!float.TryParse(nebRealPay.Text,out parsed)||!float.TryParse(nebPay.Text,out parsed))
+			{
+				btnOk.Enabled =false; 
+				return;
+			}
 
 			error.Clear(); 
 			float dif=float.Parse(nebRealPay.Text)-float.Parse(nebPay.Text) ;  
