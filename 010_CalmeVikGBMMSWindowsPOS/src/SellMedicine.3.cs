@@ -285,9 +285,9 @@ namespace CalmeVik.GBMMS.Windows.POS
             // a base value to compare against.
             dataGrid.Rows[i].Cells["Price"].Value = retailRow["OutPrice"];
             dataGrid.Rows[i].Cells["Count"].Value = curRow["Count"];
-            // The dose is taken from the form's current amount control, not from the stored sale
-            // row, so a reprint shows whatever that control holds.
-            dataGrid.Rows[i].Cells["Amount"].Value = nudAmount.Value.ToString();
+            // The dose is taken from the stored sale (its Consumption.Amount), so a reprint shows
+            // the dose that was sold.
+            dataGrid.Rows[i].Cells["Amount"].Value = retailRow["Amount"].ToString();
             dataGrid.Rows[i].Cells["ProductionArea"].Value = curRow["ProductionArea"];
 
             dataGrid.Rows[i].Cells["UnitCode"].Value = curRow["UnitCode"];
