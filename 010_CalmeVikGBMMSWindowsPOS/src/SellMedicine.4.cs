@@ -259,11 +259,11 @@ namespace CalmeVik.GBMMS.Windows.POS
         /// <returns></returns>
         private MemberFillCash ToReturnMemberFillCash()
         {
-            // This builds the top-up record for the shortfall. Cash is stored unsigned and Surplus
-            // keeps the sign of nebCash.
+            // This builds the top-up record for the shortfall. Cash is the shortfall, stored
+            // unsigned, and Surplus the card balance before the top-up, as other top-ups store it.
             MemberFillCash model = new MemberFillCash();
             model.CardID = txtUserID.Text;
-            model.Cash = Math.Abs(float.Parse(nebCash.Text));
+            model.Cash = Math.Abs(float.Parse(nebAllCash.Text));
             model.Date = DateTime.Now.Date;
             model.IdentityCard = txtIdentity.Text;
             model.Surplus = float.Parse(nebCash.Text);
