@@ -117,7 +117,16 @@ namespace CalmeVik.GBMMS.Windows.POS
             }
             // Runs on the background thread, so label updates are marshalled back to the UI
             // thread; touching the labels directly here would be a cross-thread call.
-            this.BeginInvoke(GetAllUserPaySum);
+            try
+            {
+                this.BeginInvoke(GetAllUserPaySum);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
         /// <summary>
         /// 设置付款总值（药品）
@@ -188,10 +197,9 @@ namespace CalmeVik.GBMMS.Windows.POS
         private void ShowChsPaySum()
         {
             string detail = "累计：";
-            // Iterates the drug dictionary's keys, so a Chinese-medicine payment name absent from
-            // the drug combo never shows here; TryGetValue leaves 0 for drug keys missing in the
-            // Chinese dictionary.
-            foreach (string key in mdcUserPay.Keys)
+            // Iterates the Chinese-medicine dictionary's keys, so every Chinese payment name shows
+            // here with its own total.
+            foreach (string key in mdcChsUserPay.Keys)
             {
                 decimal value = 0;
                 mdcChsUserPay.TryGetValue(key, out value);
