@@ -60,11 +60,10 @@ namespace CalmeVik.GBMMS.Windows.POS
             {
                 this.dgvSellChsList.Rows[index].Cells["PeopleDiscount"].Value = curRow["Discount"];
             }
-            // This reads the selected row, not the row just added, so the production area shown
-            // may belong to an earlier line. It throws if no row is selected.
-            if (this.dgvSellChsList.SelectedRows[0].Cells["ProductionArea"].Value != null)
+            // This reads the row just added, so the production area shown belongs to the new line.
+            if (this.dgvSellChsList.Rows[index].Cells["ProductionArea"].Value != null)
             {
-                this.txtProductionFactory.Text = this.dgvSellChsList.SelectedRows[0].Cells["ProductionArea"].Value.ToString();
+                this.txtProductionArea.Text = this.dgvSellChsList.Rows[index].Cells["ProductionArea"].Value.ToString();
             }
             // The PriceName cell is assumed to be a combo cell; if the column type changes, cell
             // is null and the next line throws.
