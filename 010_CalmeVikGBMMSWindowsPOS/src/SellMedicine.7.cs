@@ -449,7 +449,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                         printTicket.Givesmall = "0";
                         printTicket.Pay = nebChsAllSum.Text;
                         printTicket.PayWay = cboChsPayWay.Text;
-                        if (cboPayWay.Text.Equals(MEMBERCARD))
+                        if (cboChsPayWay.Text.Equals(MEMBERCARD))
                         {
                             //会员卡
                             printTicket.MdcChsData.Fraction = printTicket.Fraction = nebCurFraction.Text;
@@ -729,7 +729,8 @@ namespace CalmeVik.GBMMS.Windows.POS
             if (dgvSellList.SelectedRows.Count > 0)
             {
                 DataGridViewRow row = dgvSellList.SelectedRows[0];
-                float sngOutPrice = float.Parse(nebPrice.Text);
+                float sngOutPrice;
+                if (!float.TryParse(nebPrice.Text, out sngOutPrice)) return;
                 if (sngOutPrice < 0)
                 {
                     error.SetError(nebPrice, "不能录入负数！");
@@ -752,7 +753,8 @@ namespace CalmeVik.GBMMS.Windows.POS
             {
                 error.Clear();
                 DataGridViewRow row = dgvSellChsList.SelectedRows[0];
-                float sngOutPrice = float.Parse(nebChsOutPrice.Text);
+                float sngOutPrice;
+                if (!float.TryParse(nebChsOutPrice.Text, out sngOutPrice)) return;
                 if (sngOutPrice < 0)
                 {
                     error.SetError(nebChsOutPrice, "不能录入负数！");
