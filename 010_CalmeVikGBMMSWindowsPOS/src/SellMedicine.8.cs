@@ -275,10 +275,9 @@ namespace CalmeVik.GBMMS.Windows.POS
                     }
                     delayPay.Name = this.txtName.Text.Trim();
                     delayPay.Identfy = this.txtIdentity.Text.Trim();
-                    // The "hh" format is a 12-hour clock with no AM/PM marker, so a sale held at 9
-                    // in the morning and one held at 9 in the evening show the same time in the
-                    // held-sale list.
-                    delayPay.Time = DateTime.Now.ToString("hh:mm:ss");
+                    // The "HH" format is a 24-hour clock, so a sale held at 9 in the morning and
+                    // one held at 9 in the evening show different times in the held-sale list.
+                    delayPay.Time = DateTime.Now.ToString("HH:mm:ss");
                     delayPay.IsPrescribe = this.chkIsPrescribe.Checked;
                     delayPay.PayWay = this.cboPayWay.Text;
                     // The whole grid is copied into the held sale before the screen is cleared
