@@ -58,10 +58,10 @@ namespace CalmeVik.GBMMS.Windows.POS
 						return ;
 					}
 					string barCode=txtSupervisionCode.Text;
-					// The lookup key is the first 8 characters when "820" or "89" appears anywhere
-					// in the code, otherwise the first 7. The test searches the whole string, not
-					// just the prefix.
-					if(txtSupervisionCode.Text.IndexOf("820")>-1 || txtSupervisionCode.Text.IndexOf("89")>-1)
+					// The lookup key is the first 8 characters when the code starts with "820" or "89",
+					// otherwise the first 7. The test looks only at the start of the code,
+					// not the rest of the string.
+					if(txtSupervisionCode.Text.StartsWith("820",StringComparison.Ordinal) || txtSupervisionCode.Text.StartsWith("89",StringComparison.Ordinal))
 					{
 						barCode=txtSupervisionCode.Text.Substring(0,8);
 					}
