@@ -123,6 +123,9 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                         // retargets the search. The replace does nothing when the path has no
                         // "Application Data" segment.
                         configPath = configPath.Replace("Application Data", "Local Settings\\Application Data");
+                        // Newer Windows versions keep the two profiles under AppData\Roaming and
+                        // AppData\Local instead.
+                        configPath = configPath.Replace("\\AppData\\Roaming", "\\AppData\\Local");
 
                         string[] files = Directory.GetFiles(configPath.Trim(), "user.config", SearchOption.AllDirectories);
                         foreach (string file in files)
