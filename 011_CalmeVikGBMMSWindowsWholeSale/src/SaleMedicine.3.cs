@@ -99,6 +99,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale {
                     return false;
                 }
                 oneTime = true;
+                try {
                 bool isUnSell = bool.Parse(tblMdcRoom.Rows[0]["IsUnSell"].ToString());
                 if (isUnSell) {
                     MessageBox.Show("该药品已经停售！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -132,6 +133,9 @@ namespace CalmeVik.GBMMS.Windows.WholeSale {
                     float outPrice = price;
                     int discount = Convert.ToInt32(tblMdcRoom.Rows[0]["Discount"]);
                     this.wholeSaleFCD.Insert(barCode, outPrice, sellCount, discount);
+                }
+                } finally {
+                    oneTime = false;
                 }
             }
             else {
