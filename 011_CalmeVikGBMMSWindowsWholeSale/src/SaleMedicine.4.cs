@@ -80,9 +80,12 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             }
             else
             {
-                // Non-members always get the product discount as it stands, so PeopleDiscount must
-                // never be empty for non-member rows. Otherwise the parse below throws.
-                curRow.Cells["Discount"].Value = curRow.Cells["PeopleDiscount"].Value;
+                // Non-members get the product discount. An empty or "0" product discount means
+                // full price, as for members.
+                if (curRow.Cells["PeopleDiscount"].Value.ToString() == "0" || curRow.Cells["PeopleDiscount"].Value.ToString() == "")
+                    curRow.Cells["Discount"].Value = "100";
+                else
+                    curRow.Cells["Discount"].Value = curRow.Cells["PeopleDiscount"].Value;
             }
 
             // Discount is stored as a percentage, so this turns it into a multiplier: "85" gives
