@@ -185,8 +185,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                         if (memberCash != 0)
                         {
                             // The card can be offered when overdraft is allowed (IsFillCash) or
-                            // when nebAllCash is not negative. In the non-card-member branch
-                            // further down the test is strictly greater than zero.
+                            // when nebAllCash is not negative. The non-card-member branch
+                            // further down uses the same test.
                             if (CalmeVik.GBMMS.Facade.SysDispositionFCD.IsFillCash || allCash >= 0)
                             {
                                 switch (System.Windows.Forms.MessageBox.Show("会员卡余额： " + memberCash + " ￥， 是否使用<会员卡>内余额结帐？ \n  选择：\n     <是>：  [会员卡]付款；\n     <否>：  [" + ticket.PayWay + "]付款；\n     <取消>：取消当前付款方式。", "提示", System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question))
@@ -367,7 +367,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     //会员不使用会员卡支付处理
                     if (memberCash != 0)
                     {
-                        if (CalmeVik.GBMMS.Facade.SysDispositionFCD.IsFillCash || allCash > 0)//付款时，会员卡内钱足以付款
+                        if (CalmeVik.GBMMS.Facade.SysDispositionFCD.IsFillCash || allCash >= 0)//付款时，会员卡内钱足以付款
                         {
                             switch (System.Windows.Forms.MessageBox.Show("会员卡余额： " + memberCash + " ￥， 是否使用<会员卡>内余额结帐？ \n  选择：\n     <是>：  [会员卡]付款；\n     <否>：  [" + ticket.PayWay + "]付款；\n     <取消>：取消当前付款方式。", "提示", System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question))
                             {
