@@ -264,9 +264,9 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
 				dgvSellChsList.Rows[newRowIndex].Cells["PeopleDiscount"].Value = "100";
 			else
 				dgvSellChsList.Rows[newRowIndex].Cells["PeopleDiscount"].Value = curRow["Discount"];
-            // Reads the selected row, not the new one. This throws if nothing is selected.
-            if (dgvSellChsList.SelectedRows[0].Cells["ProductionArea"].Value != null)
-                txtProductionFactory.Text = dgvSellChsList.SelectedRows[0].Cells["ProductionArea"].Value.ToString();
+            // Reads the newly added row.
+            if (dgvSellChsList.Rows[newRowIndex].Cells["ProductionArea"].Value != null)
+                txtProductionFactory.Text = dgvSellChsList.Rows[newRowIndex].Cells["ProductionArea"].Value.ToString();
             //下拉列表初始化
             {
                 DataGridViewComboBoxCell combox = (dgvSellChsList.Rows[newRowIndex].Cells["PriceName"] as DataGridViewComboBoxCell);
