@@ -305,7 +305,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     this.mnu_ReturnMdc.Enabled = mdcChsSellPermission.ReturnMdc;
                     this.mnu_ScrapsMdc.Enabled = this.mnuScrapsMdc.Enabled = this.mdcChsSellPermission.ScarpsMdc;
                     mnu_Discount.Visible = !SysDispositionFCD.IsPayDiscount;
-                    this.mnu_ScrapsMdc.Enabled = this.mnuScrapsMdc.Enabled = this.mdcChsSellPermission.ScarpsMdc;
+                    this.mnu_Discount.Enabled = this.mnuDiscount.Enabled = this.mdcChsSellPermission.Discount;
                     if (this.dgvSellChsList.RowCount == 0)
                     {
                         LoadOutMdcChsStorage();
