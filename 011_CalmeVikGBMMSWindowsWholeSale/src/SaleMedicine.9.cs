@@ -183,10 +183,15 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             if (dgvSellList.SelectedRows.Count > 0)
             {
                 DataGridViewRow dgvr = dgvSellList.SelectedRows[0];
-                // float.Parse runs outside any try block here, so a blank or non-numeric price
-                // throws out of the Validating handler instead of showing the error provider
-                // message.
-                float value = float.Parse(nebPrice.Text);
+                // A blank or non-numeric price shows the error provider message instead of
+                // throwing out of the Validating handler.
+                float value;
+                if (!float.TryParse(nebPrice.Text, out value))
+                {
+                    error.SetError(nebPrice, "请录入有效数字！");
+                    e.Cancel = true;
+                    return;
+                }
                 if (value < 0)
                 {
                     error.SetError(nebPrice, "不能录入负数！");
@@ -530,9 +535,9 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     DelayPay delayPay = new DelayPay();
                     delayPay.Name = txtName.Text.Trim();
                     delayPay.Identfy = txtIdentity.Text.Trim();
-                    // The format "hh" gives a 12-hour clock with no AM/PM mark, so 09:15 and 21:15
-                    // are stored as the same text.
-                    delayPay.Time = System.DateTime.Now.ToString("hh:mm:ss");
+                    // The format "HH" gives a 24-hour clock, so 09:15 and 21:15 are stored as
+                    // different text.
+                    delayPay.Time = System.DateTime.Now.ToString("HH:mm:ss");
                     delayPay.IsPrescribe = chkIsPrescribe.Checked;
                     Tool.CopyDataGrid(this.dgvSellList, delayPay.DataMdc);
                     Tool.CopyDataGrid(this.dgvSellChsList, delayPay.DataMdcChs);                    
