@@ -57,6 +57,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                         notifyIcon.Text = "龙脑通批发前台";
                         notifyIcon.Visible = true;  //托盘显示  
                         frmLogin.Close();
+                        frmLogin.Dispose();
                         posFrm = new SaleMedicine();//打开首场
                         posFrm.Text = "龙脑通批发前台收银";
                         // Kept off the taskbar; together with the Resize hook, a minimized sales
