@@ -190,7 +190,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             this.nebCount.FoucEnterContrl = this.dtpInDate;
             this.nebCount.FoucLeftContrl = this.dtpInDate;
             this.nebCount.FoucRightContrl = this.cboUnit;
-            this.nebCount.FoucUpContrl = this.nebCount;
+            this.nebCount.FoucUpContrl = this.nebPrice;
             this.nebCount.Location = new System.Drawing.Point(64, 178);
             this.nebCount.Name = "nebCount";
             this.nebCount.Size = new System.Drawing.Size(118, 21);
