@@ -370,12 +370,14 @@ namespace CalmeVik.GBMMS.Windows.InPlan
         {
             BaseInfoFrm frm = new BaseInfoFrm(true, "生产厂商");
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void btnSupplyFactory_Click(object sender, EventArgs e)
         {
             BaseInfoFrm frm = new BaseInfoFrm(true, "供应厂商");
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         /// <summary>
@@ -388,6 +390,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             {
                 BaseInfoFrm frm = new BaseInfoFrm(true, "单位");
                 frm.ShowDialog();
+                frm.Dispose();
                 LoadMdcUnit();
             }
             catch (Exception ex)
@@ -402,6 +405,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             {
                 BaseInfoFrm frm = new BaseInfoFrm(true, "分类");
                 frm.ShowDialog();
+                frm.Dispose();
                 LoadMdcType();
             }
             catch (Exception ex)
@@ -423,6 +427,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             {
                 BaseInfoFrm frm = new BaseInfoFrm(true, "剂型");
                 frm.ShowDialog();
+                frm.Dispose();
                 LoadMdcDrugForm();
             }
             catch (Exception ex)
