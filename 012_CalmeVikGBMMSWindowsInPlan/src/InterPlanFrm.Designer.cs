@@ -250,7 +250,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             this.dgveInterChsPlan.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgveInterChsPlan_MouseDown);
             this.dgveInterChsPlan.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgveInterChsPlan_KeyDown);
             this.dgveInterChsPlan.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgveInterChsPlan_CellDoubleClick);
-            this.dgveInterChsPlan.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgveInterChsPlan_CellClick);
+            this.dgveInterChsPlan.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgveInterChsPlan_CellClick);
             // 
             // panel1
             // 

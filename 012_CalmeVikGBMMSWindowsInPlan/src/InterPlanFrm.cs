@@ -1121,9 +1121,8 @@ namespace CalmeVik.GBMMS.Windows.InPlan
         }
 
         /// <summary>
-        /// Wired to CellContentClick in the designer, unlike the Western grid's CellClick, so it
-        /// fires only when the click lands on a cell's content, which for these image columns is
-        /// the icon.
+        /// Wired to CellClick in the designer, as on the Western grid, so a click anywhere in an
+        /// action cell counts, not only one on its icon.
         /// </summary>
         private void dgveInterChsPlan_CellClick(object sender, DataGridViewCellEventArgs e)
         {
