@@ -86,6 +86,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                     if (login.ShowDialog() != DialogResult.OK)
                     {
                         Application.Exit();
+                        return;
                     }
                 }
                 // Tabs already removed by the system settings are skipped by Init, so their grids
@@ -97,6 +98,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                 // feed their progress into Completing.
                 this.userFCD.DBCompleted += new UserFCD.DBCompletedEventHandler(Completing);
                 ReportTemplate.Completed += new ReportTemplate.CompleteHandler(this.Completing);
+                this.Disposed += delegate { ReportTemplate.Completed -= new ReportTemplate.CompleteHandler(this.Completing); };
             }
             catch (Exception ex)
             {
@@ -717,8 +719,10 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             }
             // The dialog result is ignored; the list is always reloaded afterwards so a saved
             // entry appears.
-            InterChsPlanEdit interChsPlanEdit = new InterChsPlanEdit(interChsPlanView);
-            interChsPlanEdit.ShowDialog();
+            using (InterChsPlanEdit interChsPlanEdit = new InterChsPlanEdit(interChsPlanView))
+            {
+                interChsPlanEdit.ShowDialog();
+            }
             munItemRefresh_Click(null, null);
         }
         /// <summary>
@@ -730,16 +734,18 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                 return;
             // The view model is filled from the grid's current row by DataGridExtend.ToModelValue.
             InterChsPlanView interChsPlanView = this.dgveInterChsPlan.ToModelValue(new InterChsPlanView()) as InterChsPlanView;
-            InterChsPlanEdit interChsPlanEdit = new InterChsPlanEdit(interChsPlanView);
-            // On OK only the selected row is updated from CurInterChsPlanView; any other result
-            // reloads the whole list.
-            if (interChsPlanEdit.ShowDialog() == DialogResult.OK)
+            using (InterChsPlanEdit interChsPlanEdit = new InterChsPlanEdit(interChsPlanView))
             {
-                this.ShowData(interChsPlanEdit.CurInterChsPlanView);
-            }
-            else
-            {
-                munItemRefresh_Click(null,null);
+                // On OK only the selected row is updated from CurInterChsPlanView; any other result
+                // reloads the whole list.
+                if (interChsPlanEdit.ShowDialog() == DialogResult.OK)
+                {
+                    this.ShowData(interChsPlanEdit.CurInterChsPlanView);
+                }
+                else
+                {
+                    munItemRefresh_Click(null,null);
+                }
             }
         }
         /// <summary>
@@ -792,8 +798,10 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                     interPlanView.Type = this.tvwMedicine.Nodes[0].FirstNode.Text;
                 }
             }
-            InterPlanEdit interPlanEdit = new InterPlanEdit(interPlanView);
-            interPlanEdit.ShowDialog();
+            using (InterPlanEdit interPlanEdit = new InterPlanEdit(interPlanView))
+            {
+                interPlanEdit.ShowDialog();
+            }
             munItemRefresh_Click(null, null);
         }
         /// <summary>
@@ -806,13 +814,15 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             // Builds the Western view model from the current row; OK updates that row in place,
             // and any other result reloads.
             InterPlanView interPlanView = this.dgveInterPlan.ToModelValue(new InterPlanView()) as InterPlanView;
-            InterPlanEdit interPlanEdit = new InterPlanEdit(interPlanView);
-            if (interPlanEdit.ShowDialog() == DialogResult.OK)
+            using (InterPlanEdit interPlanEdit = new InterPlanEdit(interPlanView))
             {
-                this.ShowData(interPlanEdit.CurInterPlanView);
+                if (interPlanEdit.ShowDialog() == DialogResult.OK)
+                {
+                    this.ShowData(interPlanEdit.CurInterPlanView);
+                }
+                else
+                    munItemRefresh_Click(null, null);
             }
-            else
-                munItemRefresh_Click(null, null);
         }
         /// <summary>
         /// 删除药品采购计划
@@ -871,10 +881,11 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                         return base.ProcessCmdKey(ref msg, keyData);
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 // Any exception from Add or Edit, such as a missing selected tab or row, is
-                // dropped without a message and the key goes on to normal processing.
+                // shown as a message and the key goes on to normal processing.
+                MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return base.ProcessCmdKey(ref msg, keyData);
             }
         }
@@ -1044,9 +1055,11 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                 }
                 // The form opens maximized and modal, and afterwards the current tab is reloaded
                 // so any generated entries show up.
-                AutoInterPlan autoInterPlan = new AutoInterPlan(typeTxt,mdcType);
-                autoInterPlan.WindowState = FormWindowState.Maximized;
-                autoInterPlan.ShowDialog();
+                using (AutoInterPlan autoInterPlan = new AutoInterPlan(typeTxt,mdcType))
+                {
+                    autoInterPlan.WindowState = FormWindowState.Maximized;
+                    autoInterPlan.ShowDialog();
+                }
                 munItemRefresh_Click(null, null);
             }
             catch (Exception ex)
@@ -1320,7 +1333,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
         private void tbcMedicine_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Points SelectPlanPermission at the newly shown tab's rights, reapplies the column
-            // layout and permissions, reloads, and then swaps the supplier list.
+            // layout and permissions, swaps the supplier list, and then reloads.
             try
             {
                 if (this.tbcMedicine.SelectedTab.Name == "tabChsMdcPage")
@@ -1328,18 +1341,20 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                     this.SelectPlanPermission = this.interChsPlanPermission;
                     GridChsColumnOrder();
                     this.CheckRolePermission();
-                    // The reload runs before the supplier list is refilled, so it filters by the
-                    // code still held in cboSupplyFactory.Tag from the other tab.
-                    this.tvwChsMedicine_AfterSelect(null, null);
+                    // The supplier list is refilled and the filter reset before the reload, so no
+                    // code from the other tab is applied.
                     this.MdcChsSupplyFactory(); 
+                    this.cboSupplyFactory.Tag = null;
+                    this.tvwChsMedicine_AfterSelect(null, null);
                 }
                 else
                 {
                     this.SelectPlanPermission = this.interPlanPermission;
                     GridColumnOrder();
                     this.CheckRolePermission();
-                    this.tvwMedicine_AfterSelect(null, null);
                     this.MdcSupplyFactory();
+                    this.cboSupplyFactory.Tag = null;
+                    this.tvwMedicine_AfterSelect(null, null);
                 }
                 // Cleared after the reload, so the record count written by AfterSelect stays blank
                 // until the next selection.
@@ -1368,12 +1383,13 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                     ReportTemplate.InterPlanReport(GBMMS_PaperSize.A4);
                 this.Cursor = Cursors.Default;
             }
-            catch
+            catch (Exception ex)
             {
-                // A failure is not shown. The cursor is restored, and Completing(100) reports the
-                // work as finished to Completed listeners.
+                // The cursor is restored, Completing(100) ends the progress display for Completed
+                // listeners, and the failure is shown.
                 this.Cursor = Cursors.Default;
                 Completing(100);
+                MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         
         }
@@ -1440,15 +1456,19 @@ namespace CalmeVik.GBMMS.Windows.InPlan
         {
             if (this.tbcMedicine.SelectedTab.Name == "tabChsMdcPage")
             {
-                FindInPlanFrm findInPlan = new FindInPlanFrm(false);
-                findInPlan.Completed+=new FindInPlanFrm.CompleteHandler(this.Completing);
-                findInPlan.ShowDialog();
+                using (FindInPlanFrm findInPlan = new FindInPlanFrm(false))
+                {
+                    findInPlan.Completed+=new FindInPlanFrm.CompleteHandler(this.Completing);
+                    findInPlan.ShowDialog();
+                }
             }
             else
             {
-                FindInPlanFrm findInPlan = new FindInPlanFrm(true);
-                findInPlan.Completed+=new FindInPlanFrm.CompleteHandler(this.Completing);
-                findInPlan.ShowDialog();
+                using (FindInPlanFrm findInPlan = new FindInPlanFrm(true))
+                {
+                    findInPlan.Completed+=new FindInPlanFrm.CompleteHandler(this.Completing);
+                    findInPlan.ShowDialog();
+                }
             }
         }
 
@@ -1576,15 +1596,22 @@ namespace CalmeVik.GBMMS.Windows.InPlan
         {
             // The supply form gets true on the Western tab and false otherwise; its progress is
             // relayed through Completing.
-            MdcSupplyFrm msform = new MdcSupplyFrm(false);
+            MdcSupplyFrm msform = null;
 
             if (this.tbcMedicine.SelectedTab.Name == "tabMdcPage")
             {
                 msform = new MdcSupplyFrm(true);
             }
+            else
+            {
+                msform = new MdcSupplyFrm(false);
+            }
             
-            msform.Completed += new MdcSupplyFrm.CompleteHandler(this.Completing);
-            msform.ShowDialog();
+            using (msform)
+            {
+                msform.Completed += new MdcSupplyFrm.CompleteHandler(this.Completing);
+                msform.ShowDialog();
+            }
         
         }
 
@@ -1595,9 +1622,9 @@ namespace CalmeVik.GBMMS.Windows.InPlan
         /// </summary>
         private void mnuInPrice_Click(object sender, EventArgs e)
         {
+            InPriceFrm inprice = null;
             try
             {
-                InPriceFrm inprice = null;
                 if (this.tbcMedicine.SelectedTab.Name == "tabMdcPage")
                 { 
                     InterPlanView ipv = dgveInterPlan.ToModelValue(new InterPlanView()) as InterPlanView;
@@ -1637,6 +1664,11 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                if (inprice != null)
+                    inprice.Dispose();
             }
         }
 
