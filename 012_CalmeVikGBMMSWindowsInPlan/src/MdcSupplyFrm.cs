@@ -1111,7 +1111,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             {
                 // Opens the supplier base-info dialog for the current mode and waits for it to
                 // close. The combos are then refilled so that added or renamed suppliers appear.
-                // Only Western mode also reloads the supplier grid.
+                // The supplier grid is reloaded as well.
                 BaseInfoFrm mdcStandard = new BaseInfoFrm(this.IsMdc, "供应厂商");
                 mdcStandard.ShowDialog();
                 if (this.IsMdc)
@@ -1122,6 +1122,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                 else
                 {
                     this.MdcChsSupplyFactory();
+                    this.ShowDataSupplyFactoryMdc(this.interPlanFCD.GetSupplyFactoryMdcChs());
                 }
 
             }
