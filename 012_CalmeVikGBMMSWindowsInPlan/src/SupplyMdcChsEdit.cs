@@ -19,6 +19,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
         private const string DEFALT_DATE = "1753-01-01";
         public SupplyMdcChsView SelectSupplyMdcChs = new SupplyMdcChsView();
         private InterPlanFCD interPlanFCD = new InterPlanFCD();
+        private bool isBindingChsCode = false;
         
         public SupplyMdcChsEdit(SupplyMdcChsView supplyMdcChs)
         {
@@ -218,7 +219,9 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 
                             cboChsCode.ValueMember = "No";
                             cboChsCode.DisplayMember = "Name";
+                            isBindingChsCode = true;
                             cboChsCode.DataSource = dt;
+                            isBindingChsCode = false;
                             // With the Simple drop-down style the list is part of the control, so
                             // the height shows or hides it. 115 leaves room for several matches
                             // and 20 shows the edit line only.
@@ -230,8 +233,9 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                             {
                                 cboChsCode.Height = 115;
                             }
-                            // Binding selects the first row. Clearing the selection stops
-                            // SelectedIndexChanged from filling the form before the user chooses.
+                            // Binding selects the first row; the flag above keeps
+                            // SelectedIndexChanged from filling the form then, and clearing the
+                            // selection leaves the choice to the user.
                             cboChsCode.SelectedItem = null;                            
                         }
                     }                    
@@ -366,6 +370,10 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 
         private void cboChsCode_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (isBindingChsCode)
+            {
+                return;
+            }
             try
             {
                 DataRowView view = cboChsCode.SelectedItem as DataRowView;
