@@ -437,6 +437,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 			{
 				BaseInfoFrm baseInfo = new BaseInfoFrm(true,"生产厂商");
 				baseInfo.ShowDialog();
+				baseInfo.Dispose();
 			}
 			catch(Exception ex)
 			{
@@ -450,6 +451,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 			{
 				BaseInfoFrm baseInfo = new BaseInfoFrm(true,"供应厂商");
 				baseInfo.ShowDialog();
+				baseInfo.Dispose();
 			}
 			catch(Exception ex)
 			{
@@ -463,6 +465,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 			{
 				BaseInfoFrm baseInfo = new BaseInfoFrm(true,"单位");
 				baseInfo.ShowDialog();
+				baseInfo.Dispose();
 				// Reloads the list so that units added in the maintenance dialog can be picked
 				// right away.
 				LoadMdcUnit();
@@ -479,6 +482,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 			{
 				BaseInfoFrm baseInfo = new BaseInfoFrm(true,"剂型");
 				baseInfo.ShowDialog();
+				baseInfo.Dispose();
 				// Reloads the list so that newly added dosage forms appear.
 				LoadMdcDrugForm();
 			}
@@ -494,6 +498,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 			{
 				BaseInfoFrm baseInfo = new BaseInfoFrm(true,"字典目录");
 				baseInfo.ShowDialog();
+				baseInfo.Dispose();
 			}
 			catch(Exception ex)
 			{
