@@ -526,6 +526,9 @@ namespace CalmeVik.GBMMS.Windows.Login
         {
             try
             {
+                if ((keyData == Keys.Delete || keyData == Keys.Home || keyData == Keys.End)
+                    && (txtUserName.Focused || (cboRoleNew.Focused && cboRoleNew.DropDownStyle == ComboBoxStyle.DropDown)))
+                    return base.ProcessCmdKey(ref msg, keyData);
                 switch (keyData)
                 {
                     case Keys.Insert://添加
@@ -917,6 +920,7 @@ namespace CalmeVik.GBMMS.Windows.Login
                         // keep the role ID, which the prompt warns makes them ineffective.
                         userFCD.DeleteRole(id);
                         userFCD.DeleteRolePermission(id);
+                        SelectRoleCode = null;
 
                         CheckRolePermission(false);
                         RefreshRole();
