@@ -1034,6 +1034,8 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
         /// <param name="e"></param>
         private void txtBarCode_KeyDown(object sender, KeyEventArgs e)
         {
+            try
+            {
             if (e.KeyCode == Keys.Enter)
             {
                 // An empty box does not search. This keeps Enter from reloading everything.
@@ -1096,6 +1098,11 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
                 {
                     lblMsg.Text = rdoCheckedStorage.Text + "-" + string.Format("{0}:{1}条记录", "找到", foundCount);
                 }
+            }
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
