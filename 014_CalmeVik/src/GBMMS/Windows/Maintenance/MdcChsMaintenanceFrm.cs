@@ -112,6 +112,8 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
             InitializeComponent();
             Init();
             this.Text = "批次盘点";
+            ShowData(maintenanceFCD.GetUnMdcChsMaintenanceByBarCode(id));
+            this.dtpCheckStorageDate.Value = inStorageDate;
             // The picker is disabled in the designer, so it stays read-only even when shown.
             lblInStorageDate.Visible = true;
             dtpCheckStorageDate.Visible = true;
