@@ -64,6 +64,8 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
             this.Init();
             this.dtpCheckStorageDate.Visible = true;
             this.lblInStorageDate.Visible = true;
+            this.ShowData(this.checkStorageFCD.GetUnMdcMaintenanceByBarCode(barCode));
+            this.dtpCheckStorageDate.Value = inStorage;
         }
         #endregion
 
@@ -235,7 +237,7 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
                         this.nebOutPrice.Text = row["OutPrice"].ToString();
                     if (row["Count"] != null)
                         this.nebCurCount.Text = this.nebMaintenanceCount.Text = row["Count"].ToString();
-                    if (row["InStorageDate"] != null)
+                    if (row["InStorageDate"] != null && row["InStorageDate"] != DBNull.Value)
                         this.dtpCheckStorageDate.Value = Convert.ToDateTime(row["InStorageDate"]);
                     if (row["PriceCode"] != null)
                         this.lblPriceCode.Text = row["PriceCode"].ToString();
@@ -271,7 +273,8 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
             Model.MdcMaintenance model = new CalmeVik.GBMMS.Model.MdcMaintenance();
             model.BarCode = this.txtBarCode.Text;
             model.ID = this.lblConsumptionID.Text;
-            // The date comes from the hidden picker, which only ShowData fills from the stock row.
+            // The date comes from the picker, which ShowData fills from the stock row and the
+            // barcode-and-date constructor sets.
             // Otherwise it keeps the picker's own default value.
             model.InStorageDate = this.dtpCheckStorageDate.Value;
             // If the entered count cannot be converted, this throws, and the click handler catches
