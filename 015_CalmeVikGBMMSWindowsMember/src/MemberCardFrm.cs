@@ -84,7 +84,12 @@ namespace CalmeVik.GBMMS.Windows.Member
             if (UserLogin.UserID == -1)
             {
                 LoginFrm loginFrm = new LoginFrm();
-                if (loginFrm.ShowDialog() != DialogResult.OK) { Application.Exit(); }
+                if (loginFrm.ShowDialog() != DialogResult.OK)
+                {
+                    Application.Exit();
+                    if (!Application.MessageLoop) Environment.Exit(0);
+                    return;
+                }
             }
             // Init must run before CheckRolePermission: the Edit and Delete columns that
             // CheckRolePermission shows or hides are only created inside InitMemberCard.
@@ -195,11 +200,13 @@ namespace CalmeVik.GBMMS.Windows.Member
                         break;
                     default: break;
                 }
+                this.mnuItemEdit.Enabled = memberPermission.Edit;
+                this.mnuItemDelete.Enabled = memberPermission.Delete;
             }
             else
             {
                 // With no selection only registering stays available. Edit and delete are turned
-                // off here, while with a selection they keep whatever values were last set.
+                // off here, while with a selection they follow the role flags.
                 this.mnuItemLogin.Enabled = memberPermission.Login;
                 this.mnuItemFill.Enabled = false;
                 this.mnuItemLost.Enabled = false;
@@ -524,6 +531,7 @@ namespace CalmeVik.GBMMS.Windows.Member
                 dgvMemberFillCash.ExcelCompelete += new DgExtend.ToExcelHandler(Completing);
                 dgvMemberConsumption.ExcelCompelete += new DgExtend.ToExcelHandler(Completing);
                 ReportTemplate.Completed += new ReportTemplate.CompleteHandler(Completing);
+                this.Disposed += delegate { ReportTemplate.Completed -= new ReportTemplate.CompleteHandler(Completing); };
             }
             catch (Exception ex)
             {
@@ -723,6 +731,9 @@ namespace CalmeVik.GBMMS.Windows.Member
                         ((DataRowView)dgveMemberCard.SelectedRows[0].DataBoundItem).Delete();
                         memberCardFCD.DeleteMemberFillCash(identityCard);
                         memberCardFCD.DeleteMemberConsumption(identityCard);
+                        lblRecord.Text = string.Format("会员数：{0} 人", dgveMemberCard.Rows.Count);
+                        ShowMemberCardCash();
+                        ShowMemberCardsInfo();
                     }
                 }
             }
@@ -1077,7 +1088,11 @@ namespace CalmeVik.GBMMS.Windows.Member
                         case "Edit":
                             // Opens the registration dialog in edit mode for the clicked card.
                             MemberCardLogin memberfrm = new MemberCardLogin(identityCard);
-                            memberfrm.ShowDialog();
+                            if (memberfrm.ShowDialog() == DialogResult.OK)
+                            {
+                                ShowData(memberfrm.CurMemberCard);
+                            }
+                            else { this.mnuItemRefresh_Click(null, null); }
                             break;
                         default: break;
                     }
@@ -1378,7 +1393,7 @@ namespace CalmeVik.GBMMS.Windows.Member
             {
                 // KeyData includes the modifier keys, so only a plain Delete key matches;
                 // Shift+Delete does not.
-                if (e.KeyData == Keys.Delete)
+                if (e.KeyData == Keys.Delete && this.memberPermission.Delete)
                 {
                     Delete();
                 }
