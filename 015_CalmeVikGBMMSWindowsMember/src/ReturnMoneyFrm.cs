@@ -127,6 +127,10 @@ namespace CalmeVik.GBMMS.Windows.Member
 				{
 					this.btnOK.Enabled = true;
 				}
+				else
+				{
+					this.btnOK.Enabled = false;
+				}
 			}
 			else
 			{
@@ -344,8 +348,12 @@ namespace CalmeVik.GBMMS.Windows.Member
 			// A 2-pixel white line with a 1-pixel shadow line on top draws an etched separator 10
 			// pixels above the OK button. The shadow line ends 2 pixels earlier, so the white line
 			// shows at the right end.
-			e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.White, 2f), new System.Drawing.Point(20, this.btnOK.Top - 10), new System.Drawing.Point(this.Width - 25, this.btnOK.Top - 10));
-			e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.SystemColors.ButtonShadow), new System.Drawing.Point(20, this.btnOK.Top - 10), new System.Drawing.Point(this.Width - 27, this.btnOK.Top - 10));
+			using (System.Drawing.Pen whitePen = new System.Drawing.Pen(System.Drawing.Color.White, 2f))
+			using (System.Drawing.Pen shadowPen = new System.Drawing.Pen(System.Drawing.SystemColors.ButtonShadow))
+			{
+				e.Graphics.DrawLine(whitePen, new System.Drawing.Point(20, this.btnOK.Top - 10), new System.Drawing.Point(this.Width - 25, this.btnOK.Top - 10));
+				e.Graphics.DrawLine(shadowPen, new System.Drawing.Point(20, this.btnOK.Top - 10), new System.Drawing.Point(this.Width - 27, this.btnOK.Top - 10));
+			}
 		}
 		private void rdoPhone_CheckedChanged(object sender, System.EventArgs e)
 		{
