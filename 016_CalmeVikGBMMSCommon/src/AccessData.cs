@@ -28,13 +28,23 @@ namespace CalmeVik.GBMMS.Common
                 OleDbCommand cmd = new OleDbCommand("select Value  from SysDisposition where KeyCode='DBType'", conn);
                 OleDbDataAdapter da = new OleDbDataAdapter(cmd);
                 DataTable dtDBType = new DataTable();
-                da.Fill(dtDBType);
+                try
+                {
+                    da.Fill(dtDBType);
+                }
+                catch
+                {
+                    conn.Dispose();
+                    throw;
+                }
                 string tDBType;
                 if (dtDBType.Rows.Count > 0)
                 {
                     tDBType = dtDBType.Rows[0]["Value"].ToString();
                     if (tDBType.Length > 0 & !tDBType.Equals("Person"))
                     {
+                        conn.Close();
+                        conn.Dispose();
                         return false; //账本类型文件不正确
                     }
                 }
