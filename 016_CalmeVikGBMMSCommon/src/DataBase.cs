@@ -17,7 +17,7 @@ namespace CalmeVik.GBMMS.Common
         //使用自定义DES方法把内容加密存储到程序目录下的指定文件中
         public static void SetType(string strType, string strVer)
         {
-            FileStream fsWriter = new FileStream(DataBaseInfo.AppPath() + strType, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fsWriter = new FileStream(DataBaseInfo.AppPath() + strType, FileMode.Create, FileAccess.Write);
             try
             {
 
@@ -31,6 +31,7 @@ namespace CalmeVik.GBMMS.Common
             catch
             {
                 fsWriter.Close();
+                throw;
             }
         }
 
