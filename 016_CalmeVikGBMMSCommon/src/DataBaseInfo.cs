@@ -376,7 +376,7 @@ namespace CalmeVik.GBMMS.Common
 				// so the walk down to Setup goes on even on a first run.
 				if(rkCalmeVik == null)
 				{	
-					rkSoftWare.CreateSubKey("CalmeVik");
+					rkSoftWare.CreateSubKey("CalmeVik").Close();
 					rkCalmeVik =rkSoftWare.OpenSubKey("CalmeVik",true);
 				}
 
@@ -384,7 +384,7 @@ namespace CalmeVik.GBMMS.Common
 				RegistryKey rkGBMMS = rkCalmeVik.OpenSubKey("GBMMS",true);
 				if(rkGBMMS == null)
 				{	
-					rkCalmeVik.CreateSubKey("GBMMS");
+					rkCalmeVik.CreateSubKey("GBMMS").Close();
 					rkGBMMS = rkCalmeVik.OpenSubKey("GBMMS",true);
 				}
 
@@ -392,7 +392,7 @@ namespace CalmeVik.GBMMS.Common
 				RegistryKey rkSetup = rkGBMMS.OpenSubKey("Setup",true);
 				if(rkSetup == null)
 				{	
-					rkGBMMS.CreateSubKey("Setup");
+					rkGBMMS.CreateSubKey("Setup").Close();
 					rkSetup = rkGBMMS.OpenSubKey("Setup",true);
 				}
 
@@ -409,6 +409,10 @@ namespace CalmeVik.GBMMS.Common
 
 				//程序类型
 				strVerType = rkSetup.GetValue("VersionType").ToString();
+				rkSetup.Close();
+				rkGBMMS.Close();
+				rkCalmeVik.Close();
+				rkSoftWare.Close();
 				rkLocalNode.Close();
 			}
 			catch
