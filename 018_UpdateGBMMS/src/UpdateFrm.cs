@@ -137,7 +137,6 @@ namespace UpdateGBMMS
 
                         Tool.RunSql(string.Format(SQL_UPDATE_DB_VER, SetupInfo.UPDATE_DB_VER.ToString("0.00")));
                         Tool.RunSql(string.Format(SQL_UPDATE_RHPS_MINVER, SetupInfo.UPDATE_RHPS_MINVER.ToString("0.00")));
-                        Tool.ConnectClose();
 
                         MessageBox.Show(string.Format("当前数据库V{0}-->V{1} 升级成功，升级后请备份数据库！",
                             SetupInfo.OldDBVer.ToString("0.0"), SetupInfo.UPDATE_DB_VER.ToString("0.0")), "提示",
@@ -210,21 +209,29 @@ namespace UpdateGBMMS
           
             Application.DoEvents();
             Tool.Connect(Tool.GetDBConnect(SetupInfo.CurSetupPath));
-            //获取数据库版本
-            SetupInfo.OldDBVer = Tool.GetGBMMSVerDB();
-            //获取升级SQL文件
-            string[] dbString = Tool.GetDB_SQL(String.Format(UPDATE_DB, appPath));
-            //获取升级文件
-            FileInfo[] files = Tool.GetFiles(String.Format(UPDATE_FILE, appPath));
-
-            prgUpdate.Maximum = files.Length;
-
-            //数据库升级
-            if (SetupInfo.OldDBVer <= SetupInfo.UPDATE_DB_VER)
+            FileInfo[] files;
+            try
             {
-                lblMsg.Text = "正在升级数据库......";
-                Application.DoEvents();
-                Update_SQL(dbString);
+                //获取数据库版本
+                SetupInfo.OldDBVer = Tool.GetGBMMSVerDB();
+                //获取升级SQL文件
+                string[] dbString = Tool.GetDB_SQL(String.Format(UPDATE_DB, appPath));
+                //获取升级文件
+                files = Tool.GetFiles(String.Format(UPDATE_FILE, appPath));
+
+                prgUpdate.Maximum = files.Length;
+
+                //数据库升级
+                if (SetupInfo.OldDBVer <= SetupInfo.UPDATE_DB_VER)
+                {
+                    lblMsg.Text = "正在升级数据库......";
+                    Application.DoEvents();
+                    Update_SQL(dbString);
+                }
+            }
+            finally
+            {
+                Tool.ConnectClose();
             }
 
             //文件升级
@@ -281,10 +288,14 @@ namespace UpdateGBMMS
 
         private void UpdateFrm_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawLine(new Pen(Color.White, 2),
-                            new Point(10, this.btnUpdate.Top - 10), new Point(this.Width - 18, this.btnUpdate.Top - 10));
-            e.Graphics.DrawLine(new Pen(SystemColors.ButtonShadow),
-                                       new Point(10, this.btnUpdate.Top - 10), new Point(this.Width - 20, this.btnUpdate.Top - 10));
+            using (Pen whitePen = new Pen(Color.White, 2))
+            using (Pen shadowPen = new Pen(SystemColors.ButtonShadow))
+            {
+                e.Graphics.DrawLine(whitePen,
+                                new Point(10, this.btnUpdate.Top - 10), new Point(this.Width - 18, this.btnUpdate.Top - 10));
+                e.Graphics.DrawLine(shadowPen,
+                                           new Point(10, this.btnUpdate.Top - 10), new Point(this.Width - 20, this.btnUpdate.Top - 10));
+            }
           
 
         }
