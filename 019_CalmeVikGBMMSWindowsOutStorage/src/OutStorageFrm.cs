@@ -428,7 +428,7 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
 
         /// <summary>
         /// Disables the issue-type and counterpart edit buttons for a non-zero role that holds no
-        /// X11 subcode. This method only ever disables them and never turns them back on.
+        /// X11 subcode, and enables them otherwise.
         /// </summary>
         private void CheckPermission()
         {
@@ -441,10 +441,15 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
                 this.btnOutStorageType.Enabled = false;
                 this.btnConnectShop.Enabled = false;
             }
+            else
+            {
+                this.btnOutStorageType.Enabled = true;
+                this.btnConnectShop.Enabled = true;
+            }
         }
 
         /// <summary>
-        /// Same test for the Chinese tab with subcode Z11. Unlike CheckPermission, it sets the
+        /// Same test for the Chinese tab with subcode Z11. Like CheckPermission, it sets the
         /// buttons both ways and enables them when the role passes.
         /// </summary>
         private void CheckChsPermission()
@@ -1725,7 +1730,7 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
             // Adds one to the selected Chinese row's count and shows it. It then saves item ID,
             // price and count to the pending table and recomputes the row. IsExistID must have
             // selected the row beforehand.
-            int i = int.Parse(this.dgvSellChsList.SelectedRows[0].Cells["SellCount"].Value.ToString());
+            float i = float.Parse(this.dgvSellChsList.SelectedRows[0].Cells["SellCount"].Value.ToString());
             i++;
             this.txtSellCount.Text = i.ToString();
             this.dgvSellChsList.SelectedRows[0].Cells["SellCount"].Value = i;
@@ -1776,7 +1781,7 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
             dgvSellChsList.Rows[rowIndex].Cells["Location"].Value = curRow["Location"];
 
             if (this.dgvSellChsList.SelectedRows[0].Cells["ProductionArea"].Value != null)
-                this.txtProductionFactory.Text = this.dgvSellChsList.SelectedRows[0].Cells["ProductionArea"].Value.ToString();
+                this.txtProductionArea.Text = this.dgvSellChsList.SelectedRows[0].Cells["ProductionArea"].Value.ToString();
             //修改成本、合计
             this.ComputeRow(this.dgvSellChsList.Rows[rowIndex]);
 
@@ -2587,12 +2592,14 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
                     FindOutStorageFrm frmFindOutStorage = new FindOutStorageFrm(true, this.mdcRoomPerm);
                     frmFindOutStorage.Completed += new FindOutStorageFrm.CompleteHandler(Completing);
                     frmFindOutStorage.ShowDialog();
+                    frmFindOutStorage.Dispose();
                 }
                 else
                 {
                     FindOutStorageFrm frmFindOutStorage = new FindOutStorageFrm(false, this.mdcRoomPerm);
                     frmFindOutStorage.Completed += new FindOutStorageFrm.CompleteHandler(Completing);
                     frmFindOutStorage.ShowDialog();
+                    frmFindOutStorage.Dispose();
                 }
             }
             catch (System.Exception eMsg)
@@ -2970,6 +2977,10 @@ namespace CalmeVik.GBMMS.Windows.OutStorage
         {
             // Disposes the designer's component container when disposing. The grids and other
             // controls are disposed by the base form as its children.
+            if (disposing)
+            {
+                ReportTemplate.Completed -= new ReportTemplate.CompleteHandler(Completing);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
