@@ -259,8 +259,8 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
             e.Graphics.DrawLine(penLine, new Point(10, startY), new Point(300, startY));
 
             startY += itemFont.Height;
-            // Here the second placeholder receives the literal 0 rather than LoginID.
-            e.Graphics.DrawString(string.Format(SUM58, CurTicket.MdcChsData.Sum.PadRight(20), 0), itemFont, bb, 10, startY); startY += itemFont.Height;
+            // Here the second placeholder receives LoginID, as in the other layouts.
+            e.Graphics.DrawString(string.Format(SUM58, CurTicket.MdcChsData.Sum.PadRight(20), CurTicket.LoginID), itemFont, bb, 10, startY); startY += itemFont.Height;
             e.Graphics.DrawString(string.Format(PAYWAY58, CurTicket.Pay.PadRight(20), CurTicket.PayWay), itemFont, bb, 10, startY); startY += itemFont.Height;
             e.Graphics.DrawString(string.Format(PAY58, CurTicket.RealPay.PadRight(20), CurTicket.Givesmall), itemFont, bb, 10, startY); startY += itemFont.Height;
             e.Graphics.DrawString(string.Format(FRACTION58, CurTicket.MdcChsData.Fraction.PadRight(20), CurTicket.SumFraction), itemFont, bb, 10, startY); startY += itemFont.Height;
