@@ -1006,9 +1006,23 @@ namespace CalmeVik.GBMMS.Windows.Report
         {
             string sql = @"SELECT iif( cstr(ProductionDate)='1753-01-01' or cstr(ProductionDate)='1753-1-1','' ,cstr(ProductionDate)) as ProductionDate ,  iif( cstr(EffectiveDate)='1753-01-01'  or cstr(EffectiveDate)='1753-1-1','' ,cstr(EffectiveDate)) as EffectiveDate , InStorageDate ,BarCode, InPrice, BatchNumber,  [Count], InCount,InPrice*[Count] as Cost FROM MdcBatch";
            
-            reportDocument = CurReportViewer.ReportSource as ReportDocument;
-            reportDocument.Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(sql));
+            ReportDocument document = ViewerDocument(source);
+            document.Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(sql));
           
+        }
+
+        /// <summary>
+        /// The document of the viewer that raised a drill-down; the event's source is the viewer's
+        /// page, inside the viewer.
+        /// </summary>
+        static ReportDocument ViewerDocument(object source)
+        {
+            Control viewer = source as Control;
+            while (viewer != null && !(viewer is CrystalReportViewer))
+            {
+                viewer = viewer.Parent;
+            }
+            return ((CrystalReportViewer)viewer).ReportSource as ReportDocument;
         }
 
         /// <summary>
@@ -1108,13 +1122,13 @@ namespace CalmeVik.GBMMS.Windows.Report
                 string title = "交班销售明细报表";              
               
                 reportDocument = new ReportDocument();
+                Completed(5);
+                reportDocument.Load(GetReportPath(paperSize) + "WorkOverReport.rpt");
                 if (SysDispositionFCD.ReportPrinter != "默认打印机")
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)SysDispositionFCD.A4_RawKind;
                 } 
-                Completed(5);
-                reportDocument.Load(GetReportPath(paperSize) + "WorkOverReport.rpt");
 
                 Completed(15);
                 ConnectReports(reportDocument);
@@ -1647,6 +1661,7 @@ namespace CalmeVik.GBMMS.Windows.Report
                         Completed(100);
                         // Prints one copy with no collation, and 0 to 0 means every page.
                         reportDocument.PrintToPrinter(1, false, 0, 0);
+                        Dispose();
                     }
                     else
                     {
@@ -1846,7 +1861,7 @@ namespace CalmeVik.GBMMS.Windows.Report
                                            (select top 1  iif (ProductionDate is null,'',   iif(format(ProductionDate,'YYYY-MM-DD')='1753-01-01' ,'' ,cstr(ProductionDate)) ) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate )  as ProductionDate   
                                              , (select top 1 iif (EffectiveDate is null,'',  iif(format(EffectiveDate,'YYYY-MM-DD')='1753-01-01' ,'' ,cstr(EffectiveDate))) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate )  as EffectiveDate                                              
                                                ,(select top 1 BatchNumber from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate )  as BatchNumber
-                                             ,(select Name from BaseInfo Where (MdsType='X' and NodeType='SC' and Code=MdcChsRoom.ProductionFactoryCode)) as ProductionFactory,
+                                             ,(select Name from BaseInfo Where (MdsType='Z' and NodeType='SC' and Code=MdcChsRoom.ProductionFactoryCode)) as ProductionFactory,
                                           (SELECT Name  FROM BaseInfo   WHERE (MdsType = 'Z' AND NodeType = 'GY' AND Code = (SELECT TOP 1 SupplyFactoryCode
                                                   FROM MdcChsBatch  WHERE MdcChsBatch.ID = MdcChsRoom.ID  ORDER BY InStorageDate))) AS SupplyFactory,
                                           (SELECT SUM(COUNT)    FROM MdcChsBatch  WHERE MdcChsBatch.ID = MdcChsRoom.ID) AS [COUNT], ID, Name, TypeCode, 
@@ -1904,6 +1919,7 @@ namespace CalmeVik.GBMMS.Windows.Report
                     {                        
                         Completed(100);
                         reportDocument.PrintToPrinter(1, false, 0, 0);
+                        Dispose();
                     }
                     else
                     {
@@ -2433,12 +2449,21 @@ namespace CalmeVik.GBMMS.Windows.Report
         }
         static void FormClosed(object sender, FormClosedEventArgs e)
         {
-            Dispose();
+            CrystalReportViewer viewer = ((Form)sender).Controls[0] as CrystalReportViewer;
+            ReportDocument document = viewer == null ? null : viewer.ReportSource as ReportDocument;
+            if (document != null)
+            {
+                document.Close();
+            }
+            if (document == reportDocument)
+            {
+                reportDocument = null;
+            }
         }
         /// <summary>
-        /// Hosts the shared viewer in a new maximized form. When that form closes, the current
-        /// report document is closed and released through Dispose, so each report owns the static
-        /// document only until its window closes. Progress goes 80, 90, 95 and then ends at 100.
+        /// Hosts the shared viewer in a new maximized form. When that form closes, the report
+        /// document shown in that form is closed, and the static document is released if it is
+        /// still that one. Progress goes 80, 90, 95 and then ends at 100.
         /// </summary>
         public static void Show(string title,bool isGroup)
         {
