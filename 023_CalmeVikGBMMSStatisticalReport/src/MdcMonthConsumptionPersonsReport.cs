@@ -162,11 +162,10 @@ namespace CalmeVik.GBMMS.StatisticalReport
             field["Company"].CurrentValues.Add(dvComp);
             // The left join keeps every sale. count(ConsumptionID) skips the nulls of non-member
             // sales, so 5 sales with 2 member rows give PersonTimes 5 and MemberTimes 2. Rows are
-            // keyed by month alone, so over a range longer than twelve months the same month of
-            // different years shares one row.
+            // keyed by year and month, so the same month of different years gets its own row.
             CurReportDocument.SetDataSource(SQLHelper.ExecuteDataTable(
-                    String.Format(@"select count(ID) as PersonTimes,count(ConsumptionID ) as MemberTimes  ,format(PayDate,'MM月') as [Date] from Consumption  left  OUTER JOIN MemberConsumption on Consumption.ID=MemberConsumption.ConsumptionID  
-                                    where(PayDate>=cdate('{0}') and PayDate<=cdate('{1}') and  (ID like 'X%' or ID like 'SX%')) group by format(PayDate,'MM月') order by format(PayDate,'MM月') ",
+                    String.Format(@"select count(ID) as PersonTimes,count(ConsumptionID ) as MemberTimes  ,format(PayDate,'yyyy年MM月') as [Date] from Consumption  left  OUTER JOIN MemberConsumption on Consumption.ID=MemberConsumption.ConsumptionID  
+                                    where(PayDate>=cdate('{0}') and PayDate<=cdate('{1}') and  (ID like 'X%' or ID like 'SX%')) group by format(PayDate,'yyyy年MM月') order by format(PayDate,'yyyy年MM月') ",
                                     dt.Date, dt1.Date)));
 
             CompleteTheEvent(70);
