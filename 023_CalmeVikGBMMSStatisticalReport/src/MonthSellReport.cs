@@ -137,11 +137,11 @@ namespace CalmeVik.GBMMS.StatisticalReport
                 CStr = " and ID not like 'C%'";
             }
 
-            // Rows are grouped by month number only, so one month in different years falls into
-            // one row. For example, March 2023 and March 2024 in one range give a single row with
+            // Rows are grouped by year and month, so one month in different years gives separate
+            // rows. For example, March 2023 and March 2024 in one range give two rows with
             // Month 3.
             CurReportDocument.SetDataSource(SQLHelper.ExecuteDataTable(
-                 string.Format(@"SELECT month(PayDate)  as [Month], sum(Cost) as DayCost , sum(RealPay) as RealPay,sum(RealPay-Cost) as InCome FROM Consumption  where(PayDate>=cdate('{0}') and PayDate<=cdate('{1}') {2})  group by  month(PayDate) order by month(PayDate)"
+                 string.Format(@"SELECT month(PayDate)  as [Month], sum(Cost) as DayCost , sum(RealPay) as RealPay,sum(RealPay-Cost) as InCome FROM Consumption  where(PayDate>=cdate('{0}') and PayDate<=cdate('{1}') {2})  group by  year(PayDate), month(PayDate) order by year(PayDate), month(PayDate)"
              , dtmStarDate.Date, dtmEndDate.Date, CStr)));
 
             Completed(70);
