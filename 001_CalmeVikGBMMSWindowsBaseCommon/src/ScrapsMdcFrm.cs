@@ -633,6 +633,7 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
                 // after it closes, so units added or renamed there can be chosen at once.
                 BaseInfoFrm frmMdcInType = new BaseInfoFrm(true, "单位");
                 frmMdcInType.ShowDialog();
+                frmMdcInType.Dispose();
                 // 加载 药品单位
                 LoadMdcUnit();
             }
