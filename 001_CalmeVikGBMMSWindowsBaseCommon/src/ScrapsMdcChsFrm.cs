@@ -578,6 +578,7 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
             this.nebPrice.Text = "";
             this.enbScrapsInCount.Text = "";
             this.cboScrapsUnit.Text = "";
+            this.cboScrapsUnit.Tag = null;
             this.enbScrapsInPrice.Text = "";
             this.nebScrapsOutPrice.Text = "";
             this.cboIsFraction.Checked = false;
@@ -938,8 +939,8 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
             mdcChsRoom.Standards = this.txtStandards.Text;
             mdcChsRoom.TypeCode = curRow.Cells["TypeCode"].Value.ToString();
             if (curRow.Cells["ProductionFactoryCode"].Value != null) mdcChsRoom.ProductionFactoryCode = curRow.Cells["ProductionFactoryCode"].Value.ToString();
-            // UnitCode is the small unit's code from Tag; with no unit ever selected it is left
-            // unset.
+            // UnitCode is the small unit's code from Tag; with no unit selected for this row it is
+            // left unset.
             if (this.cboScrapsUnit.Tag != null) mdcChsRoom.UnitCode = this.cboScrapsUnit.Tag as string;
             return mdcChsRoom;
         }
