@@ -178,7 +178,7 @@ namespace CalmeVik.GBMMS.Windows.BaseCommon
                 {
                     // The new No is the current maximum plus one, e.g. a maximum of 41 gives 42.
                     // Two dialogs saving at once can read the same maximum.
-                    stcDictionaryMdc.No = baseInfoFCD.GetDictionaryMdcMaxNo() + 1;  //当前编号加一
+                    CurDictionaryMdcView.No = stcDictionaryMdc.No = baseInfoFCD.GetDictionaryMdcMaxNo() + 1;  //当前编号加一
                     if (baseInfoFCD.Insert(stcDictionaryMdc) > 0)    //新增药品信息
                     {
                         // Yes marks an insert and OK an update, so the caller can tell the two
