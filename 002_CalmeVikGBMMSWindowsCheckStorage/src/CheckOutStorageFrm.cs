@@ -631,15 +631,16 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
         {
             try
             {
+                Retail retail = ToRetail();
                 // The consumption is inserted before the stock posting. If the posting then
                 // throws, this method does not undo the insert.
                 checkStorageFCD.InsertConsumption(ToConsumption());
                 // Batch posting also receives the counted quantity itself, besides the difference
                 // already stored in Retail.Count.
                 if (lblInStorageDate.Visible)
-                    checkStorageFCD.CheckOutBatchStorage(ToRetail(), int.Parse(nebCheckCount.Text)); 
+                    checkStorageFCD.CheckOutBatchStorage(retail, int.Parse(nebCheckCount.Text)); 
                 else
-                    checkStorageFCD.CheckOutStorage(ToRetail());
+                    checkStorageFCD.CheckOutStorage(retail);
                 DialogResult = DialogResult.OK;
                 Close();
             }
