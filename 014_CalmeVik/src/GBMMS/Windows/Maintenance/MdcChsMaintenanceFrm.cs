@@ -172,8 +172,7 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
         private void ShowData(System.Data.DataTable tbl)
         {
             // A DBNull cell passes these null checks, because DBNull is not null, and writes an
-            // empty string. For InStorageDate, Convert.ToDateTime("") throws, so the catch skips
-            // the PriceCode field that follows it.
+            // empty string. A DBNull InStorageDate is skipped, so the picker keeps its value.
             try
             {
                 DataRow drv;
@@ -227,7 +226,7 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
                         this.nebInPrice.Text = drv["InPrice"].ToString();
 
                     //入库日期
-                    if (drv["InStorageDate"] != null)
+                    if (drv["InStorageDate"] != null && drv["InStorageDate"] != DBNull.Value)
                         this.dtpCheckStorageDate.Value = Convert.ToDateTime(drv["InStorageDate"].ToString());
 
                     //价格编码
