@@ -574,7 +574,7 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                     // Both boxes get the book quantity, so confirming without editing posts a
                     // difference of zero.
                     if (row["Count"] != null) nebCurCount.Text = nebCheckCount.Text = row["Count"].ToString();
-                    if (row["InStorageDate"] != null) dtpCheckStorageDate.Value = Convert.ToDateTime(row["InStorageDate"]);
+                    if (row["InStorageDate"] != null && row["InStorageDate"] != DBNull.Value) dtpCheckStorageDate.Value = Convert.ToDateTime(row["InStorageDate"]);
                     if (row["PriceCode"] != null) lblPriceCode.Text = row["PriceCode"].ToString();
                 }
       
