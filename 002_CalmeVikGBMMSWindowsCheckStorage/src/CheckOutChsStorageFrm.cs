@@ -97,7 +97,7 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                     if (dr["InPrice"] != null)
                         this.nebInPrice.Text = dr["InPrice"].ToString();
 
-                    if (dr["InStorageDate"] != null)
+                    if (dr["InStorageDate"] != null && dr["InStorageDate"] != DBNull.Value)
                         this.dtpCheckStorageDate.Value = Convert.ToDateTime(dr["InStorageDate"].ToString());
 
                     if (dr["PriceCode"] != null)
