@@ -1317,6 +1317,8 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
         /// </summary>
         private void txtBarCode_KeyDown(object sender, KeyEventArgs e)
         {
+            try
+            {
             if (e.KeyCode == Keys.Return)
             {
                 if (this.txtBarCode.Text == "") return;
@@ -1379,6 +1381,11 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                     this.lblMsg.Text = this.rdoCheckedStorage.Text + "-" + string.Format("{0}:{1}条记录", "找到", grid.RowCount);
                 }
 
+            }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
