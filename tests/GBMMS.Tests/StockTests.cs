@@ -177,6 +177,40 @@ INSERT INTO BaseInfo VALUES('X','WL','000001','城南分店','CNFD');");
         }
 
         [Fact]
+        public void HerbScannedAgainAfterAWeighedCountGetsOneMore()
+        {
+            // One herb with 10.5 in stock.
+            TestDb.Fresh(@"
+INSERT INTO MdcChsRoom(ID,TypeCode,Name,ChsCode,UnitCode,Standards,ProductionAreaCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,ProductionFactoryCode)
+ VALUES('01000001','01','当归','DG','01','片','01',0,0,0,0,0,1,100,'');
+INSERT INTO MdcChsBatch(ID,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,Count,InCount,PriceCode,BatchNumber,ProductionDate,EffectiveDate,Location,PriceEditDate)
+ VALUES('01000001',2,3,'01','2026-01-05 00:00:00',10.5,10.5,'','C1','2025-12-01 00:00:00','2027-12-01 00:00:00','','2026-01-05 00:00:00');");
+            // 库存 > 药品出库, 中药 tab: the herb entered by its ID, 2.5 typed as its count, then entered again.
+            using (OutStorageFrm frm = new OutStorageFrm())
+            {
+                TabControl tabs = Field<TabControl>(frm, "tabSellMdc");
+                tabs.SelectedTab = Field<TabPage>(frm, "tabMdcChsPage");
+                IntPtr list = Field<DataGridView>(frm, "dgvSellChsList").Handle;
+                TextBox id = Field<TextBox>(frm, "txtChsID");
+                TextBox count = Field<TextBox>(frm, "txtSellCount");
+                MethodInfo enter = typeof(OutStorageFrm).GetMethod("txtChsID_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                id.Text = "01000001";
+                enter.Invoke(frm, new object[] { null, new KeyEventArgs(Keys.Return) });
+                count.Text = "2.5";
+                frm.GetType().GetMethod("txtSellCount_Validating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, new System.ComponentModel.CancelEventArgs() });
+                TestDb.WithMessageBoxesClosed(delegate
+                {
+                    id.Text = "01000001";
+                    enter.Invoke(frm, new object[] { null, new KeyEventArgs(Keys.Return) });
+                });
+                Assert.Equal("3.5", count.Text);
+            }
+            DataTable pending = SQLHelper.ExecuteDataTable("select SellCount from OutMdcChsStorage where ChsMdcID='01000001'", null);
+            Assert.Equal(1, pending.Rows.Count);
+            Assert.Equal(3.5, Convert.ToDouble(pending.Rows[0][0]));
+        }
+
+        [Fact]
         public void BatchCountWithDifferenceSetsTheBatchAndIsListedAsCounted()
         {
             TestDb.Fresh(Seed);
