@@ -211,6 +211,36 @@ INSERT INTO MdcChsBatch(ID,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,Coun
         }
 
         [Fact]
+        public void IssueTypeButtonsComeBackOnTheMedicineTabForARoleWithMedicineRightsOnly()
+        {
+            // A role that sees both stock-out tabs (X21, Z21) and may edit the medicine issue types and
+            // partner shops (X11), not the herb ones.
+            TestDb.Fresh("INSERT INTO RolePermission(RoleID,Code) VALUES(1,'X2101');INSERT INTO RolePermission(RoleID,Code) VALUES(1,'Z2101');"
+                + "INSERT INTO RolePermission(RoleID,Code) VALUES(1,'X1101');");
+            UserLogin.RoleID = 1;
+            try
+            {
+                using (OutStorageFrm frm = new OutStorageFrm())
+                {
+                    TabControl tabs = Field<TabControl>(frm, "tabSellMdc");
+                    Button type = Field<Button>(frm, "btnOutStorageType");
+                    Button shop = Field<Button>(frm, "btnConnectShop");
+                    frm.Show();
+                    Assert.True(type.Enabled);
+                    tabs.SelectedTab = Field<TabPage>(frm, "tabMdcChsPage");
+                    Assert.False(type.Enabled);
+                    tabs.SelectedTab = Field<TabPage>(frm, "tabMdcPage");
+                    Assert.True(type.Enabled);
+                    Assert.True(shop.Enabled);
+                }
+            }
+            finally
+            {
+                UserLogin.RoleID = 0;
+            }
+        }
+
+        [Fact]
         public void BatchCountWithDifferenceSetsTheBatchAndIsListedAsCounted()
         {
             TestDb.Fresh(Seed);
