@@ -754,6 +754,7 @@ namespace CalmeVik.GBMMS.Windows.Find
                     this.error.SetError(this.dtpStart, "起始日期大于终止日期！");
                     return;
                 }
+                this.error.SetError(this.dtpStart, "");
                 // The branch is chosen by tab name. Only one tab normally remains, so this picks
                 // the query that matches it.
                 if (this.tbcFind.SelectedTab.Name == "tbpMdc")
