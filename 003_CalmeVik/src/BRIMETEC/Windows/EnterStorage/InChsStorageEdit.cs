@@ -1070,6 +1070,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             // production areas, and the picker list is not reloaded afterwards.
             BaseInfoFrm baseInfo = new BaseInfoFrm(false, "产地");
             baseInfo.ShowDialog();
+            baseInfo.Dispose();
         }
 
         private void btnSupplyFactory_Click(object sender, EventArgs e)
@@ -1077,6 +1078,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             // Opens the supply-factory base-data editor; nothing is reloaded afterwards.
             BaseInfoFrm baseInfo = new BaseInfoFrm(false, "供应厂商");
             baseInfo.ShowDialog();
+            baseInfo.Dispose();
         }
 
         private void btnUnit_Click(object sender, EventArgs e)
@@ -1085,6 +1087,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             {
                 BaseInfoFrm baseInfo = new BaseInfoFrm(false, "单位");
                 baseInfo.ShowDialog();
+                baseInfo.Dispose();
                 // Reloads units after the editor closes so new or renamed entries appear.
                 this.LoadMdcUnit();
             }
@@ -1100,6 +1103,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             {
                 BaseInfoFrm baseInfo = new BaseInfoFrm(false, "分类");
                 baseInfo.ShowDialog();
+                baseInfo.Dispose();
                 // Same reload, for types.
                 this.LoadMdcType();
             }
@@ -1283,6 +1287,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             // unlike the other editor buttons; the picker is not reloaded.
             BaseInfoFrm baseInfo = new BaseInfoFrm(true, "生产厂商");
             baseInfo.ShowDialog();
+            baseInfo.Dispose();
         }
 
         #endregion
