@@ -422,6 +422,26 @@ INSERT INTO MdcChsBatch(ID,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,Coun
         }
 
         [Fact]
+        public void CancelledDuplicateStockInKeepsTheStoredPrices()
+        {
+            TestDb.Fresh("INSERT INTO MdcPrice(BarCode,PriceCode,PriceValue) VALUES('B2','000001',3);");
+            InStorageFCD fcd = new InStorageFCD();
+            fcd.InsertInStorageHistory(fcd.ToInStorageHistory(NewLine("RX1")));
+            InStorageView line = NewLine("RX1");
+            line.SupplyFactory = "供应商甲";
+            using (InStorageEdit dlg = new InStorageEdit(line, new InStoragePermission(true), true))
+            {
+                dlg.Show();
+                Field<Control>(dlg, "nebOutPrice").Text = "5";
+                // B2 was stocked in today already: 确定 on the item, then 取消 on the duplicate prompt.
+                TestDb.WithMessageBoxesClosed(() => Call(dlg, "btnOK_Click"));
+            }
+            DataTable prices = SQLHelper.ExecuteDataTable("select PriceValue from MdcPrice where BarCode='B2'", null);
+            Assert.Equal(1, prices.Rows.Count);
+            Assert.Equal(3.0, Convert.ToDouble(prices.Rows[0][0]));
+        }
+
+        [Fact]
         public void NewVoucherShowsTheSupplierAndTypeAddedFromItsDialog()
         {
             string db = TestDb.Fresh();
