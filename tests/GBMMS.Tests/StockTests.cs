@@ -442,6 +442,26 @@ INSERT INTO MdcChsBatch(ID,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,Coun
         }
 
         [Fact]
+        public void HerbalSheetLineTakesTheHerbalProductionFactoryCode()
+        {
+            TestDb.Fresh("INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('X','SC','000001','华北制药','HBZY');"
+                + "INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('X','SC','000002','同仁堂','TRT');"
+                + "INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('Z','SC','000001','同仁堂','TRT');");
+            using (InStorageFrm frm = new InStorageFrm())
+            {
+                // A herbal sheet of one line, its columns headed as the herbal grid is.
+                DataGridView grid = Field<DataGridView>(frm, "dgveInChsStorage");
+                DataTable sheet = new DataTable();
+                foreach (string name in new string[] { "ChsMdcID", "Name", "Count", "Price", "ProductionFactory" })
+                    sheet.Columns.Add(grid.Columns[name].HeaderText);
+                sheet.Rows.Add("Z001", "黄芪", "5", "12.5", "同仁堂");
+                MethodInfo toLine = typeof(InStorageFrm).GetMethod("ToExcelInChsStorage", BindingFlags.NonPublic | BindingFlags.Instance);
+                InChsStorage herb = (InChsStorage)toLine.Invoke(frm, new object[] { sheet.Columns, sheet.Rows[0] });
+                Assert.Equal("000001", herb.ProductionFactoryCode);
+            }
+        }
+
+        [Fact]
         public void NewVoucherShowsTheSupplierAndTypeAddedFromItsDialog()
         {
             string db = TestDb.Fresh();
