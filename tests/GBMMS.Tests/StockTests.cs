@@ -503,6 +503,23 @@ INSERT INTO Retail(BarCode,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discoun
         }
 
         [Fact]
+        public void StockOutQueryDropsTheTypeClearedByItsTick()
+        {
+            TestDb.Fresh(Seed + Issued + "INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('C','CK','000001','调拨出库','DBCK');"
+                + "INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('C','CK','000002','报损出库','BSCK');");
+            using (FindOutStorageFrm frm = new FindOutStorageFrm(true, new MdcRoomPermission(true)))
+            {
+                // 报损出库 picked, then the type tick taken off and put back: the box shows no type.
+                CheckBox tick = Field<CheckBox>(frm, "chkOutStorageType");
+                tick.Checked = true;
+                Field<ComboBox>(frm, "cboOutStorageType").SelectedIndex = 1;
+                tick.Checked = false;
+                tick.Checked = true;
+                Assert.Equal("CX0126010500001", FoundRow(frm).Cells["ID"].Value.ToString());
+            }
+        }
+
+        [Fact]
         public void StockCountQueryFindsTheCountedMedicine()
         {
             TestDb.Fresh(Seed + Issued);
