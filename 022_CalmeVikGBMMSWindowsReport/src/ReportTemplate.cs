@@ -1031,8 +1031,7 @@ namespace CalmeVik.GBMMS.Windows.Report
         static void MdcChsRoom_DrillDownSubreport(object source, DrillSubreportEventArgs e)
         {
             string sql = "SELECT   InStorageDate, ID,InPrice,[Count],InCount,(inPrice*[Count]) as Cost   FROM MdcChsBatch";
-            reportDocument = CurReportViewer.ReportSource as ReportDocument;
-            reportDocument.Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(sql));
+            ViewerDocument(source).Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(sql));
         }
 
         #endregion
