@@ -1060,8 +1060,12 @@ namespace CalmeVik.GBMMS.Windows.Member
         {
             // Draws a separator 10 pixels above the buttons: a 2-pixel white line with a 1-pixel
             // shadow-coloured line over it, ending 2 pixels shorter, which gives an etched look.
-            e.Graphics.DrawLine(new Pen(Color.White, 2), new Point(20, btnOK.Top - 10), new Point(this.Width - 25, btnOK.Top - 10));
-            e.Graphics.DrawLine(new Pen(SystemColors.ButtonShadow), new Point(20, btnOK.Top - 10), new Point(this.Width - 27, btnOK.Top - 10));
+            using (Pen whitePen = new Pen(Color.White, 2))
+            using (Pen shadowPen = new Pen(SystemColors.ButtonShadow))
+            {
+                e.Graphics.DrawLine(whitePen, new Point(20, btnOK.Top - 10), new Point(this.Width - 25, btnOK.Top - 10));
+                e.Graphics.DrawLine(shadowPen, new Point(20, btnOK.Top - 10), new Point(this.Width - 27, btnOK.Top - 10));
+            }
         }
 
         /// <summary>
