@@ -81,6 +81,40 @@ namespace GBMMS.Tests
         }
 
         [Fact]
+        public void DailyAutoBackupRunsAgainOnTheNextDay()
+        {
+            string db = TestDb.Fresh();
+            string dir = Path.Combine(Path.GetDirectoryName(db), "auto");
+            bool pathIs = SysDispositionFCD.BackUpPathIs, timeIs = SysDispositionFCD.BackUpTimeIs;
+            string backUpPath = SysDispositionFCD.BackUpPath;
+            int perDay = SysDispositionFCD.BackUpPerDay;
+            DateTime time = SysDispositionFCD.BackUpTime, last = SysDispositionFCD.BackUpLastTime;
+            try
+            {
+                // A backup every day at 08:00; the last one ran yesterday at 19:00.
+                SysDispositionFCD.BackUpPathIs = SysDispositionFCD.BackUpTimeIs = true;
+                SysDispositionFCD.BackUpPath = dir;
+                SysDispositionFCD.BackUpPerDay = 0;
+                SysDispositionFCD.BackUpTime = DateTime.Parse("2000-1-1 08:00");
+                SysDispositionFCD.BackUpLastTime = DateTime.Now.Date.AddDays(-1).AddHours(19);
+                // MainFrm shows the progress of SysManage.
+                SysManage sysManage = new SysManage();
+                sysManage.Completed += delegate { };
+                sysManage.AutoBackUp();
+                Assert.True(File.Exists(Path.Combine(dir, DateTime.Now.ToString("yyMMdd") + ".bak")));
+            }
+            finally
+            {
+                SysDispositionFCD.BackUpPathIs = pathIs;
+                SysDispositionFCD.BackUpTimeIs = timeIs;
+                SysDispositionFCD.BackUpPath = backUpPath;
+                SysDispositionFCD.BackUpPerDay = perDay;
+                SysDispositionFCD.BackUpTime = time;
+                SysDispositionFCD.BackUpLastTime = last;
+            }
+        }
+
+        [Fact]
         public void RestoreRefusesAFileThatIsNoDatabaseOfThisLedgerType()
         {
             string db = TestDb.Fresh();
