@@ -170,6 +170,20 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         }
 
         [Fact]
+        public void ARebateIsRefusedForACancelledCardFoundAfterANormalOne()
+        {
+            TestDb.Fresh(CARD + CARD.Replace("M001", "M002").Replace("0011", "0022").Replace("'Admin','0'", "'Admin','2'"));
+            ReturnMoneyFrm frm = new ReturnMoneyFrm("110101198003050011");
+            Assert.True(((Button)Field(frm, "btnOK")).Enabled);
+            ((RadioButton)Field(frm, "rdoIdentityCard")).Checked = true;
+            ((TextBox)Field(frm, "txtFindIdentityCard")).Text = "110101198003050022";
+            Click(frm, "btnFind_Click");
+
+            Assert.Equal("注销", ((TextBox)Field(frm, "txtCardState")).Text);
+            Assert.False(((Button)Field(frm, "btnOK")).Enabled);
+        }
+
+        [Fact]
         public void TheConsumptionListTotalsAMembersSales()
         {
             TestDb.Fresh(CARD + @"
@@ -219,6 +233,7 @@ INSERT INTO MemberConsumption(CardID,IdentityCard,Fraction,ConsumptionID,Consump
                 Assert.Equal(1, grid.RowCount);
                 Assert.Equal(kept, grid.Rows[0].Cells["Name"].Value.ToString());
                 Assert.Equal(0, fcd.GetMemberCardByIdentity(gone).Rows.Count);
+                Assert.Equal("会员数：1 人", ((Label)Field(frm, "lblRecord")).Text);
             }
         }
     }
