@@ -142,7 +142,7 @@ namespace CalmeVik.GBMMS.DAL
             paraOldInStorageID.Value = inStorageID ?? string.Empty;
             OleDbParameter paraOldChsMdcID = new OleDbParameter("@OldChsMdcID", OleDbType.VarChar, 30);
             paraOldChsMdcID.Value = id ?? string.Empty;
-            OleDbParameter paraOldName = new OleDbParameter("@OldName", OleDbType.VarChar, 20);
+            OleDbParameter paraOldName = new OleDbParameter("@OldName", OleDbType.VarChar, 40);
             paraOldName.Value = name ?? string.Empty;
             paramList.Add(paraOldInStorageID);
             paramList.Add(paraOldChsMdcID);
@@ -198,7 +198,7 @@ namespace CalmeVik.GBMMS.DAL
             paraPrice.Value = inChsStorage.Price;
             OleDbParameter paraCount = new OleDbParameter("@Count", OleDbType.Single);
             paraCount.Value = inChsStorage.Count;
-            OleDbParameter paraName = new OleDbParameter("@Name", OleDbType.VarChar, 20);
+            OleDbParameter paraName = new OleDbParameter("@Name", OleDbType.VarChar, 40);
             paraName.Value = inChsStorage.Name;
             OleDbParameter paraUnitCode = new OleDbParameter("@UnitCode", OleDbType.VarChar, 8);
             paraUnitCode.Value = inChsStorage.UnitCode;
@@ -278,7 +278,7 @@ namespace CalmeVik.GBMMS.DAL
             OleDbParameter paraChsMdcID = new OleDbParameter("@ChsMdcID", OleDbType.VarChar, 30);
             paraChsMdcID.Value = id;
 
-            OleDbParameter paraName = new OleDbParameter("@Name", OleDbType.VarChar, 20);
+            OleDbParameter paraName = new OleDbParameter("@Name", OleDbType.VarChar, 40);
             paraName.Value = name;
 
             OleDbParameter paraInStorageID = new OleDbParameter("@InStorageID", OleDbType.VarChar, 20);
@@ -302,7 +302,7 @@ namespace CalmeVik.GBMMS.DAL
             OleDbParameter paraChsMdcID = new OleDbParameter("@ChsMdcID", OleDbType.VarChar, 30);
             paraChsMdcID.Value = id;
 
-            OleDbParameter paraName = new OleDbParameter("@Name", OleDbType.VarChar, 20);
+            OleDbParameter paraName = new OleDbParameter("@Name", OleDbType.VarChar, 40);
             paraName.Value = name;
 
             OleDbParameter paraInStorageID = new OleDbParameter("@InStorageID", OleDbType.VarChar, 20);
