@@ -25,7 +25,7 @@ namespace CalmeVik.GBMMS.DAL
         private const string SQL_SELECT_COUNT = @"SELECT  Count(*) as CountPage
                                             FROM MdcInVouchers";
         //读取
-        private const string SQL_SELECT = @"SELECT  top 1 *,
+        private const string SQL_SELECT = @"SELECT  *,
                                                      (select Name from BaseInfo Where (MdsType='C' and NodeType='RK' and Code=MdcInVouchers.InStorageTypeCode)) as InStorageType,
                                                      (select Name from BaseInfo Where (MdsType='X' and NodeType='GY' and Code=MdcInVouchers.SupplyFactoryCode)) as SupplyFactory,
                                                      (select top 1 iif(format(InStorageDate,'YYYY-MM-DD')='1753-01-01','' ,cstr(InStorageDate)) as InStorageDate  from InStorageHistory Where  InStorageHistory.InStorageID=ID) as InStorageDate
