@@ -109,8 +109,8 @@ namespace CalmeVik.GBMMS.BLL
         {
 
             DataTable dt = userInfoDAL.GetMaxID();
-            // Parses MaxID of the first row; an empty value throws FormatException.
-            int id = Convert.ToInt32(dt.Rows[0]["MaxID"].ToString());
+            // Parses MaxID of the first row; an empty user table yields 0.
+            int id = dt.Rows[0]["MaxID"] == DBNull.Value ? 0 : Convert.ToInt32(dt.Rows[0]["MaxID"].ToString());
             return id;
         }
     }
