@@ -12,21 +12,24 @@ namespace CalmeVik.GBMMS.BLL
         /// Relays the DAL's completion notice with its value to subscribers of this object.
         /// </summary>
         public delegate void DBCompletedEventHandler(int value);
-        public event DBCompletedEventHandler DBCompleted;
+        public event DBCompletedEventHandler DBCompleted
+        {
+            add { dbCompleted += value; userInfoDAL.DBCompleted -= DBCompeling; if (dbCompleted != null) userInfoDAL.DBCompleted += DBCompeling; }
+            remove { dbCompleted -= value; userInfoDAL.DBCompleted -= DBCompeling; if (dbCompleted != null) userInfoDAL.DBCompleted += DBCompeling; }
+        }
+        private DBCompletedEventHandler dbCompleted;
 
         private void DBCompeling(int value)
         {
-            if (DBCompleted != null)
-                DBCompleted(value);
+            if (dbCompleted != null)
+                dbCompleted(value);
         }
 
         private UserInfoDAL userInfoDAL = new UserInfoDAL();
 
         public UserBLL()
         {
-            // Subscribed in the constructor, so every instance forwards the DAL event for its
-            // lifetime.
-            userInfoDAL.DBCompleted += new CalmeVik.GBMMS.DAL.UserInfoDAL.DBCompletedEventHandler(DBCompeling);
+            // The DAL event is subscribed only while this object has subscribers of its own.
         }
 
         //检查该表是否存在
