@@ -21,18 +21,22 @@ namespace CalmeVik.GBMMS.Facade
         /// raise DBCompleted.
         /// </summary>
         public delegate void DBCompletedEventHandler(int value);
-        public event DBCompletedEventHandler DBCompleted;
+        public event DBCompletedEventHandler DBCompleted
+        {
+            add { dbCompleted += value; userBLL.DBCompleted -= DBCompeling; if (dbCompleted != null) userBLL.DBCompleted += DBCompeling; }
+            remove { dbCompleted -= value; userBLL.DBCompleted -= DBCompeling; if (dbCompleted != null) userBLL.DBCompleted += DBCompeling; }
+        }
+        private DBCompletedEventHandler dbCompleted;
         /// <summary>
         /// Copies the delegate check and call; with no subscriber the notification is dropped.
         /// </summary>
         private void DBCompeling(int value)
         {
-            if (DBCompleted != null) DBCompleted(value);
+            if (dbCompleted != null) dbCompleted(value);
         }
 
         public UserFCD()
         { 
-            userBLL.DBCompleted+=new UserBLL.DBCompletedEventHandler(DBCompeling);
         }
         #region 角色管理
         public DataTable GetRoleByName(string name)
