@@ -117,6 +117,41 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
             Assert.True(fcd.IsMdcRoomExistBarCode("B2"));
             Assert.Equal(12, BatchCount("B2", DateTime.Now.Date.ToString("yyyy-MM-dd HH:mm:ss")));
             Assert.True(fcd.IsInStoreHistory("B2", DateTime.Now.Date));
+            // The batch keeps the line's production date, not its expiry date.
+            DataTable stored = SQLHelper.ExecuteDataTable("select ProductionDate, EffectiveDate from MdcBatch where BarCode='B2'", null);
+            Assert.Equal(line.ProductionDate, Convert.ToDateTime(stored.Rows[0]["ProductionDate"]));
+            Assert.Equal(line.EffectiveDate, Convert.ToDateTime(stored.Rows[0]["EffectiveDate"]));
+        }
+
+        [Fact]
+        public void UpdatingAPendingLineLeavesTheOtherBatchesOfItsMedicine()
+        {
+            TestDb.Fresh();
+            InStorageFCD fcd = new InStorageFCD();
+            // Two batches of B2 on one receipt, as a plan import of two batches leaves them.
+            InStorageView second = NewLine("RX0001");
+            second.BatchNumber = "P02"; second.Count = 5;
+            fcd.InsertInStorage(NewLine("RX0001"));
+            fcd.InsertInStorage(second);
+
+            // LoadInPlan finds the line of batch P01 and updates it with the plan's values.
+            InStorageView first = NewLine("RX0001");
+            first.Count = 20;
+            Assert.True(fcd.IsInStorageExistName("B2", first.Name, "RX0001", "P01"));
+            Assert.Equal(1, fcd.UpdateInStorage(first));
+
+            Assert.Equal(1, Rows("select * from InStorage where InStorageID='RX0001' and BatchNumber='P01' and [Count]=20"));
+            Assert.Equal(1, Rows("select * from InStorage where InStorageID='RX0001' and BatchNumber='P02' and [Count]=5"));
+        }
+
+        [Fact]
+        public void TheNewSystemBarCodeAfter99999MovesToTheNextLetter()
+        {
+            TestDb.Fresh(@"
+INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,LicenseTitle,Standards,ProductionFactoryCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,DrugFormCode,IDCode)
+ VALUES('SYS_A99999','01','自编药品','ZBYP','01','','','01',0,0,1,0,0,24,100,'','');");
+            // InStorageEdit's 生成条码 for a medicine without a barcode
+            Assert.Equal("SYS_B00001", CommonFCD.GetNewSysBarCode());
         }
 
         [Fact]
