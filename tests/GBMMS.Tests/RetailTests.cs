@@ -124,6 +124,50 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
             Assert.Equal(80f, Convert.ToSingle(card.Rows[0]["Cash"]));
         }
         [Fact]
+        public void ACardShortOfTheSaleRecordsTheCashPaidAsItsTopUp()
+        {
+            TestDb.Fresh(Seed + "UPDATE MemberCard SET Cash=30;");
+            // The desk sells medicines, and their tab is the open one, as when it is shown.
+            SysDispositionFCD.Medicine = true;
+            UserLogin.RoleID = 0;
+            SellMedicine pos = Scan("R1", 10);
+            Field<TabControl>(pos, "tabSellMdc").SelectedIndex = 0;
+            // The member is read in; the sale (50) is paid by a card holding 30, the rest (20) in cash.
+            Call(pos, "ShowMember", new SellMedicineFCD().GetMemberCardByIdentity("110101198003050011"));
+            Call(pos, "ReCompute");
+            Ticket ticket = new Ticket();
+            ticket.MDCType = MdcType.MDC;
+            ticket.MdcData = Field<TicketData>(pos, "ticketMdcData");
+            TestDb.Answering(f => f is MessageBoxCash || f is PayCash, f => f.DialogResult = f is MessageBoxCash ? DialogResult.Yes : DialogResult.OK,
+                () => Call(pos, "MemberPay", ticket));
+
+            DataTable fills = SQLHelper.ExecuteDataTable("select Cash, Surplus from MemberFillCash", null);
+            Assert.Equal(1, fills.Rows.Count);
+            Assert.Equal(20f, Convert.ToSingle(fills.Rows[0]["Cash"]), 3);
+            Assert.Equal(30f, Convert.ToSingle(fills.Rows[0]["Surplus"]), 3);
+        }
+
+        [Fact]
+        public void ASupervisionCodeFindsItsMedicineByItsOwnPrefix()
+        {
+            // A 7-character code (it starts with neither "820" nor "89"), and a supervision code of
+            // it that holds "89" further on.
+            TestDb.Fresh(Seed + @"INSERT INTO MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,LicenseTitle,Standards,ProductionFactoryCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,DrugFormCode,IDCode)
+ VALUES('8112345','01','维生素C','WSSC','01','L3','100片','01',0,0,1,0,0,10,100,'','');
+INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,EffectiveDate,SupplyFactoryCode,InStorageDate,Count,InCount,PriceCode,Location,SupervisionCode)
+ VALUES('8112345',1,2,'V1','2025-12-01 00:00:00','2027-12-01 00:00:00','01','2026-01-05 00:00:00',6,6,'000001','','');");
+            SellMedicine pos = Scan();
+            TextBox code = Field<TextBox>(pos, "txtSupervisionCode");
+            code.Text = "81123450089000000001";
+            TestDb.WithMessageBoxesClosed(() => Call(pos, "txtSupervisionCode_KeyDown", null, new KeyEventArgs(Keys.Return)));
+
+            DataGridView lines = Field<DataGridView>(pos, "dgvSellList");
+            Assert.Equal(1, lines.RowCount);
+            Assert.Equal("8112345", lines.Rows[0].Cells["BarCode"].Value.ToString());
+            Assert.Equal("81123450089000000001", lines.Rows[0].Cells["SupervisionCode"].Value.ToString());
+        }
+
+        [Fact]
         public void DiscountAboveTheMinimumLowersTheTotalAndOneBelowIsRefused()
         {
             TestDb.Fresh(Seed);
