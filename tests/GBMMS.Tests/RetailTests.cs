@@ -309,6 +309,32 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
         }
 
         [Fact]
+        public void AHerbalReprintShowsTheDosesSold()
+        {
+            // A herbal sale of 10 x 0.50 for 3 doses (15.00), as the desk stores it.
+            string id = "Z" + DateTime.Now.ToString("yyyyMMdd") + "00001";
+            string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            TestDb.Fresh(Seed + @"INSERT INTO MdcChsRoom(ID,TypeCode,Name,ChsCode,UnitCode,Standards,ProductionAreaCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,ProductionFactoryCode)
+ VALUES('C1','01','甘草','GC','01','片','01',0,0,0,0,0,10,100,'01');
+INSERT INTO MdcChsBatch(ID,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,Count,InCount,PriceCode,BatchNumber,ProductionDate,EffectiveDate,Location)
+ VALUES('C1',0.2,0.5,'01','2026-01-05 00:00:00',70,100,'000001','G1','2025-12-01 00:00:00','2027-12-01 00:00:00','');
+INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker,IsPrescribe) VALUES('" + id + "',6,15,'" + now + @"',3,'Admin',0);
+INSERT INTO ConsumptionPay(ConsumptionID,Pay,PayWay) VALUES('" + id + @"',15,'000001');
+INSERT INTO RetailChs(ChsMdcID,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate,PriceCode)
+ VALUES('C1',10,'01',0.2,0.5,'" + id + "',100,'" + now + "','2026-01-05 00:00:00','000001');");
+
+            // 重打 on a desk whose 剂数 box shows 1: the ticket's line is for the 3 doses sold.
+            UserLogin.UserName = "Admin";
+            SellMedicine pos = new SellMedicine();
+            string file = CalmeVik.GBMMS.Windows.POS.Print.FilePrinter.TicketFile;
+            int before = System.IO.File.Exists(file) ? System.IO.File.ReadAllText(file).Length : 0;
+            TestDb.WithMessageBoxesClosed(() => Call(pos, "PrintTicketEvent", id));
+            string[] lines = System.IO.File.ReadAllText(file).Substring(before).Split(new[] { "\r\n" }, StringSplitOptions.None);
+            Assert.Contains("No." + id, lines);
+            Assert.Contains(lines, line => line.StartsWith("甘草") && line.EndsWith(" 15.00"));
+        }
+
+        [Fact]
         public void APrescriptionIsRegisteredAgainstASaleAndShowsItsLines()
         {
             TestDb.Fresh(Seed + @"INSERT INTO InStorageHistory(BarCode,TypeCode,Name,Standards,BatchNumber,InStorageDate)
