@@ -587,12 +587,11 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             else
                 this.dgvSellList.Rows[curRowIndex].Cells["PeopleDiscount"].Value = curRow["Discount"];
 
-            // This reads from SelectedRows[0], so at least one row must already be selected, or
-            // the indexer throws. The new row is only selected at the end of this method.
-            if (this.dgvSellList.SelectedRows[0].Cells["ProductionFactory"].Value != null)
-                this.txtProductionFactory.Text = this.dgvSellList.SelectedRows[0].Cells["ProductionFactory"].Value.ToString();
-            if (this.dgvSellList.SelectedRows[0].Cells["LicenseTitle"].Value != null)
-                this.txtLicenseTitle.Text = this.dgvSellList.SelectedRows[0].Cells["LicenseTitle"].Value.ToString();
+            // Reads the newly added row.
+            if (this.dgvSellList.Rows[curRowIndex].Cells["ProductionFactory"].Value != null)
+                this.txtProductionFactory.Text = this.dgvSellList.Rows[curRowIndex].Cells["ProductionFactory"].Value.ToString();
+            if (this.dgvSellList.Rows[curRowIndex].Cells["LicenseTitle"].Value != null)
+                this.txtLicenseTitle.Text = this.dgvSellList.Rows[curRowIndex].Cells["LicenseTitle"].Value.ToString();
 
             DataGridViewComboBoxCell dgcPrice = this.dgvSellList.Rows[curRowIndex].Cells["PriceName"] as DataGridViewComboBoxCell;
             dgcPrice.Style.BackColor = Color.LightGreen;
