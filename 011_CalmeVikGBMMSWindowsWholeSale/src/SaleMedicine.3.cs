@@ -175,6 +175,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale {
                     return false;
                 }
                 oneTime = true;
+                try {
                 bool isUnSell = bool.Parse(tblMdcRoom.Rows[0]["IsUnSell"].ToString());
                 if (isUnSell) {
                     MessageBox.Show("该中药已经停售！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -197,6 +198,9 @@ namespace CalmeVik.GBMMS.Windows.WholeSale {
                     int discount = Convert.ToInt32(tblMdcRoom.Rows[0]["Discount"]);
                     this.wholeSaleFCD.InsertChs(chsMdcID, price, 1, discount);
                     AddChsRow(tblMdcRoom.Rows[0]);
+                }
+                } finally {
+                    oneTime = false;
                 }
             }
             else {
