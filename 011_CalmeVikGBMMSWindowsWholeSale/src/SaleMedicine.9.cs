@@ -219,7 +219,13 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             {
                 this.error.Clear();
                 DataGridViewRow dgvr = dgvSellChsList.SelectedRows[0];
-                float value = float.Parse(nebChsOutPrice.Text);
+                float value;
+                if (!float.TryParse(nebChsOutPrice.Text, out value))
+                {
+                    error.SetError(nebChsOutPrice, "请录入有效数字！");
+                    e.Cancel = true;
+                    return;
+                }
                 if (value < 0)
                 {
                     error.SetError(nebChsOutPrice, "不能录入负数！");
