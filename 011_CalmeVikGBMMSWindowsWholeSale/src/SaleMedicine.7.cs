@@ -114,9 +114,12 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             }
             else
             {
-                // Non-members always use the row's own PeopleDiscount, which AddChsRow has already
-                // set to "100" when the source had none.
-                curRow.Cells["Discount"].Value = curRow.Cells["PeopleDiscount"].Value;
+                // Non-members use the row's own PeopleDiscount, where "0" or empty means full
+                // price, as for members.
+                if (curRow.Cells["PeopleDiscount"].Value.ToString() == "0" |curRow.Cells["PeopleDiscount"].Value.ToString()=="")
+                    curRow.Cells["Discount"].Value = "100";
+                else
+                    curRow.Cells["Discount"].Value = curRow.Cells["PeopleDiscount"].Value;
             }
 
             // Example: Discount "85" gives 0.85.
