@@ -100,6 +100,36 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
         }
 
         [Fact]
+        public void ClearedPriceShowsAnErrorAndKeepsTheLine()
+        {
+            TestDb.Fresh(Seed);
+            SaleMedicine desk = Scan("B1", 3);
+            // The price box emptied and left: the error provider tells, nothing is thrown or saved.
+            Field<CalmeVik.CSharp.Ctrl.NumEditBox>(desk, "nebPrice").Text = "";
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            Call(desk, "nebPrice_Validating", null, e);
+            Assert.True(e.Cancel);
+            Assert.Equal(4.75f, Convert.ToSingle(new WholeSaleFCD().GetMdcSale().Rows[0]["OutPrice"]));
+        }
+
+        [Fact]
+        public void HerbalPageTakesItsOwnDiscountPermission()
+        {
+            TestDb.Fresh(Seed);
+            UserLogin.UserName = "Admin";
+            SysDispositionFCD.Medicine = true;
+            SysDispositionFCD.MedicineChinese = true;
+            SaleMedicine desk = new SaleMedicine();
+            // 折扣 allowed on the Western page, not on the herbal one.
+            Field<SaleOutPermission>(desk, "mdcSellPermission").Discount = true;
+            Field<SaleOutPermission>(desk, "mdcChsSellPermission").Discount = false;
+            Field<TabControl>(desk, "tabSellMdc").SelectedIndex = 1;
+            Call(desk, "tabSellMdc_SelectedIndexChanged", null, EventArgs.Empty);
+            Assert.False(Field<ToolStripMenuItem>(desk, "mnu_Discount").Enabled);
+            Assert.False(Field<ToolStripMenuItem>(desk, "mnuDiscount").Enabled);
+        }
+
+        [Fact]
         public void HandoverReloginShowsThePendingLineAgain()
         {
             TestDb.Fresh(Seed + "INSERT INTO MdcPrice VALUES('B1','000001',4.75); INSERT INTO MdcPrice VALUES('B1','000002',4); UPDATE MdcBatch SET PriceCode='000001';");
