@@ -18,6 +18,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 		private const string DEFALT_DATE="1753-01-01";
 		private System.ComponentModel.IContainer components = null;
 		private InterPlanFCD interPlanFCD = new InterPlanFCD();
+		private bool isBindingChsCode = false;
 		public SupplyMdcView SelectSupplyMdc = new SupplyMdcView();//保存当前编辑中选中的药品信息
 
 		public SupplyMdcEdit(SupplyMdcView supfact)
@@ -227,7 +228,9 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 							 cboChsCode.ValueMember="No";
 							 cboChsCode.DisplayMember="Name";
                             
+							 isBindingChsCode = true;
 							 cboChsCode.DataSource=dt;
+							 isBindingChsCode = false;
 							 // The simple-style list is enlarged to 115 only when there are
 							 // matches to show, and is kept at one line otherwise.
 							 if(cboChsCode.Items.Count==0)
@@ -238,8 +241,8 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 							 {
 								 cboChsCode.Height=115;
 							 }
-							 // Starts with no selection so that setting DataSource does not fill
-							 // the form from the first match.
+							 // Starts with no selection; the flag above keeps setting DataSource
+							 // from filling the form from the first match.
 							 cboChsCode.SelectedItem=null;
 						 }
 						    
@@ -314,6 +317,10 @@ namespace CalmeVik.GBMMS.Windows.InPlan
 		//切换后添加相应项目
 		private void cboChsCode_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if (isBindingChsCode)
+			{
+				return;
+			}
 			try
 			{
 				DataRowView drv = cboChsCode.SelectedItem as DataRowView;
