@@ -453,6 +453,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             // is not repopulated by this form.
             BaseInfoFrm frm = new BaseInfoFrm(false,"产地");
             frm.ShowDialog();
+            frm.Dispose();
         }
         /// <summary>
         /// 供应厂商
@@ -463,6 +464,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
         {
             BaseInfoFrm frm = new BaseInfoFrm(false,"供应厂商");
             frm.ShowDialog();
+            frm.Dispose();
         }
         /// <summary>
         /// 单位
@@ -477,6 +479,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                 // units appear. The code already in Tag survives the reload.
                 BaseInfoFrm frm = new BaseInfoFrm(false,"单位");
                 frm.ShowDialog();
+                frm.Dispose();
                 LoadMdcUnit();
             }
             catch (Exception ex)
@@ -497,6 +500,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
                 // instead of being propagated.
                 BaseInfoFrm frm = new BaseInfoFrm(false,"分类");
                 frm.ShowDialog();
+                frm.Dispose();
                 LoadMdcType();
             }
             catch (Exception ex)
