@@ -254,6 +254,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             {
                 BaseInfoFrm productionFactoryLs = new BaseInfoFrm(false, "产地");
                 productionFactoryLs.ShowDialog();
+                productionFactoryLs.Dispose();
 
             }
             catch (Exception ex)
@@ -268,6 +269,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             {
                 BaseInfoFrm SupplyFactoryLs = new BaseInfoFrm(false, "供应厂商");
                 SupplyFactoryLs.ShowDialog();
+                SupplyFactoryLs.Dispose();
             }
             catch (Exception ex)
             {
@@ -281,6 +283,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             {
                 BaseInfoFrm UnitLs = new BaseInfoFrm(false, "单位");
                 UnitLs.ShowDialog();
+                UnitLs.Dispose();
                 // Units are reloaded after their editor closes, so new units appear at once.
                 // Origin and supplier lists are not reloaded here.
                 LoadMdcUnit();
@@ -473,6 +476,7 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             {
                 BaseInfoFrm dictionaryLs = new BaseInfoFrm(false, "字典目录");
                 dictionaryLs.ShowDialog();
+                dictionaryLs.Dispose();
 
             }
             catch (Exception ex)
