@@ -268,6 +268,27 @@ namespace GBMMS.Tests
         }
 
         [Fact]
+        public void HerbalSupplyOffer_EditedAfterALookupIsUpdatedNotCopied()
+        {
+            TestDb.Fresh("INSERT INTO BaseInfo VALUES('Z','GY','000001','药材公司','YCGS');INSERT INTO DictionaryMdcChs VALUES(1,'黄芪','HQ','','','',0);");
+            InterPlanFCD fcd = new InterPlanFCD();
+            fcd.InsertSupplyMdcChs(new SupplyMdcChs { Name = "黄芪", ChsCode = "HQ", Price = 0.3f, SupplyFactoryCode = "000001", LoginDate = DateTime.Today });
+            SupplyMdcChsView offer = new SupplyMdcChsView { ID = fcd.GetSupplyMdcChs("").Rows[0]["ID"].ToString(), Name = "黄芪", ChsCode = "HQ", Price = 0.3f, SupplyFactory = "药材公司", SupplyFactoryCode = "000001", LoginDate = DateTime.Today };
+            // 编辑 an offer; a search in the lookup box (HQ, Enter) that finds a match, then 保存 at a new price.
+            using (SupplyMdcChsEdit frm = new SupplyMdcChsEdit(offer))
+            {
+                frm.Show();
+                Field<ComboBox>(frm, "cboChsCode").Text = "HQ";
+                Call(frm, "cboChsCode_KeyDown", new KeyEventArgs(Keys.Enter));
+                Field<TextBox>(frm, "nebPrice").Text = "0.35";
+                Call(frm, "btnSave_Click");
+            }
+            DataTable offers = fcd.GetSupplyMdcChs("");
+            Assert.Equal(1, offers.Rows.Count);
+            Assert.Equal(0.35f, Convert.ToSingle(offers.Rows[0]["Price"]));
+        }
+
+        [Fact]
         public void PurchaseHistory_FindsBatchBetweenDatesOnly()
         {
             TestDb.Fresh(
