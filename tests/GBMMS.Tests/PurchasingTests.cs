@@ -331,5 +331,25 @@ namespace GBMMS.Tests
                 Assert.NotEqual(gone, kept);
             }
         }
+
+        [Fact]
+        public void PlanList_SupplierChosenOnOneTabDoesNotFilterTheOther()
+        {
+            TestDb.Fresh(
+                "INSERT INTO BaseInfo VALUES('X','GY','000001','医药公司','YYGS');INSERT INTO BaseInfo VALUES('Z','GY','000002','药材公司','YCGS');" +
+                "INSERT INTO InterPlan(BarCode,TypeCode,Name,ChsCode,Price,Count,SupplyFactoryCode,InDate,Worker) VALUES('P1','000000','计划一','JHY',1,5,'000001','2026-12-01 00:00:00','Admin');" +
+                "INSERT INTO InterChsPlan(ChsMdcID,TypeCode,Name,ChsCode,Price,Count,SupplyFactoryCode,InDate,Worker) VALUES('Z1','000000','当归','DG',0.25,2,'000002','2026-12-01 00:00:00','Admin');");
+            // 医药公司 picked on the 药品 tab, then the 中药 tab opened.
+            using (InterPlanFrm frm = new InterPlanFrm())
+            {
+                frm.Show();
+                ComboBox supplier = Field<ComboBox>(frm, "cboSupplyFactory");
+                supplier.SelectedIndex = 1;
+                Assert.Equal(1, Field<DataGridView>(frm, "dgveInterPlan").RowCount);
+                TabControl tabs = Field<TabControl>(frm, "tbcMedicine");
+                tabs.SelectedTab = Field<TabPage>(frm, "tabChsMdcPage");
+                Assert.Equal(1, Field<DataGridView>(frm, "dgveInterChsPlan").RowCount);
+            }
+        }
     }
 }
