@@ -156,12 +156,11 @@ namespace CalmeVik.GBMMS.StatisticalReport
             ParameterDiscreteValue dvComp = new ParameterDiscreteValue();
             dvComp.Value = CompanyName;
             field["Company"].CurrentValues.Add(dvComp);
-            // Rows are keyed only by the month text. For example, sales from March of two
-            // different years inside the range are counted in one row. count(ConsumptionID) counts
-            // member sales only.
+            // Rows are keyed by year and month, so March of two different years gives two rows.
+            // count(ConsumptionID) counts member sales only.
             CurReportDocument.SetDataSource(SQLHelper.ExecuteDataTable(
-               String.Format(@"select count(ID) as PersonTimes,count(ConsumptionID ) as MemberTimes  ,format(PayDate,'MM月') as [Date] from Consumption  left  OUTER JOIN MemberConsumption on Consumption.ID=MemberConsumption.ConsumptionID  
-                                    where(PayDate>=cdate('{0}') and PayDate<=cdate('{1}') and (ID like 'Z%' or ID like 'SZ%' ))   group by format(PayDate,'MM月') order by format(PayDate,'MM月') ",
+               String.Format(@"select count(ID) as PersonTimes,count(ConsumptionID ) as MemberTimes  ,format(PayDate,'yyyy年MM月') as [Date] from Consumption  left  OUTER JOIN MemberConsumption on Consumption.ID=MemberConsumption.ConsumptionID  
+                                    where(PayDate>=cdate('{0}') and PayDate<=cdate('{1}') and (ID like 'Z%' or ID like 'SZ%' ))   group by format(PayDate,'yyyy年MM月') order by format(PayDate,'yyyy年MM月') ",
                                     dt.Date, dt1.Date)));
            
             CompleteTheEvent(70);
