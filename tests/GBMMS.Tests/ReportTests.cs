@@ -133,6 +133,52 @@ INSERT INTO InStorageHistory(BarCode,TypeCode,Name,ChsCode,Price,Count,UnitCode,
         }
 
         [Fact]
+        public void MonthSellReportKeepsTheSameMonthOfTwoYearsApart()
+        {
+            TestDb.Fresh(@"
+INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker,IsPrescribe) VALUES('X0001',10,15,'2025-03-10 00:00:00',1,'Admin',0);
+INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker,IsPrescribe) VALUES('X0002',20,30,'2026-03-10 00:00:00',1,'Admin',0);
+");
+            SysDispositionFCD.OutStorageSellReport = false;
+            MonthSellReport report = new MonthSellReport();
+            report.Completed += delegate { };
+            SetDates(report.ParametControl, new DateTime(2025, 3, 1), new DateTime(2026, 3, 31));
+            try
+            {
+                report.Show();
+                List<Dictionary<string, string>> rows = PrintedRows(report.CurReportDocument, "Month");
+                Assert.Equal(new[] { 15.0, 30.0 }, rows.Select(r => double.Parse(r["RealPay"])).ToArray());
+            }
+            finally
+            {
+                CloseReportWindows();
+            }
+        }
+
+        [Fact]
+        public void MonthConsumptionPersonsReportCountsEachMonthOfItsYear()
+        {
+            TestDb.Fresh(@"
+INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker,IsPrescribe) VALUES('X0001',10,15,'2025-03-10 00:00:00',1,'Admin',0);
+INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker,IsPrescribe) VALUES('X0002',20,30,'2026-03-10 00:00:00',1,'Admin',0);
+INSERT INTO Consumption(ID,Cost,RealPay,PayDate,Amount,Worker,IsPrescribe) VALUES('X0003',5,8,'2026-03-11 00:00:00',1,'Admin',0);
+");
+            MdcMonthConsumptionPersonsReport report = new MdcMonthConsumptionPersonsReport();
+            report.Completed += delegate { };
+            SetDates(report.ParametControl, new DateTime(2025, 3, 1), new DateTime(2026, 3, 31));
+            try
+            {
+                report.Show();
+                List<Dictionary<string, string>> rows = PrintedRows(report.CurReportDocument, "PersonTimes");
+                Assert.Equal(new[] { "1", "2" }, rows.Select(r => r["PersonTimes"]).ToArray());
+            }
+            finally
+            {
+                CloseReportWindows();
+            }
+        }
+
+        [Fact]
         public void InStorageReportPrintsTheLinesOfItsVoucher()
         {
             TestDb.Fresh(StockSeed);
