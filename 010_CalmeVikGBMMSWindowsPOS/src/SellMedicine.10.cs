@@ -279,9 +279,12 @@ namespace CalmeVik.GBMMS.Windows.POS
             }
             else
             {
-                // Non-members always get the product discount as it stands, so PeopleDiscount must
-                // never be empty for non-member rows. Otherwise the parse below throws.
-                curRow.Cells["Discount"].Value = curRow.Cells["PeopleDiscount"].Value;
+                // Non-members get the product discount. An empty or "0" product discount means
+                // full price, as for members.
+                if (curRow.Cells["PeopleDiscount"].Value.ToString() == "0" || curRow.Cells["PeopleDiscount"].Value.ToString() == "")
+                    curRow.Cells["Discount"].Value = "100";
+                else
+                    curRow.Cells["Discount"].Value = curRow.Cells["PeopleDiscount"].Value;
             }
 
             // Discount is stored as a percentage, so this turns it into a multiplier: "85" gives
@@ -617,9 +620,12 @@ namespace CalmeVik.GBMMS.Windows.POS
             }
             else
             {
-                // Non-members always use the row's own PeopleDiscount, which AddChsRow has already
-                // set to "100" when the source had none.
-                curRow.Cells["Discount"].Value = curRow.Cells["PeopleDiscount"].Value;
+                // Non-members use the row's own PeopleDiscount, where "0" or empty means full
+                // price, as for members.
+                if (curRow.Cells["PeopleDiscount"].Value.ToString() == "0" |curRow.Cells["PeopleDiscount"].Value.ToString()=="")
+                    curRow.Cells["Discount"].Value = "100";
+                else
+                    curRow.Cells["Discount"].Value = curRow.Cells["PeopleDiscount"].Value;
             }
 
             // Example: Discount "85" gives 0.85.
@@ -703,6 +709,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                     return false;
                 }
                 oneTime = true;
+                try {
                 bool isUnSell = bool.Parse(tblMdcRoom.Rows[0]["IsUnSell"].ToString());
                 if (isUnSell) {
                     MessageBox.Show("该药品已经停售！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -727,6 +734,9 @@ namespace CalmeVik.GBMMS.Windows.POS
                     this.nebSellCount.Text = "1";
                     AddRow(tblMdcRoom.Rows[0]);
                 }
+                } finally {
+                    oneTime = false;
+                }
             }
             else {
                 MessageBox.Show("未找到该条形码的药品！", "提示");
@@ -746,6 +756,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                     return false;
                 }
                 oneTime = true;
+                try {
                 bool isUnSell = bool.Parse(tblMdcRoom.Rows[0]["IsUnSell"].ToString());
                 if (isUnSell) {
                     MessageBox.Show("该中药已经停售！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -766,6 +777,9 @@ namespace CalmeVik.GBMMS.Windows.POS
                 else {
                     this.txtSellCount.Text = "1";
                     AddChsRow(tblMdcRoom.Rows[0]);
+                }
+                } finally {
+                    oneTime = false;
                 }
             }
             else {
