@@ -210,6 +210,9 @@ namespace CalmeVik.GBMMS.Windows.POS
                         // so the roaming "Application Data" segment is swapped for the local one
                         // before searching. If the path has no such segment it is left unchanged.
                         FolderPath = FolderPath.Replace("Application Data","Local Settings\\Application Data");
+                        // Newer Windows versions keep the two profiles under AppData\Roaming and
+                        // AppData\Local instead.
+                        FolderPath = FolderPath.Replace("\\AppData\\Roaming", "\\AppData\\Local");
                         // Searches all subfolders. An empty result still falls through to the
                         // completion message and exit.
                         string[] UserConfigPaths = Directory.GetFiles(FolderPath.Trim(), "user.config", SearchOption.AllDirectories);
