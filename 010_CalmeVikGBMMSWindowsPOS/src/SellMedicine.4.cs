@@ -823,9 +823,9 @@ namespace CalmeVik.GBMMS.Windows.POS
                         {
                             if (cash != 0)//会员卡付款提示
                             {
-                                // The test here is a strictly positive balance, unlike the >= 0
-                                // test in the member-card branch.
-                                if (SysDispositionFCD.IsFillCash || allCash > 0)
+                                // The test here is the same >= 0 test as in the member-card
+                                // branch.
+                                if (SysDispositionFCD.IsFillCash || allCash >= 0)
                                 {
                                     switch (MessageBox.Show(string.Format("会员卡余额： {0} ￥， 是否使用<会员卡>内余额结帐？ \n  选择：\n     <是>：  [会员卡]付款；\n     <否>：  [{1}]付款；\n     <取消>：取消当前付款方式。", cash, ticket.PayWay), "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
                                     {
