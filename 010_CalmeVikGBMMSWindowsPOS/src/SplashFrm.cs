@@ -60,6 +60,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                         notifyIcon.Text = "龙脑通零售前台";
                         notifyIcon.Visible = true;  //托盘显示  
                         frmLogin.Close();
+                        frmLogin.Dispose();
                         posFrm = new SellMedicine();//打开首场
                         posFrm.Text = "龙脑通零售前台收银";
                         // Kept off the taskbar; together with the Resize hook, a minimized sales
