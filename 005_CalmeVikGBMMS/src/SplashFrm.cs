@@ -139,6 +139,9 @@ namespace CalmeVik.GBMMS
                         // On older profile layouts this maps the roaming folder to the local one;
                         // other paths pass through unchanged.
                         DirConfile = DirConfile.Replace("Application Data", "Local Settings\\Application Data");
+                        // Newer Windows versions keep the two profiles under AppData\Roaming and
+                        // AppData\Local instead.
+                        DirConfile = DirConfile.Replace("\\AppData\\Roaming", "\\AppData\\Local");
                         
                         // Deletes every user.config below that folder, covering all product
                         // versions, so the settings fall back to their defaults.
@@ -193,6 +196,7 @@ namespace CalmeVik.GBMMS
             if (login.ShowDialog() == DialogResult.OK)
             {
                 login.Close();
+                login.Dispose();
                 MainFrm mainForm = new MainFrm();
                 mainForm.Show();
                 this.Visible = false;
