@@ -661,9 +661,9 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
         {
             MemberFillCash returnFC = new MemberFillCash();
             returnFC.CardID = this.txtUserID.Text;
-            // Cash holds the absolute value of the balance, while Surplus keeps its sign. A
-            // negative balance is therefore recorded both ways.
-            returnFC.Cash = Math.Abs(float.Parse(this.nebCash.Text));
+            // Cash is the shortfall, stored unsigned, and Surplus the card balance before the
+            // top-up, as other top-ups store it.
+            returnFC.Cash = Math.Abs(float.Parse(this.nebAllCash.Text));
             returnFC.Date = DateTime.Now.Date;
             returnFC.IdentityCard = this.txtIdentity.Text;
             returnFC.Surplus = float.Parse(this.nebCash.Text);
