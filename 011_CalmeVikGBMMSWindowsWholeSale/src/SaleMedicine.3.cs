@@ -387,8 +387,14 @@ namespace CalmeVik.GBMMS.Windows.WholeSale {
             }
 
             // This runs on the worker thread, so the labels are updated through BeginInvoke on the
-            // UI thread. The form's handle must already exist by the time this runs.
-            this.BeginInvoke( GetAllUserPaySum );
+            // UI thread. A form closed or disposed by the time this runs is left as it is.
+            try {
+                this.BeginInvoke( GetAllUserPaySum );
+            }
+            catch ( ObjectDisposedException ) {
+            }
+            catch ( InvalidOperationException ) {
+            }
         }
 
         /// <summary>
