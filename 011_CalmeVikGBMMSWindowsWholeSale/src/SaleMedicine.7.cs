@@ -267,9 +267,9 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
 				dgvSellChsList.Rows[newRowIndex].Cells["PeopleDiscount"].Value = "100";
 			else
 				dgvSellChsList.Rows[newRowIndex].Cells["PeopleDiscount"].Value = curRow["Discount"];
-            // Reads the newly added row.
+            // Reads the newly added row into the herbal page's area box.
             if (dgvSellChsList.Rows[newRowIndex].Cells["ProductionArea"].Value != null)
-                txtProductionFactory.Text = dgvSellChsList.Rows[newRowIndex].Cells["ProductionArea"].Value.ToString();
+                txtProductionArea.Text = dgvSellChsList.Rows[newRowIndex].Cells["ProductionArea"].Value.ToString();
             //下拉列表初始化
             {
                 DataGridViewComboBoxCell combox = (dgvSellChsList.Rows[newRowIndex].Cells["PriceName"] as DataGridViewComboBoxCell);
