@@ -100,6 +100,30 @@ INSERT INTO MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,Effecti
         }
 
         [Fact]
+        public void ACardShortOfTheSaleRecordsTheCashPaidAsItsTopUp()
+        {
+            TestDb.Fresh(Seed + @"INSERT INTO MemberCard(ID,Name,Sex,Birthday,IdentityCard,Telephone,Mobilephone,Address,IsEffective,Cash,Fraction,Discount,LoginDate,StateChangeDate,Remarks,Worker,CardState,DrugName)
+VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000000','',1,10,20,100,'2024-01-02 00:00:00','1753-01-01 00:00:00','','Admin','0','');");
+            UserLogin.RoleID = 0;
+            SaleMedicine desk = Scan("B2", 5);
+            Field<TabControl>(desk, "tabSellMdc").SelectedIndex = 0;
+            // The member is read in; the sale (15) is paid by a card holding 10, the rest (5) in cash.
+            Call(desk, "ShowMember", new SellMedicineFCD().GetMemberCardByIdentity("110101198003050011"));
+            Call(desk, "ReCompute");
+            BillData ticket = new BillData();
+            ticket.IsMdc = true;
+            ticket.ConsumptionID = Field<Label>(desk, "lblConsumptionID").Text;
+            TestDb.Answering(f => f is CalmeVik.GBMMS.Windows.POS.MessageBoxCash || f is CalmeVik.GBMMS.Windows.POS.PayCash,
+                f => f.DialogResult = f is CalmeVik.GBMMS.Windows.POS.MessageBoxCash ? DialogResult.Yes : DialogResult.OK,
+                () => Call(desk, "MemberPay", ticket));
+
+            DataTable fills = SQLHelper.ExecuteDataTable("select Cash, Surplus from MemberFillCash", null);
+            Assert.Equal(1, fills.Rows.Count);
+            Assert.Equal(5f, Convert.ToSingle(fills.Rows[0]["Cash"]), 3);
+            Assert.Equal(10f, Convert.ToSingle(fills.Rows[0]["Surplus"]), 3);
+        }
+
+        [Fact]
         public void ClearedPriceShowsAnErrorAndKeepsTheLine()
         {
             TestDb.Fresh(Seed);
