@@ -1,6 +1,6 @@
 // Written from its callers: 005's StatisticalReportFrm files each report under one of five
 // categories, and the 48 reports of 023 name their category under some 35 other names. Each name
-// is a member whose value is the category its reports belong to (issue 10):
+// is a member whose value is the category its reports belong to:
 //   Common (统计): Sell, Detail, 所有统计报表, 人员结算统计报表 - the sales and payment totals of
 //     both kinds of medicine.
 //   Medicine (药品): MDC, 药品, MedicineMin, Result, MdcReport, Retail, 采购报表, 药品统计报表,

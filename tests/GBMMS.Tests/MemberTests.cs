@@ -9,7 +9,7 @@ using Xunit;
 namespace GBMMS.Tests
 {
     /// <summary>
-    /// Member cards (issue 9): apply, find, top up, lost/enable/cancel, rebate, consumption, clear points.
+    /// Member cards: apply, find, top up, lost/enable/cancel, rebate, consumption, clear points.
     /// </summary>
     public class MemberTests
     {

@@ -15,7 +15,7 @@ using Xunit;
 namespace GBMMS.Tests
 {
     /// <summary>
-    /// Base data, medicine dictionaries and purchasing (issue 5).
+    /// Base data, medicine dictionaries and purchasing.
     /// </summary>
     public class PurchasingTests
     {

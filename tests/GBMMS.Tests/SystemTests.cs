@@ -15,7 +15,7 @@ using Xunit;
 namespace GBMMS.Tests
 {
     /// <summary>
-    /// System management, users and the patch installer (issue 4).
+    /// System management, users and the patch installer.
     /// </summary>
     public class SystemTests
     {
