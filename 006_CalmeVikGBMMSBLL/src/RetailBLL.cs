@@ -10,7 +10,7 @@ namespace CalmeVik.GBMMS.BLL
 {
     public class RetailBLL
     {
-        private RetailDAL retailBLL = new RetailDAL();
+        private RetailDAL retailDAL = new RetailDAL();
 
          /// <summary>
         /// 获取所有没收费的药品数
@@ -18,7 +18,7 @@ namespace CalmeVik.GBMMS.BLL
         /// <returns></returns>
         public int GetUnSellCount()
         {
-            return retailBLL.GetUnSellCount();
+            return retailDAL.GetUnSellCount();
         }
 
         /// <summary>
@@ -28,47 +28,47 @@ namespace CalmeVik.GBMMS.BLL
         /// <returns></returns>
         public DataTable GetRetailList(string consumptionID)
         {
-            return retailBLL.GetRetailList(consumptionID);
+            return retailDAL.GetRetailList(consumptionID);
         }
 
         public int Update(string id, string barCode, string consumptionID, int count, DateTime inDate)
         {
-            return retailBLL.Update(id, barCode, consumptionID, count, inDate);
+            return retailDAL.Update(id, barCode, consumptionID, count, inDate);
         }
         public int Delete()
         {
-            return retailBLL.Delete();
+            return retailDAL.Delete();
         }
 
         public int Delete(string barCode, DateTime inDate)
         {
-            return retailBLL.Delete(barCode, inDate);
+            return retailDAL.Delete(barCode, inDate);
         }
 
         public DataTable GetRetail(string barCode)
         {
-            return retailBLL.GetRetail(barCode);
+            return retailDAL.GetRetail(barCode);
         }
 
         public DataTable GetRetail(string barCode, DateTime inDate, string preConsumptionIDCode)
         {
-            return retailBLL.GetRetail(barCode, inDate, preConsumptionIDCode);
+            return retailDAL.GetRetail(barCode, inDate, preConsumptionIDCode);
         }
 
         public DataTable GetCheckRetail(string barCode, DateTime inDate)
         {
-            return retailBLL.GetCheckRetail(barCode, inDate);
+            return retailDAL.GetCheckRetail(barCode, inDate);
         }
 
         public DataTable GetOutRetail(string barCode, DateTime inDate)
         {
 
-            return retailBLL.GetOutRetail(barCode, inDate);
+            return retailDAL.GetOutRetail(barCode, inDate);
         }
 
         public DataTable GetReturnMedicine(string consumptionID)
         {
-            return retailBLL.GetReturnMedicine(consumptionID);
+            return retailDAL.GetReturnMedicine(consumptionID);
         }
         /// <summary>
         /// 将零售信息插入零售表以备查询
@@ -77,27 +77,27 @@ namespace CalmeVik.GBMMS.BLL
         /// <returns></returns>
         public int Insert(Retail retail)
         {
-            return retailBLL.Insert(retail);
+            return retailDAL.Insert(retail);
         }
 
         public DataTable GetRetail(string barCode, DateTime inDate)
         {
-            return retailBLL.GetRetail(barCode, inDate);
+            return retailDAL.GetRetail(barCode, inDate);
         }
 
         public DataTable FindSell(string where)
         {
-            return retailBLL.FindSell("Consumption.ID LIKE 'X%'" + where);
+            return retailDAL.FindSell("Consumption.ID LIKE 'X%'" + where);
         }
 
         public DataTable FindSale(string where)
         {
-            return retailBLL.FindSell("Consumption.ID LIKE 'SX%'" + where);
+            return retailDAL.FindSell("Consumption.ID LIKE 'SX%'" + where);
         }
 
         public DataTable FindOutStorage(string where)
         {
-            return retailBLL.FindOutStorage(where);
+            return retailDAL.FindOutStorage(where);
         }
 
         /// <summary>
@@ -109,25 +109,25 @@ namespace CalmeVik.GBMMS.BLL
         /// <returns>视图</returns>
         public DataTable GetSumRetail(string barCode, DateTime inDate, string preConsumptionIDCode)
         {
-            return retailBLL.GetSumRetail(barCode, inDate, preConsumptionIDCode);
+            return retailDAL.GetSumRetail(barCode, inDate, preConsumptionIDCode);
         }
 
         //备份本批次数据
         public int BackUpCurBatch()
         {
-            return retailBLL.BackUpCurBatch();
+            return retailDAL.BackUpCurBatch();
         }
 
         //恢复备份数据
         public int RestoreCurBatch()
         {
-            return retailBLL.RestoreCurBatch();
+            return retailDAL.RestoreCurBatch();
         }
 
         //清空备份
         public int DropCurBatch()
         {
-            return retailBLL.DropCurBatch();
+            return retailDAL.DropCurBatch();
         }
     }
 }
