@@ -7,7 +7,7 @@ namespace CalmeVik.GBMMS.BLL
 {
     public class MdcChsPriceTagBLL
     {
-        private MdcChsPriceTagDAL mptBll = new MdcChsPriceTagDAL();
+        private MdcChsPriceTagDAL mptDal = new MdcChsPriceTagDAL();
 
         /// <summary>
         /// 获取药品标签(修改：使用视图）
@@ -15,7 +15,7 @@ namespace CalmeVik.GBMMS.BLL
         /// <returns></returns>
         public DataTable GetMdcChsPriceTagReport(string id)
         {
-            return mptBll.GetMdcChsPriceTagReport(id);
+            return mptDal.GetMdcChsPriceTagReport(id);
         }
 
         /// <summary>
@@ -24,36 +24,36 @@ namespace CalmeVik.GBMMS.BLL
         /// <returns></returns>
         public DataTable GetMdcChsPriceTagReport()
         {
-            return mptBll.GetMdcChsPriceTagReport();
+            return mptDal.GetMdcChsPriceTagReport();
         }
 
         public int Insert(MdcChsPriceTag mdcPrice)
         {
-            return mptBll.Insert(mdcPrice);
+            return mptDal.Insert(mdcPrice);
         }
 
         public int Update(MdcChsPriceTag mdcPrice)
         {
-            return mptBll.Update(mdcPrice);
+            return mptDal.Update(mdcPrice);
         }
 
         public int Delete()
         {
-            return mptBll.Delete();
+            return mptDal.Delete();
         }
 
         public int Delete(string id)
         {
-            return mptBll.Delete(id);
+            return mptDal.Delete(id);
         }
 
         public DataTable GetMdcChsPriceTag(string id)
         {
-            return mptBll.GetMdcPriceTag(id);
+            return mptDal.GetMdcPriceTag(id);
         }
         public DataTable GetMdcChsPriceTag()
         {
-            return mptBll.GetMdcPriceTag();
+            return mptDal.GetMdcPriceTag();
         }
     }
 }
