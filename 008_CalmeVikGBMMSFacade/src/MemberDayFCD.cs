@@ -14,7 +14,7 @@ namespace CalmeVik.GBMMS.Facade
         /// <summary>
         /// 会员日表控制类
         /// </summary>
-        private MemberDayBLL memberDayFCD = new MemberDayBLL();
+        private MemberDayBLL memberDayBLL = new MemberDayBLL();
 
 
 
@@ -27,7 +27,7 @@ namespace CalmeVik.GBMMS.Facade
         public int Insert(DateTime start, DateTime end, DateTime create)
         {
             // The value the BLL returns is passed straight through to the caller.
-            return this.memberDayFCD.Insert(start, end, create);
+            return this.memberDayBLL.Insert(start, end, create);
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace CalmeVik.GBMMS.Facade
         /// <param name="id">会员日的ID</param>
         public int Delete(string id)
         {
-            return this.memberDayFCD.Delete(id);
+            return this.memberDayBLL.Delete(id);
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace CalmeVik.GBMMS.Facade
         /// <returns>所有会员日记录</returns>
         public DataTable GetMemberDay()
         {
-            return this.memberDayFCD.GetMemberDay();
+            return this.memberDayBLL.GetMemberDay();
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace CalmeVik.GBMMS.Facade
         /// <returns>目标会员日记录</returns>
         public DataTable GetMemberDay(string id)
         {
-            return this.memberDayFCD.GetMemberDay(id);
+            return this.memberDayBLL.GetMemberDay(id);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace CalmeVik.GBMMS.Facade
         /// <returns>生效中的会员日记录</returns>
         public DataTable GetEnableMemberDay()
         {
-            return this.memberDayFCD.GetEnableMemberDay();
+            return this.memberDayBLL.GetEnableMemberDay();
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace CalmeVik.GBMMS.Facade
         {
             // A member day is in effect whenever GetEnableMemberDay returns at least one row; the
             // time window itself is decided by that query.
-            if (this.memberDayFCD.GetEnableMemberDay().Rows.Count > 0)
+            if (this.memberDayBLL.GetEnableMemberDay().Rows.Count > 0)
             {
                 return true;
             }
