@@ -146,7 +146,7 @@ namespace CalmeVik.GBMMS.DAL
 
         public DataTable GetEffectiving(string typeCode, int day, string @where)
         {
-            string str = "EffectiveDate>Cdate('" + DateTime.Now.Date.ToString() + "') and EffectiveDate<=Cdate('" + DateTime.Now.AddDays((double) day).ToString() + "') and EffectiveDate<>Cdate('1753-01-01') and Count>0" + @where;
+            string str = "EffectiveDate>Cdate('" + DateTime.Now.Date.ToString() + "') and EffectiveDate<=Cdate('" + DateTime.Now.AddDays(day).ToString() + "') and EffectiveDate<>Cdate('1753-01-01') and Count>0" + @where;
             OleDbParameter parameter = new OleDbParameter("@TypeCode", OleDbType.VarChar, 8) {
                 Value = typeCode
             };
@@ -156,7 +156,7 @@ namespace CalmeVik.GBMMS.DAL
 
         public DataTable GetEffectiving(int day, string @where)
         {
-            string str = "EffectiveDate>Cdate('" + DateTime.Now.Date.ToString() + "') and EffectiveDate<=Cdate('" + DateTime.Now.AddDays((double) day).ToString() + "') and EffectiveDate<>Cdate('1753-01-01') and Count>0" + @where;
+            string str = "EffectiveDate>Cdate('" + DateTime.Now.Date.ToString() + "') and EffectiveDate<=Cdate('" + DateTime.Now.AddDays(day).ToString() + "') and EffectiveDate<>Cdate('1753-01-01') and Count>0" + @where;
             return SQLHelper.ExecuteDataTable(string.Format("SELECT distinct (select Name from BaseInfo Where (MdsType='X' and NodeType='FL' and Code=MdcBatchRoomView.TypeCode)) as Type,\r\n                                                       (select Name from BaseInfo Where (MdsType='X' and NodeType='DW' and Code=MdcBatchRoomView.UnitCode)) as Unit,\r\n                                                       (select Name from BaseInfo Where (MdsType='X' and NodeType='SC' and Code=MdcBatchRoomView.ProductionFactoryCode)) as ProductionFactory,\r\n                                                        (select Name from BaseInfo Where (MdsType='X' and NodeType='JX' and Code=MdcBatchRoomView.DrugFormCode)) as DrugForm,DrugFormCode,\r\n                                                       BarCode,TypeCode ,ChsCode,Name,UnitCode,LicenseTitle,Standards,ProductionFactoryCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,WorkMoney,IDCode\r\n                                                       FROM  ( SELECT MdcRoom.BarCode, MdcRoom.TypeCode, MdcRoom.Name, \r\n                                                          MdcRoom.ChsCode, MdcRoom.UnitCode, MdcRoom.LicenseTitle, MdcRoom.Standards, MdcRoom.ProductionFactoryCode, \r\n                                                          MdcRoom.MinStorage, MdcRoom.MaxStorage, MdcRoom.IsFraction, MdcRoom.FractionBase, MdcRoom.IsDiscount, MdcRoom.Discount, MdcBatch.InPrice, MdcBatch.OutPrice, MdcBatch.BatchNumber, \r\n                                                          MdcBatch.ProductionDate, MdcBatch.EffectiveDate, MdcBatch.SupplyFactoryCode, MdcBatch.InStorageDate,  MdcBatch.[Count], MdcBatch.InCount, MdcRoom.IsUnSell,MdcRoom.DrugFormCode,WorkMoney,IDCode\r\n                                                    FROM MdcRoom RIGHT OUTER JOIN\r\n                                                          MdcBatch ON MdcRoom.BarCode = MdcBatch.BarCode) as MdcBatchRoomView where {0} and IsUnSell=false order by TypeCode", str), null);
         }
 
