@@ -121,31 +121,31 @@ namespace CalmeVik.GBMMS.StatisticalReport
             this.ConnectReports(this.CurReportDocument);
             this.completedHandler.Invoke(30);
             ParameterValues collection = new ParameterValues();
-            ParameterDiscreteValue value1 = new ParameterDiscreteValue();
-            value1.Value = Title;
-            ParameterDiscreteValue value2 = new ParameterDiscreteValue();
+            ParameterDiscreteValue titleValue = new ParameterDiscreteValue();
+            titleValue.Value = Title;
+            ParameterDiscreteValue startDateValue = new ParameterDiscreteValue();
             DateTime dt=((DateTimePicker)this.paramGPBControl.Controls["dtpStart"]).Value;
-            value2.Value = dt.Date.ToString("yyyy年MM月dd日");
-            ParameterDiscreteValue value3 = new ParameterDiscreteValue();
+            startDateValue.Value = dt.Date.ToString("yyyy年MM月dd日");
+            ParameterDiscreteValue endDateValue = new ParameterDiscreteValue();
             this.completedHandler.Invoke(40);
             DateTime dtEnd=((DateTimePicker)this.paramGPBControl.Controls["dtpEnd"]).Value;
-            value3.Value = dtEnd.Date.ToString("yyyy年MM月dd日");
-            ParameterDiscreteValue value4 = new ParameterDiscreteValue();
+            endDateValue.Value = dtEnd.Date.ToString("yyyy年MM月dd日");
+            ParameterDiscreteValue outTypeCodeValue = new ParameterDiscreteValue();
             // Assumes "cboType" holds Bind items with a Code of two or more characters; otherwise
             // this line or the next throws.
             Bind b = ((ComboBox)paramGPBControl.Controls["cboType"]).SelectedItem as Bind;
-            value4.Value = b.Code.Substring(b.Code.Length - 2, 2);
+            outTypeCodeValue.Value = b.Code.Substring(b.Code.Length - 2, 2);
 
-            ParameterDiscreteValue value5 = new ParameterDiscreteValue();
-            value5.Value = b.Name;
-            info["ReportTitle"].CurrentValues.Add(value1);
-            info["@StartDate"].CurrentValues.Add(value2);
-            info["@EndDate"].CurrentValues.Add(value3);
-            info["OutTypeName"].CurrentValues.Add(value5);
+            ParameterDiscreteValue outTypeNameValue = new ParameterDiscreteValue();
+            outTypeNameValue.Value = b.Name;
+            info["ReportTitle"].CurrentValues.Add(titleValue);
+            info["@StartDate"].CurrentValues.Add(startDateValue);
+            info["@EndDate"].CurrentValues.Add(endDateValue);
+            info["OutTypeName"].CurrentValues.Add(outTypeNameValue);
             this.completedHandler.Invoke(50);
-            ParameterDiscreteValue value6 = new ParameterDiscreteValue();
-            value6.Value = this.CompanyName;
-            info["Company"].CurrentValues.Add(value6);
+            ParameterDiscreteValue companyValue = new ParameterDiscreteValue();
+            companyValue.Value = this.CompanyName;
+            info["Company"].CurrentValues.Add(companyValue);
             // Uses MdsType 'Z' lookups for the Chinese-medicine tables; the warehouse name comes
             // from characters 3–4 of the consumption ID with "0000" in front.
             string strSql = @" SELECT distinct (select Name from BaseInfo Where (MdsType='Z' and NodeType='DW' and Code=RetailChs.UnitCode)) as Unit,
@@ -171,7 +171,7 @@ namespace CalmeVik.GBMMS.StatisticalReport
             // start, end.
             OleDbParameter[] sqlParams = new OleDbParameter[]
             {
-                new OleDbParameter("@ID", "CZ" + value4.Value.ToString() + "%"),
+                new OleDbParameter("@ID", "CZ" + outTypeCodeValue.Value.ToString() + "%"),
                 new OleDbParameter("@StartDate", dt.Date),
                 new OleDbParameter("@EndDate", dtEnd.Date)
             };

@@ -125,35 +125,35 @@ namespace CalmeVik.GBMMS.StatisticalReport
             this.ConnectReports(this.CurReportDocument);
             this.completedHandler.Invoke(30);
             ParameterValues collection = new ParameterValues();
-            ParameterDiscreteValue value1 = new ParameterDiscreteValue();
-            value1.Value = Title;
-            ParameterDiscreteValue value2 = new ParameterDiscreteValue();
+            ParameterDiscreteValue titleValue = new ParameterDiscreteValue();
+            titleValue.Value = Title;
+            ParameterDiscreteValue startDateValue = new ParameterDiscreteValue();
             // Throws if the parameter group has no DateTimePicker named "dtpStart"; the same holds
             // for "dtpEnd" and the ComboBox "cboType".
             DateTime dt=((DateTimePicker)this.paramGPBControl.Controls["dtpStart"]).Value;
-            value2.Value = dt.Date.ToString("yyyy年MM月dd日");
-            ParameterDiscreteValue value3 = new ParameterDiscreteValue();
+            startDateValue.Value = dt.Date.ToString("yyyy年MM月dd日");
+            ParameterDiscreteValue endDateValue = new ParameterDiscreteValue();
             this.completedHandler.Invoke(40);
             DateTime dtEnd=((DateTimePicker)this.paramGPBControl.Controls["dtpEnd"]).Value;
-            value3.Value = dtEnd.Date.ToString("yyyy年MM月dd日");
-            ParameterDiscreteValue value4 = new ParameterDiscreteValue();
+            endDateValue.Value = dtEnd.Date.ToString("yyyy年MM月dd日");
+            ParameterDiscreteValue outTypeCodeValue = new ParameterDiscreteValue();
             // SelectedItem must be a Bind, otherwise b is null and the next line throws; Code must
             // be at least two characters long.
             Bind b = ((ComboBox)paramGPBControl.Controls["cboType"]).SelectedItem as Bind;
             // Only the last two characters of the type code are kept, e.g. a code ending in "03"
             // gives "03".
-            value4.Value = b.Code.Substring(b.Code.Length - 2, 2);
+            outTypeCodeValue.Value = b.Code.Substring(b.Code.Length - 2, 2);
 
-            ParameterDiscreteValue value5 = new ParameterDiscreteValue();
-            value5.Value = b.Name;
-            info["ReportTitle"].CurrentValues.Add(value1);
-            info["@StartDate"].CurrentValues.Add(value2);
-            info["@EndDate"].CurrentValues.Add(value3);
-            info["OutTypeName"].CurrentValues.Add(value5);
+            ParameterDiscreteValue outTypeNameValue = new ParameterDiscreteValue();
+            outTypeNameValue.Value = b.Name;
+            info["ReportTitle"].CurrentValues.Add(titleValue);
+            info["@StartDate"].CurrentValues.Add(startDateValue);
+            info["@EndDate"].CurrentValues.Add(endDateValue);
+            info["OutTypeName"].CurrentValues.Add(outTypeNameValue);
             this.completedHandler.Invoke(50);
-            ParameterDiscreteValue value6 = new ParameterDiscreteValue();
-            value6.Value = this.CompanyName;
-            info["Company"].CurrentValues.Add(value6);
+            ParameterDiscreteValue companyValue = new ParameterDiscreteValue();
+            companyValue.Value = this.CompanyName;
+            info["Company"].CurrentValues.Add(companyValue);
             // The warehouse name is found by prefixing "0000" to characters 3–4 of the consumption
             // ID, e.g. "CX03..." looks up code "000003".
             string strSql = @" SELECT distinct (select Name from BaseInfo Where (MdsType='X' and NodeType='DW' and Code=Retail.UnitCode)) as Unit,
@@ -180,7 +180,7 @@ namespace CalmeVik.GBMMS.StatisticalReport
             // ID pattern, start, end.
             OleDbParameter[] sqlParams = new OleDbParameter[]
             {
-                new OleDbParameter("@ID", "CX" + value4.Value.ToString() + "%"),
+                new OleDbParameter("@ID", "CX" + outTypeCodeValue.Value.ToString() + "%"),
                 new OleDbParameter("@StartDate", dt.Date),
                 new OleDbParameter("@EndDate", dtEnd.Date)
             };

@@ -116,25 +116,25 @@ namespace CalmeVik.GBMMS.StatisticalReport
             this.ConnectReports(this.CurReportDocument);
             this.completedHandler.Invoke(40);
             ParameterValues collection = new ParameterValues();
-            ParameterDiscreteValue value1 = new ParameterDiscreteValue();
-            value1.Value = Title;
-            ParameterDiscreteValue value2 = new ParameterDiscreteValue();
+            ParameterDiscreteValue titleValue = new ParameterDiscreteValue();
+            titleValue.Value = Title;
+            ParameterDiscreteValue startDateValue = new ParameterDiscreteValue();
             // Requires DateTimePickers named "dtpStart" and "dtpEnd" in the parameter group.
             DateTime dt=((DateTimePicker)this.paramGPBControl.Controls["dtpStart"]).Value;
-            value2.Value = dt.Date.ToString("yyyy年MM月dd日");
-            ParameterDiscreteValue value3 = new ParameterDiscreteValue();
+            startDateValue.Value = dt.Date.ToString("yyyy年MM月dd日");
+            ParameterDiscreteValue endDateValue = new ParameterDiscreteValue();
             DateTime dtEnd=((DateTimePicker)this.paramGPBControl.Controls["dtpEnd"]).Value;
-            value3.Value = dtEnd.Date.ToString("yyyy年MM月dd日");
+            endDateValue.Value = dtEnd.Date.ToString("yyyy年MM月dd日");
             this.completedHandler.Invoke(50);
-            ParameterDiscreteValue value4 = new ParameterDiscreteValue();
-            value4.Value = "*";
-            info["ReportTitle"].CurrentValues.Add(value1);
-            info["@StartDate"].CurrentValues.Add(value2);
+            ParameterDiscreteValue allPayWayValue = new ParameterDiscreteValue();
+            allPayWayValue.Value = "*";
+            info["ReportTitle"].CurrentValues.Add(titleValue);
+            info["@StartDate"].CurrentValues.Add(startDateValue);
             this.completedHandler.Invoke(60);
-            info["@EndDate"].CurrentValues.Add(value3);
-            ParameterDiscreteValue value5 = new ParameterDiscreteValue();
-            value5.Value = this.CompanyName;
-            info["Company"].CurrentValues.Add(value5);
+            info["@EndDate"].CurrentValues.Add(endDateValue);
+            ParameterDiscreteValue companyValue = new ParameterDiscreteValue();
+            companyValue.Value = this.CompanyName;
+            info["Company"].CurrentValues.Add(companyValue);
 
             string strAppend = "";
             // When this setting is on, consumption IDs starting with "C" are dropped, so outbound
