@@ -123,26 +123,26 @@ namespace CalmeVik.GBMMS.StatisticalReport
 
             this.completedHandler(40);
             CrystalDecisions.Shared.ParameterValues parameterValues = new CrystalDecisions.Shared.ParameterValues();
-            ParameterDiscreteValue discreteValue = new ParameterDiscreteValue();
-            discreteValue.Value = this.Title;
+            ParameterDiscreteValue titleValue = new ParameterDiscreteValue();
+            titleValue.Value = this.Title;
 
-            ParameterDiscreteValue discreteValue2 = new ParameterDiscreteValue();
-            discreteValue2.Value = ((DateTimePicker)paramGPBControl.Controls["dtpStart"]).Value.Date.ToString("yyyy年MM月dd日");
+            ParameterDiscreteValue startDateValue = new ParameterDiscreteValue();
+            startDateValue.Value = ((DateTimePicker)paramGPBControl.Controls["dtpStart"]).Value.Date.ToString("yyyy年MM月dd日");
 
-            ParameterDiscreteValue discreteValue3 = new ParameterDiscreteValue();
-            discreteValue3.Value = ((DateTimePicker)paramGPBControl.Controls["dtpEnd"]).Value.Date.ToString("yyyy年MM月dd日");
+            ParameterDiscreteValue endDateValue = new ParameterDiscreteValue();
+            endDateValue.Value = ((DateTimePicker)paramGPBControl.Controls["dtpEnd"]).Value.Date.ToString("yyyy年MM月dd日");
 
 
-            ParameterDiscreteValue discreteValue4 = new ParameterDiscreteValue();
+            ParameterDiscreteValue typeCodeValue = new ParameterDiscreteValue();
             // Show assumes a Bind item is selected; with no selection toResearch is null and the
             // Code reads below fail.
-            Bind toResearch = ((ComboBox)paramGPBControl.Controls["cboType"]).SelectedItem as Bind; discreteValue4.Value = toResearch.Code;
+            Bind toResearch = ((ComboBox)paramGPBControl.Controls["cboType"]).SelectedItem as Bind; typeCodeValue.Value = toResearch.Code;
 
 
             this.completedHandler(50);
-            fields["ReportTitle"].CurrentValues.Add(discreteValue);
-            fields["@StartDate"].CurrentValues.Add(discreteValue2);
-            fields["@EndDate"].CurrentValues.Add(discreteValue3);
+            fields["ReportTitle"].CurrentValues.Add(titleValue);
+            fields["@StartDate"].CurrentValues.Add(startDateValue);
+            fields["@EndDate"].CurrentValues.Add(endDateValue);
             this.completedHandler(60);
             this.completedHandler(65);
 

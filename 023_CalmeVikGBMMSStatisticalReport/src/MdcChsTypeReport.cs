@@ -123,26 +123,26 @@ namespace CalmeVik.GBMMS.StatisticalReport
 
             this.completedHandler(40);
             CrystalDecisions.Shared.ParameterValues parameterValues = new CrystalDecisions.Shared.ParameterValues();
-            ParameterDiscreteValue discreteValue = new ParameterDiscreteValue();
-            discreteValue.Value = this.Title;
+            ParameterDiscreteValue titleValue = new ParameterDiscreteValue();
+            titleValue.Value = this.Title;
 
-            ParameterDiscreteValue discreteValue2 = new ParameterDiscreteValue();
+            ParameterDiscreteValue startDateValue = new ParameterDiscreteValue();
             // The dates are shown as text in the report title; the query below filters on the same
             // pickers using the Date part only.
-            discreteValue2.Value = ((DateTimePicker)paramGPBControl.Controls["dtpStart"]).Value.Date.ToString("yyyy年MM月dd日");
+            startDateValue.Value = ((DateTimePicker)paramGPBControl.Controls["dtpStart"]).Value.Date.ToString("yyyy年MM月dd日");
 
-            ParameterDiscreteValue discreteValue3 = new ParameterDiscreteValue();
-            discreteValue3.Value = ((DateTimePicker)paramGPBControl.Controls["dtpEnd"]).Value.Date.ToString("yyyy年MM月dd日");
+            ParameterDiscreteValue endDateValue = new ParameterDiscreteValue();
+            endDateValue.Value = ((DateTimePicker)paramGPBControl.Controls["dtpEnd"]).Value.Date.ToString("yyyy年MM月dd日");
 
             this.completedHandler(50);
-            fields["ReportTitle"].CurrentValues.Add(discreteValue);
-            fields["@StartDate"].CurrentValues.Add(discreteValue2);
-            fields["@EndDate"].CurrentValues.Add(discreteValue3);
+            fields["ReportTitle"].CurrentValues.Add(titleValue);
+            fields["@StartDate"].CurrentValues.Add(startDateValue);
+            fields["@EndDate"].CurrentValues.Add(endDateValue);
             this.completedHandler(60);
-            ParameterDiscreteValue discreteValue4 = new ParameterDiscreteValue();
-            discreteValue4.Value = base.CompanyName;
+            ParameterDiscreteValue companyValue = new ParameterDiscreteValue();
+            companyValue.Value = base.CompanyName;
 
-            fields["Company"].CurrentValues.Add(discreteValue4);
+            fields["Company"].CurrentValues.Add(companyValue);
 
             string strReportFlag = "";
             // With the flag on, rows whose ConsumptionID starts with C are also left out of the

@@ -122,17 +122,17 @@ namespace CalmeVik.GBMMS.StatisticalReport
 
             this.completedHandler(30);
             CrystalDecisions.Shared.ParameterValues parameterValues = new CrystalDecisions.Shared.ParameterValues();
-            ParameterDiscreteValue discreteValue = new ParameterDiscreteValue();
-            discreteValue.Value = this.Title;
+            ParameterDiscreteValue titleValue = new ParameterDiscreteValue();
+            titleValue.Value = this.Title;
 
-            ParameterDiscreteValue discreteValue2 = new ParameterDiscreteValue();
+            ParameterDiscreteValue startDateValue = new ParameterDiscreteValue();
             DateTime start = ((DateTimePicker)paramGPBControl.Controls["dtpStart"]).Value;
-            discreteValue2.Value = start.Date.ToString("yyyy年MM月dd日");
+            startDateValue.Value = start.Date.ToString("yyyy年MM月dd日");
 
-            ParameterDiscreteValue discreteValue3 = new ParameterDiscreteValue();
+            ParameterDiscreteValue endDateValue = new ParameterDiscreteValue();
             this.completedHandler(40);
             DateTime end = ((DateTimePicker)paramGPBControl.Controls["dtpEnd"]).Value;
-            discreteValue3.Value = end.Date.ToString("yyyy年MM月dd日");
+            endDateValue.Value = end.Date.ToString("yyyy年MM月dd日");
 
             ComboBox cboSupplyFactory = ((ComboBox)paramGPBControl.Controls["cboType"]);
             Bind SupplyFactory = cboSupplyFactory.SelectedItem as Bind;
@@ -149,9 +149,9 @@ namespace CalmeVik.GBMMS.StatisticalReport
                 parameters = new OleDbParameter[] { new OleDbParameter("@SupplyFactoryCode1", SupplyFactory.Code), new OleDbParameter("@SupplyFactoryCode2", SupplyFactory.Code) };
             }
 
-            fields["ReportTitle"].CurrentValues.Add(discreteValue);
-            fields["@StartDate"].CurrentValues.Add(discreteValue2);
-            fields["@EndDate"].CurrentValues.Add(discreteValue3);
+            fields["ReportTitle"].CurrentValues.Add(titleValue);
+            fields["@StartDate"].CurrentValues.Add(startDateValue);
+            fields["@EndDate"].CurrentValues.Add(endDateValue);
             this.completedHandler(50);
 
             // The first branch takes stock-ins with an 11-character InStorageID dated by
