@@ -313,10 +313,10 @@ namespace CalmeVik.GBMMS.Facade
 
         private static string GetMaxSysBarCode(int length, string preHead)
         {
-            InStorageBLL inStorageB_LL = new InStorageBLL();
+            InStorageBLL inStorageBLL = new InStorageBLL();
             MdcRoomBLL mdcRoomBLL = new MdcRoomBLL();
 
-            string _inStorageMaxBarCode = inStorageB_LL.GetMaxSysBarCode(length, preHead);
+            string _inStorageMaxBarCode = inStorageBLL.GetMaxSysBarCode(length, preHead);
             string _mdcRoomMaxBarCode = mdcRoomBLL.GetMaxSysBarCode(length, preHead);
             // string.Compare picks the later of the two maxima. The in-storage value wins only
             // when it is strictly greater, and if both are empty the empty string comes back.
@@ -356,11 +356,11 @@ namespace CalmeVik.GBMMS.Facade
         /// <returns></returns>
         public static bool IsSysExistBarCode(string barCode)
         {
-            InStorageBLL inStorageB_LL = new InStorageBLL();
+            InStorageBLL inStorageBLL = new InStorageBLL();
             MdcRoomBLL mdcRoomBLL = new MdcRoomBLL();
             // The in-storage table is checked first. The stock-room check runs only when that
             // table has no row for the barcode.
-            DataTable dt = inStorageB_LL.GetInStorageByBarCode(barCode);
+            DataTable dt = inStorageBLL.GetInStorageByBarCode(barCode);
             if (dt.Rows.Count > 0)
             {
                 return true;
@@ -374,11 +374,11 @@ namespace CalmeVik.GBMMS.Facade
         /// <returns></returns>
         public static bool IsSysExistID(string id)
         {
-            InChsStorageBLL inStorageB_LL = new InChsStorageBLL();
+            InChsStorageBLL inStorageBLL = new InChsStorageBLL();
             MdcChsRoomBLL mdcRoomBLL = new MdcChsRoomBLL();
             // Same two-step check for Chinese medicine IDs: the in-storage table first, then the
             // stock room.
-            DataTable dt = inStorageB_LL.GetInChsStorageByID(id);
+            DataTable dt = inStorageBLL.GetInChsStorageByID(id);
             if (dt.Rows.Count > 0)
             {
                 return true;
