@@ -339,14 +339,14 @@ namespace CalmeVik.GBMMS.Facade
             
             InChsStorageBLL inMdcBLL = new InChsStorageBLL();
             MdcChsRoomBLL mdcRoomBLL = new MdcChsRoomBLL();
-            int max0, max1;
-            max0 = inMdcBLL.GetNewID(preHead);
-            max1 = mdcRoomBLL.GetNewID(preHead);
-            if (max0 > max1)
+            int inStorageMaxID, mdcRoomMaxID;
+            inStorageMaxID = inMdcBLL.GetNewID(preHead);
+            mdcRoomMaxID = mdcRoomBLL.GetNewID(preHead);
+            if (inStorageMaxID > mdcRoomMaxID)
             {
-                return preHead + max0.ToString("000000");
+                return preHead + inStorageMaxID.ToString("000000");
             }
-            return preHead + max1.ToString("000000");
+            return preHead + mdcRoomMaxID.ToString("000000");
            
         }
 
