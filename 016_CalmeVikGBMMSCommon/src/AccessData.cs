@@ -259,9 +259,9 @@ namespace CalmeVik.GBMMS.Common
                 return true;
             }
 
-            string tt = Path.GetDirectoryName(fileName);
-            if (!Directory.Exists(tt))
-                Directory.CreateDirectory(tt);
+            string directory = Path.GetDirectoryName(fileName);
+            if (!Directory.Exists(directory))
+                Directory.CreateDirectory(directory);
             return false;
         }
     }
