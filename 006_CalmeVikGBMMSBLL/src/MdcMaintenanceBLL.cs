@@ -144,13 +144,13 @@ namespace CalmeVik.GBMMS.BLL
         {
             // The custom format "00000" pads to at least five digits but does not cut longer
             // numbers, so 100000 would give six digits.
-            string xid = "00000";
+            string idFormat = "00000";
             string preString = "YX" + DateTime.Now.ToString("yyyyMMdd");
 
             // GetMaxID is read for today's prefix only. Example: a maximum of 41 gives 42, and the
             // ID becomes "YX" + date + "00042".
             int id = mdcMaintenanceDAL.GetMaxID(preString) + 1;
-            return preString + id.ToString(xid);
+            return preString + id.ToString(idFormat);
         }
 
         /// <summary>
