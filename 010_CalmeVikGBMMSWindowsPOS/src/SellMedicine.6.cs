@@ -649,15 +649,11 @@ namespace CalmeVik.GBMMS.Windows.POS
                     this.nebChsOutPrice.Enabled = false;
                     if (this.tabSellMdc.SelectedTab.Name == "tabMdcPage")
                     {
-                        ToolStripMenuItem item = this.mnu_RegisterPrescribe;
-                        ToolStripMenuItem item2 = this.mnuRegisterPrescribe;
-                        bool flag = true;
-                        // The chained assignments set Enabled and Visible on both prescription
-                        // menu items to the same flag: shown on the Western tab, hidden on the
-                        // Chinese tab.
-                        this.mnu_RegisterPrescribe.Enabled = flag = true;
-                        item2.Enabled = flag = flag;
-                        item.Visible = flag;
+                        // The prescription menu items are enabled, and mnu_RegisterPrescribe shown,
+                        // on the Western tab; on the Chinese tab they are disabled and hidden.
+                        this.mnu_RegisterPrescribe.Enabled = true;
+                        this.mnuRegisterPrescribe.Enabled = true;
+                        this.mnu_RegisterPrescribe.Visible = true;
                         // Switching tabs asks the facade for a new consumption number each time,
                         // for whichever tab is opened.
                         this.lblConsumptionID.Text = this.sellMedicineFCD.GetNewMdcConsumptionID();
@@ -665,20 +661,10 @@ namespace CalmeVik.GBMMS.Windows.POS
                         // The pay way text is carried across tabs so both kinds of sale use the
                         // same method.
                         this.cboPayWay.Text = this.cboChsPayWay.Text;
-                        ToolStripMenuItem item3 = this.mnu_ScrapsMdc;
-                        ToolStripMenuItem item4 = this.mnuScrapsMdc;
                         // Scrap and discount menus follow the permission set of the tab's medicine
                         // type.
-                        flag = this.mdcSellPermission.ScarpsMdc;
-                        this.mnu_ScrapsMdc.Enabled = flag = flag;
-                        item4.Enabled = flag;
-                        item3.Enabled = flag;
-                        ToolStripMenuItem item5 = this.mnu_Discount;
-                        ToolStripMenuItem item6 = this.mnuDiscount;
-                        flag = this.mdcSellPermission.Discount;
-                        this.mnu_Discount.Enabled = flag = flag;
-                        item6.Enabled = flag;
-                        item5.Enabled = flag;
+                        this.mnu_ScrapsMdc.Enabled = this.mnuScrapsMdc.Enabled = this.mdcSellPermission.ScarpsMdc;
+                        this.mnu_Discount.Enabled = this.mnuDiscount.Enabled = this.mdcSellPermission.Discount;
                         // The discount menu is hidden when the system discounts at payment time;
                         // it stays enabled per permission but is not visible.
                         this.mnu_Discount.Visible = !SysDispositionFCD.IsPayDiscount;
@@ -686,28 +672,15 @@ namespace CalmeVik.GBMMS.Windows.POS
                     }
                     else
                     {
-                        ToolStripMenuItem item7 = this.mnu_RegisterPrescribe;
-                        ToolStripMenuItem item8 = this.mnuRegisterPrescribe;
-                        bool flag2 = false;
-                        this.mnu_RegisterPrescribe.Enabled = flag2 = false;
-                        item8.Enabled = flag2 = flag2;
-                        item7.Visible = flag2;
+                        this.mnu_RegisterPrescribe.Enabled = false;
+                        this.mnuRegisterPrescribe.Enabled = false;
+                        this.mnu_RegisterPrescribe.Visible = false;
                         this.lblChsConsumptionID.Text = this.sellMedicineFCD.GetNewMdcChsConsumptionID();
                         this.mnu_Find.Enabled = this.mdcChsSellPermission.Find;
                         this.cboChsPayWay.Text = this.cboPayWay.Text;
-                        ToolStripMenuItem item9 = this.mnu_Discount;
-                        ToolStripMenuItem item10 = this.mnuDiscount;
-                        bool flag3 = this.mdcChsSellPermission.Discount;
-                        this.mnu_Discount.Enabled = flag3 = flag3;
-                        item10.Enabled = flag3;
-                        item9.Enabled = flag3;
+                        this.mnu_Discount.Enabled = this.mnuDiscount.Enabled = this.mdcChsSellPermission.Discount;
                         this.mnu_Discount.Visible = !SysDispositionFCD.IsPayDiscount;
-                        ToolStripMenuItem item11 = this.mnu_ScrapsMdc;
-                        ToolStripMenuItem item12 = this.mnuScrapsMdc;
-                        bool flag4 = this.mdcChsSellPermission.ScarpsMdc;
-                        this.mnu_ScrapsMdc.Enabled = flag4 = flag4;
-                        item12.Enabled = flag4;
-                        item11.Enabled = flag4;
+                        this.mnu_ScrapsMdc.Enabled = this.mnuScrapsMdc.Enabled = this.mdcChsSellPermission.ScarpsMdc;
                         this.txtMdcChsChsCode.Focus();
                     }
                 }
