@@ -88,10 +88,8 @@ namespace CalmeVik.GBMMS.Windows.POS
                 // The payment is read back from the rounded total text, so it always equals the
                 // displayed total rather than the unrounded sum. Parsing and the earlier
                 // formatting both use the current culture, so the text converts back the same way.
-                float m1 = float.Parse(this.nebChsAllSum.Text);
-                this.nebCurPay.Text = m1.ToString("0.00");
-                float m2 = float.Parse(CommonFCD.GetFraction(this.dgvSellChsList).ToString());
-                this.nebCurFraction.Text = m2.ToString("0.00");
+                this.nebCurPay.Text = float.Parse(this.nebChsAllSum.Text).ToString("0.00");
+                this.nebCurFraction.Text = float.Parse(CommonFCD.GetFraction(this.dgvSellChsList).ToString()).ToString("0.00");
                 // The balance is the member's cash minus this payment, for example 100.00 - 12.34
                 // = 87.66. Float arithmetic can add stray digits, and a nebCash text that does not
                 // parse as a number throws here.
@@ -195,8 +193,7 @@ namespace CalmeVik.GBMMS.Windows.POS
         {
             // The herb is looked up by the code passed in, and CanSellChs on the result decides
             // whether it counts as found and can be sold.
-            DataTable t1 = sellMedicineFCD.GetSellMdcChsRoom(chsMdcID);
-            return CanSellChs(t1, chsMdcID);
+            return CanSellChs(sellMedicineFCD.GetSellMdcChsRoom(chsMdcID), chsMdcID);
         }
 
         /// <summary>
