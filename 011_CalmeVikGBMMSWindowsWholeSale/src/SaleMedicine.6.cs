@@ -377,16 +377,16 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
 
         private void ReChsCompute()
         {
-            foreach (DataGridViewRow r1 in this.dgvSellChsList.Rows)
+            foreach (DataGridViewRow curRow in this.dgvSellChsList.Rows)
             {
                 // Line numbers start at 1 and follow the grid's row order, so the third row gets
                 // 3. Because every row is renumbered on each pass, numbers close up after a row is
                 // removed.
-                int i = this.dgvSellChsList.Rows.IndexOf(r1) + 1;
-                r1.Cells["ID"].Value = i;
+                int i = this.dgvSellChsList.Rows.IndexOf(curRow) + 1;
+                curRow.Cells["ID"].Value = i;
                 // Each row is recomputed before the totals below, because the totals read the row
                 // values this call sets.
-                ComputeChsRow(r1);
+                ComputeChsRow(curRow);
             }
 
             // The total is rounded to two places before it is shown. Math.Round on a decimal
