@@ -581,7 +581,7 @@ namespace CalmeVik.GBMMS.Windows.POS
 				error.SetError(nebPay,"输入的应付款已经超出实际应付款："+allCash.ToString("0.00"));
 				e.Cancel=true;
 			}
-			if(discount<(decimal)SysDispositionFCD.MinDiscount) 
+			if(discount<SysDispositionFCD.MinDiscount) 
 			{
 				error.SetError(nebPay,"已经低于允许的最低折扣："+SysDispositionFCD.MinDiscount.ToString()+"%");
 				e.Cancel=true;

@@ -239,7 +239,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     int discount = int.Parse(dgvr.Cells["Discount"].Value.ToString());
                     // Count is passed as a float here, unlike the Western list where Update takes
                     // it as an int.
-                    wholeSaleFCD.UpdateChs(chsMdcID, value, (float)count, discount);
+                    wholeSaleFCD.UpdateChs(chsMdcID, value, count, discount);
                     this.ReChsCompute();
                 }
             }

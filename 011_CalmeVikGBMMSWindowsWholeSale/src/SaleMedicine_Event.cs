@@ -47,7 +47,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     // object makes the null test a plain reference check, bypassing any ==
                     // overload on MdcPrice.
                     MdcPrice price = POS.SellMedicine.ComboValue(cbo) as MdcPrice;
-                    if ((object)price == null) return;
+                    if (price == null) return;
 
                     // The new code and price are written into the row before the recalculation
                     // calls, which are handed the same row. The grand total comes last because it
@@ -105,7 +105,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                         return;
                     DataGridViewComboBoxCell cbo = this.dgvSellChsList.Rows[e.RowIndex].Cells["PriceName"] as DataGridViewComboBoxCell;
                     MdcPrice price = POS.SellMedicine.ComboValue(cbo) as MdcPrice;
-                    if ((object)price == null) return;
+                    if (price == null) return;
 
                     this.dgvSellChsList.Rows[e.RowIndex].Cells["PriceCode"].Value = price.PriceCode;
                     this.dgvSellChsList.Rows[e.RowIndex].Cells["OutPrice"].Value = price.PriceValue;

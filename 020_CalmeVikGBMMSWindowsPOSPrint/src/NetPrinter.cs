@@ -1262,7 +1262,7 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
             // PaperSize takes hundredths of an inch, so the millimetre width is scaled by 100/25.2
             // and truncated. 58 mm gives 5800 / 25.2 = 230.15, so 230, which matches the 230-wide
             // centring rectangles that PrintOverHand draws into.
-            int width = Convert.ToInt32(Math.Truncate((double)(58 * 100 / 25.2)));
+            int width = Convert.ToInt32(Math.Truncate(58 * 100 / 25.2));
             // The slip height is one item line per EndPay entry, plus 13 lines for the fixed
             // header, rules, total and signature, plus one title line. For example, with 3 pay
             // types and an itemFont height of 12 this is 12 * 16 + titleFont.Height.
@@ -1366,7 +1366,7 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
             }
 
             pd.DocumentName = "Print Ticket";
-            int width = Convert.ToInt32(Math.Truncate((double)(58 * 100 / 25.2)));
+            int width = Convert.ToInt32(Math.Truncate(58 * 100 / 25.2));
             // This default height is only used when the paper size does not match a case below.
             int height = itemFont.Height * 13 + titleFont.Height;
             PaperSize paperSize = new PaperSize("58", width, height);
@@ -1425,7 +1425,7 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
                     }
                     // For 58 mm the width is 5800 / 25.2 = 230.15, truncated to 230 hundredths of
                     // an inch. The 58 mm handlers centre text in 230 and end rules at 220.
-                    width = Convert.ToInt32(Math.Truncate((double)(58 * 100 / 25.2)));
+                    width = Convert.ToInt32(Math.Truncate(58 * 100 / 25.2));
                     paperSize = new PaperSize("58", width, height);
                     break;
                 case "78mm":
@@ -1475,7 +1475,7 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
                     }
                     // For 78 mm the width is 7800 / 25.2 = 309.52, truncated to 309. The 78 mm
                     // handlers centre text in a 310-wide rectangle and end rules at x = 300.
-                    width = Convert.ToInt32(Math.Truncate((double)(78 * 100 / 25.2)));
+                    width = Convert.ToInt32(Math.Truncate(78 * 100 / 25.2));
                     paperSize = new PaperSize("78", width, height);
                     break;
                 case "120mm":
@@ -1521,7 +1521,7 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
                     // For 120 mm the width is 12000 / 25.2 = 476.19, truncated to 476, which
                     // matches the 476-wide centring rectangles and the rules ending at 466 in the
                     // 120 mm handlers.
-                    width = Convert.ToInt32(Math.Truncate((double)(120 * 100 / 25.2)));
+                    width = Convert.ToInt32(Math.Truncate(120 * 100 / 25.2));
                     paperSize = new PaperSize("120", width, height);
                     break;
             }
@@ -1550,7 +1550,7 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
                 pd.PrinterSettings.PrinterName = SysDispositionFCD.TicketPrinter;
             }
 
-            int width = Convert.ToInt32(Math.Truncate((double)(58 * 100 / 25.2)));
+            int width = Convert.ToInt32(Math.Truncate(58 * 100 / 25.2));
             int height = itemFont.Height * 13 + titleFont.Height;
             PaperSize paperSize = new PaperSize("58", width, height);
 
@@ -1590,7 +1590,7 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
                         pd.PrintPage += new PrintPageEventHandler(CommPrint58);
 
                     }
-                    width = Convert.ToInt32(Math.Truncate((double)(58 * 100 / 25.2)));
+                    width = Convert.ToInt32(Math.Truncate(58 * 100 / 25.2));
                     paperSize = new PaperSize("58", width, height);
                     break;
                 case "78mm":
@@ -1628,7 +1628,7 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
                         }
                         pd.PrintPage += new PrintPageEventHandler(CommPrint78);
                     }
-                    width = Convert.ToInt32(Math.Truncate((double)(78 * 100 / 25.2)));
+                    width = Convert.ToInt32(Math.Truncate(78 * 100 / 25.2));
                     paperSize = new PaperSize("78", width, height);
                     break;
                 case "120mm":
@@ -1663,7 +1663,7 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
                         }
                         pd.PrintPage += new PrintPageEventHandler(CommPrint120);
                     }
-                    width = Convert.ToInt32(Math.Truncate((double)(120 * 100 / 25.2)));
+                    width = Convert.ToInt32(Math.Truncate(120 * 100 / 25.2));
                     paperSize = new PaperSize("120", width, height);
                     break;
             }
