@@ -159,8 +159,7 @@ namespace CalmeVik.GBMMS.Windows.POS
                 {
                     // When the barcode is not found, the box is cleared and nothing else happens:
                     // no recompute, no sound, no focus change.
-                    bool flag = this.FindBarCode(this.txtBarCode.Text);
-                    if (!flag)
+                    if (!this.FindBarCode(this.txtBarCode.Text))
                     {
                         this.txtBarCode.Text = "";
                         return;
