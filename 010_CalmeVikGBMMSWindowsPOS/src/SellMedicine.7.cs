@@ -390,12 +390,12 @@ namespace CalmeVik.GBMMS.Windows.POS
                     // Both Sum strings are parsed and added, e.g. "12.50" + "3.20" gives 15.7,
                     // printed as "15.70". A Sum that does not parse as a float throws, and the
                     // catch below shows the message instead of printing.
-                    float intDataSum = float.Parse(printTicket.MdcChsData.Sum) + float.Parse(printTicket.MdcData.Sum);
+                    float dataSum = float.Parse(printTicket.MdcChsData.Sum) + float.Parse(printTicket.MdcData.Sum);
                     // Pay and RealPay get the same total and Givesmall is "0", so this ticket
                     // never shows any change given.
-                    printTicket.RealPay = intDataSum.ToString("0.00");
+                    printTicket.RealPay = dataSum.ToString("0.00");
                     printTicket.Givesmall = "0";
-                    printTicket.Pay = intDataSum.ToString("0.00");
+                    printTicket.Pay = dataSum.ToString("0.00");
                     printTicket.PayWay = cboPayWay.Text;
                     if (cboPayWay.Text.Equals(MEMBERCARD))
                     {
