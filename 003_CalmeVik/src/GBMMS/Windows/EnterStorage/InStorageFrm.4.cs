@@ -22,7 +22,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
         private InStoragePermission inStoragePermission = new InStoragePermission();
         private InStoragePermission inChsStoragePermission = new InStoragePermission();
         private InStoragePermission SelectStoragePermission = new InStoragePermission();
-        private CompleteHandler c;
+        private CompleteHandler reportProgress;
         private bool IsCreate = false;
         private bool IsInStoraged = false;
         private Control facouCtrl;
@@ -40,7 +40,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
 
         private void Init()
         {
-            c = Completing;
+            reportProgress = Completing;
             ReportTemplate.Completed += new ReportTemplate.CompleteHandler(Completing);
             facouCtrl = txtBarCode;
             InitMdcGrid();

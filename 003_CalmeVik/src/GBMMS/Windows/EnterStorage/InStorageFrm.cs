@@ -52,11 +52,11 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
 
                 // Progress is integer percent from the row's position. For example, row 3 of 8
                 // gives 3*100/8 = 37. A final 100 is reported after the loop.
-                if (c != null)
-                    c.Invoke(index * 100 / count);
+                if (reportProgress != null)
+                    reportProgress.Invoke(index * 100 / count);
             }
-            if (c != null)
-                c.Invoke(100);
+            if (reportProgress != null)
+                reportProgress.Invoke(100);
         }
 
 
@@ -238,12 +238,12 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                 InChsStorage(row);
                 bm.ResumeBinding();
 
-                if (c != null)
-                   c.Invoke(index * 100 / count);
+                if (reportProgress != null)
+                   reportProgress.Invoke(index * 100 / count);
             }
             // This reports completion once every row has been visited.
-            if (c != null)
-                c.Invoke(100);
+            if (reportProgress != null)
+                reportProgress.Invoke(100);
 
         }
 
@@ -562,8 +562,8 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             // exists.
             Bind bind = cboSupplyFactory.SelectedItem as Bind;
             DataTable dataTable = inStorageFCD.GetInterPlan();
-            if (c != null)
-                c.Invoke(0);
+            if (reportProgress != null)
+                reportProgress.Invoke(0);
             foreach (DataRow row in dataTable.Rows)
             {
                 InStorage inStorage = inStorageFCD.ToInStorage(row);
@@ -590,11 +590,11 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
 
                 // Progress counts skipped rows too, so the percentage follows the position in the
                 // plan table.
-                if (c != null)
-                    c.Invoke(dataTable.Rows.IndexOf(row) * 100 / dataTable.Rows.Count);
+                if (reportProgress != null)
+                    reportProgress.Invoke(dataTable.Rows.IndexOf(row) * 100 / dataTable.Rows.Count);
             }
-            if (c != null)
-                c.Invoke(100);
+            if (reportProgress != null)
+                reportProgress.Invoke(100);
             MessageBox.Show("载入数据完毕！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             // The tree handler is called with null arguments to reload the grid after import.
             tvwMedicine_AfterSelect(null, null);
@@ -629,11 +629,11 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
                     }
                 }
 
-                if (c != null)
-                    c.Invoke(dataTable.Rows.IndexOf(row) * 100 / dataTable.Rows.Count);
+                if (reportProgress != null)
+                    reportProgress.Invoke(dataTable.Rows.IndexOf(row) * 100 / dataTable.Rows.Count);
             }
-            if (c != null)
-                c.Invoke(100);
+            if (reportProgress != null)
+                reportProgress.Invoke(100);
              MessageBox.Show("载入数据完毕！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             // The herbal grid is reloaded the same way, through its tree handler.
             tvwChsMedicine_AfterSelect(null, null);
