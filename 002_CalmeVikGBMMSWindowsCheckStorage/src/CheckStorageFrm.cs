@@ -94,12 +94,12 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                 DataTable dataTbl = this.userFCD.GetRolePermissionSubCode(UserLogin.RoleID, "X31");
                 // Any returned row makes the tab viewable; an empty table never sets View, so the
                 // tab's fate rests on the object's initial value.
-                foreach (DataRow w in dataTbl.Rows)
+                foreach (DataRow row in dataTbl.Rows)
                 {
                     checkStoragePermission.View = true;
                     // The Code column is read as text, so a numeric or DBNull value is compared in
                     // its string form.
-                    string code = w["Code"].ToString();
+                    string code = row["Code"].ToString();
                     // Only the four characters starting at index 1 are compared, so each Code must
                     // be at least five characters long or Substring throws; this runs from the
                     // constructor outside any try block, so that exception leaves the constructor.
@@ -132,10 +132,10 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                 DataTable dataTbl2 = this.userFCD.GetRolePermissionSubCode(UserLogin.RoleID, "Z31");
                 // Same matching as the Western loop, against the Z31 rows; the checks are in a
                 // different order, which changes nothing because each is independent.
-                foreach (DataRow w in dataTbl2.Rows)
+                foreach (DataRow row in dataTbl2.Rows)
                 {
                     checkChsStoragePermission.View = true;
-                    string code = w["Code"].ToString();
+                    string code = row["Code"].ToString();
                     code = code.Substring(1, 4);
 
                     if (PermissionConst.CheckStorage_Check.ToString().Equals(code))
