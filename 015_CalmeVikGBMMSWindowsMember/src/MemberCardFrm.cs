@@ -678,12 +678,12 @@ namespace CalmeVik.GBMMS.Windows.Member
         {
             int rowCount = dgvMemberFillCash.RowCount;
             lblFillTimes.Text = string.Format(this.fillCaption + "次数：{0}　次", rowCount);
-            float t = 0;
+            float fillSum = 0;
             for (int i = 0; i < rowCount; i++)
             {
-                t += Convert.ToSingle(dgvMemberFillCash.Rows[i].Cells["Cash"].Value);
+                fillSum += Convert.ToSingle(dgvMemberFillCash.Rows[i].Cells["Cash"].Value);
             }
-            lblFillSum.Text = string.Format(this.fillCaption + "总额：{0} 元", t);
+            lblFillSum.Text = string.Format(this.fillCaption + "总额：{0} 元", fillSum);
         }
 
         /// <summary>
@@ -695,14 +695,14 @@ namespace CalmeVik.GBMMS.Windows.Member
             // count and both totals show 0.
             int rowCount = dgvMemberConsumption.RowCount;
             lblConsumptionTimes.Text = string.Format("消费次数：{0}次", rowCount);
-            float t = 0, tt = 0;
+            float fractionSum = 0, consumptionSum = 0;
             for (int i = 0; i < rowCount; i++)
             {
-                t += Convert.ToSingle(dgvMemberConsumption.Rows[i].Cells["Fraction"].Value);
-                tt += Convert.ToSingle(dgvMemberConsumption.Rows[i].Cells["Consumption"].Value);
+                fractionSum += Convert.ToSingle(dgvMemberConsumption.Rows[i].Cells["Fraction"].Value);
+                consumptionSum += Convert.ToSingle(dgvMemberConsumption.Rows[i].Cells["Consumption"].Value);
             }
-            lblFraction.Text = string.Format("总积分：{0}分", t);
-            lblConsumption.Text = string.Format("消费总额：{0}元", tt);
+            lblFraction.Text = string.Format("总积分：{0}分", fractionSum);
+            lblConsumption.Text = string.Format("消费总额：{0}元", consumptionSum);
         }
 
         /// <summary>
