@@ -497,7 +497,7 @@ namespace CalmeVik.GBMMS.Windows.Find
             // strSql starts as a single space, not as an empty string, and every criterion below
             // tests it against "".
             string strSql = " ";
-            string strS2 = "";
+            string strScraps = "";
             //出售日期
             if (chkSellDate.Checked) {
                 if (strSql == "") {
@@ -610,33 +610,33 @@ namespace CalmeVik.GBMMS.Windows.Find
                 }
             }
             //拆零情况
-            strS2 = "";
+            strScraps = "";
             // The three-state box drives this switch. Checked keeps only barcodes that match the
             // '%*' pattern, Unchecked excludes them, and Indeterminate (the designer default) adds
             // no clause at all.
             switch (chkScraps.CheckState) {
                 case CheckState.Checked: {
                         if (strSql == "") {
-                            strS2 += "  Retail.BarCode  like '%*'";
+                            strScraps += "  Retail.BarCode  like '%*'";
                         }
                         else {
-                            strS2 += " and  Retail.BarCode  like '%*'";
+                            strScraps += " and  Retail.BarCode  like '%*'";
                         }
                         break;
                     }
                 case CheckState.Unchecked: {
                         if (strSql == "") {
-                            strS2 += "  Retail.BarCode not like '%*'";
+                            strScraps += "  Retail.BarCode not like '%*'";
                         }
                         else {
-                            strS2 += " and  Retail.BarCode not like '%*'";
+                            strScraps += " and  Retail.BarCode not like '%*'";
                         }
                         break;
                     }
             }
             // strS is empty here, so the returned text is the criteria followed by the split-pack
             // clause.
-            strS = strS + strSql + strS2;
+            strS = strS + strSql + strScraps;
             return strS;
         }
         /// <summary>
@@ -651,7 +651,7 @@ namespace CalmeVik.GBMMS.Windows.Find
             string strWhere = "";
             string strSql = " ";
             // Holds only the split-pack clause, which is appended after all other criteria.
-            string strS2 = "";
+            string strScraps = "";
             //出售日期
             if (chkSellDate.Checked) {
                 if (strSql == "") {
@@ -747,30 +747,30 @@ namespace CalmeVik.GBMMS.Windows.Find
                 }
             }
             //拆零情况
-            strS2 = "";
+            strScraps = "";
             // Checked keeps only IDs that match '%*', Unchecked excludes them, and Indeterminate
             // adds no clause.
             switch (chkChsScraps.CheckState) {
                 case CheckState.Checked: {
                         if (strSql == "") {
-                            strS2 = " RetailChs.ChsMdcID  like '%*'";
+                            strScraps = " RetailChs.ChsMdcID  like '%*'";
                         }
                         else {
-                            strS2 = "and RetailChs.ChsMdcID  like '%*'";
+                            strScraps = "and RetailChs.ChsMdcID  like '%*'";
                         }
                         break;
                     }
                 case CheckState.Unchecked: {
                         if (strSql == "") {
-                            strS2 = " RetailChs.ChsMdcID not like '%*'";
+                            strScraps = " RetailChs.ChsMdcID not like '%*'";
                         }
                         else {
-                            strS2 = " and RetailChs.ChsMdcID not like '%*'";
+                            strScraps = " and RetailChs.ChsMdcID not like '%*'";
                         }
                         break;
                     }
             }
-            strS = strS + strSql + strS2;
+            strS = strS + strSql + strScraps;
             return strS;
         }
         /// <summary>
