@@ -296,9 +296,9 @@ namespace CalmeVik.GBMMS.Windows.Member
 			{
 				string format = "积分返利成功！\n返回金额：{0} \n剩余积分：{1}　\n当前余额：{2}";
 				// New balance is converted cash plus current balance: 12 + 30.50 = 42.50.
-				float num = System.Convert.ToSingle(this.nebCash.Text) + System.Convert.ToSingle(this.txtCash.Text);
-				float num2 = System.Convert.ToSingle(this.nebFractioned.Text);
-				if (this.memberCardFCD.UpdateReturn(this.txtID.Text, this.txtIdentityCard.Text, num, num2) > 0)
+				float balance = System.Convert.ToSingle(this.nebCash.Text) + System.Convert.ToSingle(this.txtCash.Text);
+				float fraction = System.Convert.ToSingle(this.nebFractioned.Text);
+				if (this.memberCardFCD.UpdateReturn(this.txtID.Text, this.txtIdentityCard.Text, balance, fraction) > 0)
 				{
 					CalmeVik.GBMMS.Model.MemberFillCash memberFillCash = new CalmeVik.GBMMS.Model.MemberFillCash();
 					memberFillCash.CardID = this.txtID.Text;
@@ -311,7 +311,7 @@ namespace CalmeVik.GBMMS.Windows.Member
 					memberFillCash.Worker = "F" + CalmeVik.GBMMS.Facade.UserLogin.UserID.ToString();
 					this.memberCardFCD.InsertMemberFillCash(memberFillCash);
 					// Shows the typed cash amount, the leftover points and the new balance.
-					System.Windows.Forms.MessageBox.Show(string.Format(format, this.nebCash.Text, num2, num), "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+					System.Windows.Forms.MessageBox.Show(string.Format(format, this.nebCash.Text, fraction, balance), "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 					this.Close();
 				}
 			}
