@@ -523,7 +523,7 @@ namespace CalmeVik.GBMMS.Windows.Find
             string SQL = "";
             string strFind = "";
             string where = " ";
-            string where1;
+            string whereScraps;
             // Dates are passed through DateTime's default ToString, so the text inside Cdate
             // follows the current culture's format.
             if (chkSellDate.Checked)
@@ -653,7 +653,7 @@ namespace CalmeVik.GBMMS.Windows.Find
                 }
             }
             // The split-pack state is kept in its own string and appended last.
-            where1 = "";
+            whereScraps = "";
             // A three-state box: Checked keeps barcodes that match the pattern '%*', Unchecked
             // keeps those that do not, and Indeterminate, the designer default, adds no filter.
             switch (chkScraps.CheckState)
@@ -661,11 +661,11 @@ namespace CalmeVik.GBMMS.Windows.Find
                 case CheckState.Checked:
                     if (where == "")
                     {
-                        where1 += "  Retail.BarCode  like '%*'";
+                        whereScraps += "  Retail.BarCode  like '%*'";
                     }
                     else
                     {
-                        where1 += " and  Retail.BarCode  like '%*'";
+                        whereScraps += " and  Retail.BarCode  like '%*'";
                     }
                     break;
                 case CheckState.Indeterminate:
@@ -673,18 +673,18 @@ namespace CalmeVik.GBMMS.Windows.Find
                 case CheckState.Unchecked:
                     if (where == "")
                     {
-                        where1 += "  Retail.BarCode not like '%*'";
+                        whereScraps += "  Retail.BarCode not like '%*'";
                     }
                     else
                     {
-                        where1 += " and  Retail.BarCode not like '%*'";
+                        whereScraps += " and  Retail.BarCode not like '%*'";
                     }
                     break;
             }
 
 
             // SQL starts empty, so the result is only the condition text.
-            SQL = SQL + where + where1;
+            SQL = SQL + where + whereScraps;
             return SQL;
         }
         /// <summary>
@@ -698,7 +698,7 @@ namespace CalmeVik.GBMMS.Windows.Find
             string SQL = " ";
             string where = " ";
             string strFind = "";
-            string where1;
+            string whereScraps;
             if (chkSellDate.Checked)
             {
                 if (where == "")
@@ -813,7 +813,7 @@ namespace CalmeVik.GBMMS.Windows.Find
                         where += string.Format(" and PayWay='{0}'", EscapeSql(this.cboChsPayWay.Tag as string));
                 }
             }
-            where1 = "";
+            whereScraps = "";
             // Same three-state rule as the Western tab, applied to RetailChs.ChsMdcID.
             switch (chkChsScraps.CheckState)
             {
@@ -821,11 +821,11 @@ namespace CalmeVik.GBMMS.Windows.Find
                 case CheckState.Checked:
                     if (where == "")
                     {
-                        where1 = " RetailChs.ChsMdcID  like '%*'";
+                        whereScraps = " RetailChs.ChsMdcID  like '%*'";
                     }
                     else
                     {
-                        where1 = "and RetailChs.ChsMdcID  like '%*'";
+                        whereScraps = "and RetailChs.ChsMdcID  like '%*'";
                     }
                     break;
                 case CheckState.Indeterminate:
@@ -833,18 +833,18 @@ namespace CalmeVik.GBMMS.Windows.Find
                 case CheckState.Unchecked:
                     if (where == "")
                     {
-                        where1 = " RetailChs.ChsMdcID not like '%*'";
+                        whereScraps = " RetailChs.ChsMdcID not like '%*'";
                     }
                     else
                     {
-                        where1 = " and RetailChs.ChsMdcID not like '%*'";
+                        whereScraps = " and RetailChs.ChsMdcID not like '%*'";
                     }
                     break;
 
             }
             // SQL starts as a single space here, so the result begins with a space before the
             // conditions.
-            SQL = SQL + where + where1;
+            SQL = SQL + where + whereScraps;
             return SQL;
         }
         #region 控件事件方法
