@@ -314,76 +314,51 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             this.dgveInterPlan.Columns.Clear();
             // Columns are rebuilt from scratch; each DataPropertyName must match a column of the
             // DataTables the facade returns, and each Name is the key the rest of the form uses.
-            DataGridViewTextBoxColumn dataGridViewColumn = new DataGridViewTextBoxColumn { HeaderText = "分类", DataPropertyName = "Type", Name = "Type" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn);
-            DataGridViewTextBoxColumn dataGridViewColumn2 = new DataGridViewTextBoxColumn { HeaderText = "名称", DataPropertyName = "Name", Name = "Name" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn2);
-            DataGridViewTextBoxColumn dataGridViewColumn3 = new DataGridViewTextBoxColumn { HeaderText = "单位", DataPropertyName = "Unit", Name = "Unit" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn3);
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "分类", DataPropertyName = "Type", Name = "Type" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "名称", DataPropertyName = "Name", Name = "Name" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "单位", DataPropertyName = "Unit", Name = "Unit" });
             // DecimalLength 0 keeps Western quantities whole, while prices allow two decimals.
-            CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn dataGridViewColumn4 = new CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn { HeaderText = "采购数量", DataPropertyName = "Count", Name = "Count", DecimalLength = 0 };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn4);
-            CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn dataGridViewColumn5 = new CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn { HeaderText = "进价", DataPropertyName = "Price", Name = "Price", DecimalLength = 2 };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn5);
-            DataGridViewTextBoxColumn dataGridViewColumn6 = new DataGridViewTextBoxColumn { HeaderText = "生产厂商", DataPropertyName = "ProductionFactory", Name = "ProductionFactory" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn6);
-            DataGridViewTextBoxColumn dataGridViewColumn7 = new DataGridViewTextBoxColumn { HeaderText = "批准文号", DataPropertyName = "LicenseTitle", Name = "LicenseTitle" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn7);
-            DataGridViewTextBoxColumn dataGridViewColumn8 = new DataGridViewTextBoxColumn { HeaderText = "规格", DataPropertyName = "Standards", Name = "Standards" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn8);
-            DataGridViewTextBoxColumn dataGridViewColumn9 = new DataGridViewTextBoxColumn { HeaderText = "供应厂商", DataPropertyName = "SupplyFactory", Name = "SupplyFactory" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn9);
-            CalmeVik.CSharp.Ctrl.CalendarColumn dataGridViewColumn10 = new CalmeVik.CSharp.Ctrl.CalendarColumn { HeaderText = "计划时间", DataPropertyName = "InDate", Name = "InDate" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn10);
-            DataGridViewTextBoxColumn dataGridViewColumn11 = new DataGridViewTextBoxColumn { HeaderText = "条形码", DataPropertyName = "BarCode", Name = "BarCode" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn11);
-            DataGridViewTextBoxColumn dataGridViewColumn12 = new DataGridViewTextBoxColumn { HeaderText = "分类代码", DataPropertyName = "TypeCode", Name = "TypeCode" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn12);
-            DataGridViewTextBoxColumn dataGridViewColumn13 = new DataGridViewTextBoxColumn { HeaderText = "剂型代码", DataPropertyName = "DrugFormCode", Name = "DrugFormCode" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn13);
-            DataGridViewTextBoxColumn dataGridViewColumn14 = new DataGridViewTextBoxColumn { HeaderText = "剂型", DataPropertyName = "DrugForm", Name = "DrugForm" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn14);
-            DataGridViewTextBoxColumn dataGridViewColumn15 = new DataGridViewTextBoxColumn { HeaderText = "单位代码", DataPropertyName = "UnitCode", Name = "UnitCode" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn15);
-            DataGridViewTextBoxColumn dataGridViewColumn16 = new DataGridViewTextBoxColumn { HeaderText = "生产厂商代码", DataPropertyName = "ProductionFactoryCode", Name = "ProductionFactoryCode" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn16);
-            DataGridViewTextBoxColumn dataGridViewColumn17 = new DataGridViewTextBoxColumn { HeaderText = "供应厂商代码", DataPropertyName = "SupplyFactoryCode", Name = "SupplyFactoryCode" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn17);
-            DataGridViewTextBoxColumn dataGridViewColumn18 = new DataGridViewTextBoxColumn { HeaderText = "拼音码", DataPropertyName = "ChsCode", Name = "ChsCode" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn18);
+            this.dgveInterPlan.Columns.Add(new CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn { HeaderText = "采购数量", DataPropertyName = "Count", Name = "Count", DecimalLength = 0 });
+            this.dgveInterPlan.Columns.Add(new CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn { HeaderText = "进价", DataPropertyName = "Price", Name = "Price", DecimalLength = 2 });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "生产厂商", DataPropertyName = "ProductionFactory", Name = "ProductionFactory" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "批准文号", DataPropertyName = "LicenseTitle", Name = "LicenseTitle" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "规格", DataPropertyName = "Standards", Name = "Standards" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "供应厂商", DataPropertyName = "SupplyFactory", Name = "SupplyFactory" });
+            this.dgveInterPlan.Columns.Add(new CalmeVik.CSharp.Ctrl.CalendarColumn { HeaderText = "计划时间", DataPropertyName = "InDate", Name = "InDate" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "条形码", DataPropertyName = "BarCode", Name = "BarCode" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "分类代码", DataPropertyName = "TypeCode", Name = "TypeCode" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "剂型代码", DataPropertyName = "DrugFormCode", Name = "DrugFormCode" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "剂型", DataPropertyName = "DrugForm", Name = "DrugForm" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "单位代码", DataPropertyName = "UnitCode", Name = "UnitCode" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "生产厂商代码", DataPropertyName = "ProductionFactoryCode", Name = "ProductionFactoryCode" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "供应厂商代码", DataPropertyName = "SupplyFactoryCode", Name = "SupplyFactoryCode" });
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "拼音码", DataPropertyName = "ChsCode", Name = "ChsCode" });
 
-            DataGridViewTextBoxColumn dataGridViewColumn19 = new DataGridViewTextBoxColumn { HeaderText = "采购人员", DataPropertyName = "Worker", Name = "Worker" };
-            this.dgveInterPlan.Columns.Add(dataGridViewColumn19);
+            this.dgveInterPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "采购人员", DataPropertyName = "Worker", Name = "Worker" });
 
             // The three image columns have no DataPropertyName, so they are unbound; their icons
             // act as buttons through the CellClick handler, matched by Name.
-            DataGridViewImageColumn dataGridViewImageColumn = new DataGridViewImageColumn
+            this.dgveInterPlan.Columns.Add(new DataGridViewImageColumn
             {
                 HeaderText = "添加",
                 Name = "Add",
                 Image = CalmeVik.GBMMS.Windows.InPlan.Properties.Resources.FORMATDO,
                 ImageLayout = DataGridViewImageCellLayout.Zoom
-            };
-
-            this.dgveInterPlan.Columns.Add(dataGridViewImageColumn);
-            DataGridViewImageColumn dataGridViewImageColumn2 = new DataGridViewImageColumn
+            });
+            this.dgveInterPlan.Columns.Add(new DataGridViewImageColumn
             {
                 HeaderText = "修改",
                 Name = "Edit",
                 Image = CalmeVik.GBMMS.Windows.InPlan.Properties.Resources.FORMATED,
                 ImageLayout = DataGridViewImageCellLayout.Zoom
-            };
-
-            this.dgveInterPlan.Columns.Add(dataGridViewImageColumn2);
-            DataGridViewImageColumn dataGridViewImageColumn3 = new DataGridViewImageColumn
+            });
+            this.dgveInterPlan.Columns.Add(new DataGridViewImageColumn
             {
                 HeaderText = "删除",
                 Name = "Delete",
                 Image = CalmeVik.GBMMS.Windows.InPlan.Properties.Resources.Delete1,
                 ImageLayout = DataGridViewImageCellLayout.Zoom
-            };
-
-            this.dgveInterPlan.Columns.Add(dataGridViewImageColumn3);
+            });
             // Order and widths can be set only after every named column exists.
             GridColumnOrder();
         }
@@ -444,68 +419,49 @@ namespace CalmeVik.GBMMS.Windows.InPlan
             this.dgveInterChsPlan.Columns.Clear();
             // Same pattern as InitMdcGrid with the Chinese data columns. The Add, Edit and Delete
             // names must match those used by CheckRolePermission and ShowChsData.
-            DataGridViewTextBoxColumn dataGridViewColumn19 = new DataGridViewTextBoxColumn { HeaderText = "分类", DataPropertyName = "Type", Name = "Type" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn19);
-            DataGridViewTextBoxColumn dataGridViewColumn20 = new DataGridViewTextBoxColumn { HeaderText = "名称", DataPropertyName = "Name", Name = "Name" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn20);
-            DataGridViewTextBoxColumn dataGridViewColumn21 = new DataGridViewTextBoxColumn { HeaderText = "单位", DataPropertyName = "Unit", Name = "Unit" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn21);
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "分类", DataPropertyName = "Type", Name = "Type" });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "名称", DataPropertyName = "Name", Name = "Name" });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "单位", DataPropertyName = "Unit", Name = "Unit" });
             // Chinese quantities allow three decimals.
-            CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn dataGridViewColumn22 = new CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn { HeaderText = "采购数量", DataPropertyName = "Count", Name = "Count", DecimalLength = 3 };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn22);
+            this.dgveInterChsPlan.Columns.Add(new CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn { HeaderText = "采购数量", DataPropertyName = "Count", Name = "Count", DecimalLength = 3 });
 
             // Chinese prices allow four decimals.
-            CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn dataGridViewColumn25 = new CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn { HeaderText = "进价", DataPropertyName = "Price", Name = "Price", DecimalLength = 4 };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn25);
-            DataGridViewTextBoxColumn dataGridViewColumn26 = new DataGridViewTextBoxColumn { HeaderText = "产地", DataPropertyName = "ProductionArea", Name = "ProductionArea" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn26);
-            DataGridViewTextBoxColumn dataGridViewColumn27 = new DataGridViewTextBoxColumn { HeaderText = "规格", DataPropertyName = "Standards", Name = "Standards" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn27);
-            DataGridViewTextBoxColumn dataGridViewColumn28 = new DataGridViewTextBoxColumn { HeaderText = "供应厂商", DataPropertyName = "SupplyFactory", Name = "SupplyFactory" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn28);
-            CalmeVik.CSharp.Ctrl.CalendarColumn dataGridViewColumn29 = new CalmeVik.CSharp.Ctrl.CalendarColumn { HeaderText = "计划时间", DataPropertyName = "InDate", Name = "InDate" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn29);
+            this.dgveInterChsPlan.Columns.Add(new CalmeVik.CSharp.Ctrl.NumEditDataGridViewColumn { HeaderText = "进价", DataPropertyName = "Price", Name = "Price", DecimalLength = 4 });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "产地", DataPropertyName = "ProductionArea", Name = "ProductionArea" });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "规格", DataPropertyName = "Standards", Name = "Standards" });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "供应厂商", DataPropertyName = "SupplyFactory", Name = "SupplyFactory" });
+            this.dgveInterChsPlan.Columns.Add(new CalmeVik.CSharp.Ctrl.CalendarColumn { HeaderText = "计划时间", DataPropertyName = "InDate", Name = "InDate" });
             // ChsMdcID is the value passed to DeleteInterChsPlan to identify the entry.
-            DataGridViewTextBoxColumn dataGridViewColumn31 = new DataGridViewTextBoxColumn { HeaderText = "ChsMdcID", DataPropertyName = "ChsMdcID", Name = "ChsMdcID" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn31);
-            DataGridViewTextBoxColumn dataGridViewColumn32 = new DataGridViewTextBoxColumn { HeaderText = "分类代码", DataPropertyName = "TypeCode", Name = "TypeCode" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn32);
-            DataGridViewTextBoxColumn dataGridViewColumn33 = new DataGridViewTextBoxColumn { HeaderText = "单位代码", DataPropertyName = "UnitCode", Name = "UnitCode" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn33);
-            DataGridViewTextBoxColumn dataGridViewColumn34 = new DataGridViewTextBoxColumn { HeaderText = "出产地区代码", DataPropertyName = "ProductionAreaCode", Name = "ProductionAreaCode" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn34);
-            DataGridViewTextBoxColumn dataGridViewColumn35 = new DataGridViewTextBoxColumn { HeaderText = "供应厂商代码", DataPropertyName = "SupplyFactoryCode", Name = "SupplyFactoryCode" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn35);
-            DataGridViewTextBoxColumn dataGridViewColumn36 = new DataGridViewTextBoxColumn { HeaderText = "拼音码", DataPropertyName = "ChsCode", Name = "ChsCode" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn36);
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "ChsMdcID", DataPropertyName = "ChsMdcID", Name = "ChsMdcID" });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "分类代码", DataPropertyName = "TypeCode", Name = "TypeCode" });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "单位代码", DataPropertyName = "UnitCode", Name = "UnitCode" });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "出产地区代码", DataPropertyName = "ProductionAreaCode", Name = "ProductionAreaCode" });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "供应厂商代码", DataPropertyName = "SupplyFactoryCode", Name = "SupplyFactoryCode" });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "拼音码", DataPropertyName = "ChsCode", Name = "ChsCode" });
 
-            DataGridViewTextBoxColumn dataGridViewColumn39 = new DataGridViewTextBoxColumn { HeaderText = "采购人员", DataPropertyName = "Worker", Name = "Worker" };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewColumn39);
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "采购人员", DataPropertyName = "Worker", Name = "Worker" });
 
-            DataGridViewImageColumn dataGridViewImageColumn5 = new DataGridViewImageColumn
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewImageColumn
             {
                 HeaderText = "添加",
                 Name = "Add",
                 Image = CalmeVik.GBMMS.Windows.InPlan.Properties.Resources.FORMATDO,
                 ImageLayout = DataGridViewImageCellLayout.Zoom
-            };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewImageColumn5);
-            DataGridViewImageColumn dataGridViewImageColumn6 = new DataGridViewImageColumn
+            });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewImageColumn
             {
                 HeaderText = "修改",
                 Name = "Edit",
                 Image = CalmeVik.GBMMS.Windows.InPlan.Properties.Resources.FORMATED,
                 ImageLayout = DataGridViewImageCellLayout.Zoom
-            };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewImageColumn6);
-            DataGridViewImageColumn dataGridViewImageColumn7 = new DataGridViewImageColumn
+            });
+            this.dgveInterChsPlan.Columns.Add(new DataGridViewImageColumn
             {
                 HeaderText = "删除",
                 Name = "Delete",
                 Image = CalmeVik.GBMMS.Windows.InPlan.Properties.Resources.Delete1,
                 ImageLayout = DataGridViewImageCellLayout.Zoom
-            };
-            this.dgveInterChsPlan.Columns.Add(dataGridViewImageColumn7);
+            });
             GridChsColumnOrder();
         }
 
