@@ -91,16 +91,14 @@ namespace CalmeVik.GBMMS
                         case "Optimize":
                             lblMsg.Visible = true;
                             lblMsg.Text = "正在优化数据库。。。";
-                            AccessDataBase adb1 = new AccessDataBase();
-                            adb1.Compact(Cmds[1], this);
+                            new AccessDataBase().Compact(Cmds[1], this);
                             lblMsg.Visible = false;
                             Login();
                             break;
                         case "Adjust":
                             lblMsg.Visible = true;
                             lblMsg.Text = "正在整理数据库。。。";
-                            AccessDataBase adb = new AccessDataBase();
-                            adb.Compact(Cmds[1], this);
+                            new AccessDataBase().Compact(Cmds[1], this);
                             break;
                     }
                     ArgCommand = ""; 
