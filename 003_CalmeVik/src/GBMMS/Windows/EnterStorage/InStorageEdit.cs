@@ -275,10 +275,9 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
             this.txtChsCode.Text = inStorage.ChsCode;
             this.nebCount.Text = inStorage.Count.ToString();
             this.txtLicenseTitle.Text = inStorage.LicenseTitle;
-            string tmpName;
             // One assignment sets both the visible name and the hidden original, so the two start
             // equal and only the visible one follows user edits.
-            this.txtOldName.Text = (this.mcbName.Text = tmpName = inStorage.Name);
+            this.txtOldName.Text = (this.mcbName.Text = inStorage.Name);
             this.nebPrice.Text = inStorage.Price.ToString();
             // 生产厂商
             this.cboProductionFactory.Text = inStorage.ProductionFactory;
@@ -318,7 +317,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage {
             }
             // The loaded batch number is kept in lblOldBatchNumber. txtBatchNumber_Validating only
             // checks for duplicates when the number typed differs from it.
-            this.lblOldBatchNumber.Text = (this.txtBatchNumber.Text = tmpName = inStorage.BatchNumber);
+            this.lblOldBatchNumber.Text = (this.txtBatchNumber.Text = inStorage.BatchNumber);
             // Real dates go in as yyyy-MM-dd text. Unset dates leave the editor at its empty mask
             // "    -  -", which the ToUI* methods turn back into DEFALT_DATE.
             if (((inStorage.EffectiveDate.ToString("yyyy-MM-dd") != InStorageEdit.DEFALT_DATE) 
