@@ -301,8 +301,7 @@ namespace CalmeVik.GBMMS.Windows.EnterStorage
             // Role 0 keeps every button. Any other role with no permission rows under the Z11
             // sub-code loses the four buttons that open base-data editors for type, production
             // area, supply factory and unit; the production-factory button is not touched here.
-            UserFCD fg = new UserFCD();
-            DataTable table = fg.GetRolePermissionSubCode(UserLogin.RoleID, "Z11");
+            DataTable table = new UserFCD().GetRolePermissionSubCode(UserLogin.RoleID, "Z11");
             if (UserLogin.RoleID != 0 && table.Rows.Count <= 0)
             {
                 this.btnMdcType.Enabled = false;
