@@ -2303,7 +2303,6 @@ namespace CalmeVik.GBMMS.Windows.Report
             {
                 
                 CurReportViewer = new CrystalReportViewer();
-                string t = title;
               
                 reportDocument = new ReportDocument();
                 Completed(5);
@@ -2327,7 +2326,7 @@ namespace CalmeVik.GBMMS.Windows.Report
                 ParameterValues currentValues = new ParameterValues();
                 ParameterDiscreteValue value = new ParameterDiscreteValue();
                 Completed(30);
-                value.Value = t;
+                value.Value = title;
                 currentValues.Add(value);
                 Completed(40);
                 ParameterField Field = parameterField["ReportTitle"];
@@ -2340,7 +2339,7 @@ namespace CalmeVik.GBMMS.Windows.Report
                 reportDocument.SetDataSource(dataTemplate);                
                
                 Completed(75);
-                Show(t, false);
+                Show(title, false);
                 
 
             }
@@ -2386,7 +2385,6 @@ namespace CalmeVik.GBMMS.Windows.Report
             {
                 
                 CurReportViewer = new CrystalReportViewer();
-                string t = title;
                
                 reportDocument = new ReportDocument();
                 Completed(5);
@@ -2407,7 +2405,7 @@ namespace CalmeVik.GBMMS.Windows.Report
                 ParameterValues currentValues = new ParameterValues();
                 ParameterDiscreteValue value = new ParameterDiscreteValue();
                 Completed(30);
-                value.Value = t;
+                value.Value = title;
                 currentValues.Add(value);
                 Completed(40);
                 ParameterField Field = parameterField["ReportTitle"];
@@ -2417,7 +2415,7 @@ namespace CalmeVik.GBMMS.Windows.Report
                 reportDocument.SetDataSource(dataTable);               
                 
                 Completed(75);
-                Show(t, false);
+                Show(title, false);
             }
             catch (Exception ex)
             {
