@@ -123,7 +123,7 @@ namespace GBMMS.Tests
             Assert.False(new AccessDataBase().IsEffective(text));
 
             string other = Path.Combine(Path.GetDirectoryName(db), "other.bak");
-            TestDb.Sqlite(other, File.ReadAllText(Path.Combine(TestDb.Root, "005_CalmeVikGBMMS/GBMMS_DB/GBMMS_Data.sql"))
+            TestDb.Sqlite(other, File.ReadAllText(Path.Combine(TestDb.Root, "CalmeVik.GBMMS/GBMMS_DB/GBMMS_Data.sql"))
                 + "UPDATE SysDisposition SET Value='Computers' WHERE KeyCode='DBType';");
             Assert.False(new AccessDataBase().IsEffective(other));
         }

@@ -30,7 +30,7 @@ namespace GBMMS.Tests
             string dir = Path.Combine(Path.GetTempPath(), "gbmms-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string file = Path.Combine(dir, "GBMMS_Data.mdb");
-            Sqlite(file, File.ReadAllText(Path.Combine(Root, "005_CalmeVikGBMMS/GBMMS_DB/GBMMS_Data.sql")) + (extraSql ?? ""));
+            Sqlite(file, File.ReadAllText(Path.Combine(Root, "CalmeVik.GBMMS/GBMMS_DB/GBMMS_Data.sql")) + (extraSql ?? ""));
             DataBaseInfo.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Jet OLEDB:Database Password={1}";
             DataBaseInfo.DataBasePath = file;
             SQLHelper.ReConnect();
