@@ -6,10 +6,6 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
-            {
-                CalmeVik.GBMMS.Windows.Report.ReportTemplate.Completed -= this.Completing;
-            }
             if (disposing && (components != null))
             {
                 components.Dispose();

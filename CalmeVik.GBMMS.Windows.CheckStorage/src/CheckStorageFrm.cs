@@ -256,6 +256,7 @@ namespace CalmeVik.GBMMS.Windows.CheckStorage
                 userFCD.DBCompleted += this.Completing;
                 // Subscribed through the type name, unlike the per-instance sources above.
                 ReportTemplate.Completed += this.Completing;
+                this.Disposed += delegate { ReportTemplate.Completed -= this.Completing; };
             }
             catch (Exception ex)
             {

@@ -13,10 +13,6 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
-            {
-                CalmeVik.GBMMS.Windows.Report.ReportTemplate.Completed -= new CalmeVik.GBMMS.Windows.Report.ReportTemplate.CompleteHandler(Completing);
-            }
             if (disposing && (components != null))
             {
                 components.Dispose();

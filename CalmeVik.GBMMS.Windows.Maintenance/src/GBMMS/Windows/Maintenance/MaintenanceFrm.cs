@@ -164,6 +164,7 @@ namespace CalmeVik.GBMMS.Windows.Maintenance
                 this.dgveMdcChsCheckStorage.ExcelCompelete += new DataGridExtend.ToExcelHandler(Completing);//控件导出事件
                 userFCD.DBCompleted += new UserFCD.DBCompletedEventHandler(Completing);
                 ReportTemplate.Completed += new ReportTemplate.CompleteHandler(Completing);
+                this.Disposed += delegate { ReportTemplate.Completed -= new ReportTemplate.CompleteHandler(Completing); };
             }
             catch (Exception exc)
             {
