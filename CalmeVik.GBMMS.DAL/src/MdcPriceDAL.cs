@@ -78,7 +78,7 @@ namespace CalmeVik.GBMMS.DAL
             p2.Value = (object)mdcPrice.PriceCode ?? DBNull.Value;
 
             OleDbParameter p3 = new OleDbParameter("@PriceValue", OleDbType.Single);
-            p3.Value = (object)mdcPrice.PriceValue ?? DBNull.Value;
+            p3.Value = mdcPrice.PriceValue;
             OleDbParameter[] para = { p1, p2, p3 };
             return para;
         }
