@@ -79,7 +79,7 @@ namespace CalmeVik.GBMMS.DAL
         const string SQL_SELECT_RETAILLIST = @"SELECT (select Name from BaseInfo Where (MdsType='X' and NodeType='DW' and Code=Retail.UnitCode)) as Unit,
                                                                (select Name from BaseInfo Where (MdsType='X' and NodeType='FL' and Code=MdcRoom.TypeCode)) as Type,
                                                                 (select Name from BaseInfo Where (MdsType='X' and NodeType='SC' and Code=MdcRoom.ProductionFactoryCode)) as ProductionFactory,                                                              
-                                                                  (select Name from BaseInfo Where (MdsType='C' and NodeType='JS' and Code=(select top 1 PayWay from ConsumptionPay where ConsumptionPay.ConsumptionID= Consumption.ID order by PayWay desc))) as PayWayName,                                                                                                                              
+                                                                  (select Name from BaseInfo Where (MdsType='C' and NodeType='JS' and Code=(select  max(PayWay) from ConsumptionPay where ConsumptionPay.ConsumptionID= Consumption.ID))) as PayWayName,                                                                                                                              
                                                                 Retail.BarCode, Retail.[Count],  Retail.InPrice, 
                                                               Retail.OutPrice, Retail.Discount, Retail.RetailDate, 
                                                                MdcRoom.Name, MdcRoom.LicenseTitle, ConsumptionID, RealPay,IDCode,
