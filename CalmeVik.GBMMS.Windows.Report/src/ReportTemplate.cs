@@ -1006,8 +1006,7 @@ namespace CalmeVik.GBMMS.Windows.Report
         {
             string sql = @"SELECT iif( cstr(ProductionDate)='1753-01-01' or cstr(ProductionDate)='1753-1-1','' ,cstr(ProductionDate)) as ProductionDate ,  iif( cstr(EffectiveDate)='1753-01-01'  or cstr(EffectiveDate)='1753-1-1','' ,cstr(EffectiveDate)) as EffectiveDate , InStorageDate ,BarCode, InPrice, BatchNumber,  [Count], InCount,InPrice*[Count] as Cost FROM MdcBatch";
            
-            ReportDocument document = ViewerDocument(source);
-            document.Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(sql));
+            ViewerDocument(source).Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(sql));
           
         }
 
