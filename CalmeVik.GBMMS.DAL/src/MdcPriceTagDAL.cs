@@ -13,7 +13,7 @@ namespace CalmeVik.GBMMS.DAL
         private const string SQL_INSERT = @"INSERT INTO MdcPriceTag(Type,Name,LicenseTitle  ,Standards  ,ProductionFactory  ,Unit  ,OutPrice,InStorageDate ,BarCode )
                                                                 VALUES(@Type,@Name,@LicenseTitle  ,@Standards  ,@ProductionFactory  ,@Unit  ,@OutPrice,@InStorageDate,@BarCode)";
         //编辑
-        private const string SQL_EDIT = @"UPDATE  MdcPriceTag SET Type=@Type,Name=@Name,LicenseTitle=@LicenseTitle  ,Standards =@Standards ,ProductionFactory=@ProductionFactory  ,Unit=@Unit  ,OutPrice=@OutPrice ,InStorageDate=@InStorageDate WHERE  BarCode=@BarCode";
+        private const string SQL_EDIT = @"UPDATE  MdcPriceTag SET Type=@Type,Name=@Name,LicenseTitle=@LicenseTitle  ,Standards =@Standards ,ProductionFactory=@ProductionFactory  ,Unit=@Unit  ,OutPrice=@OutPrice WHERE  InStorageDate=@InStorageDate AND BarCode=@BarCode";
         //删除
         private const string SQL_DELETE = @"delete  from MdcPriceTag where BarCode=@BarCode";
         //删除所有

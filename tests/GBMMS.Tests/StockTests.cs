@@ -373,6 +373,23 @@ INSERT INTO MdcChsBatch(ID,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,Coun
         }
 
         [Fact]
+        public void UpdatingAPriceTagLeavesTheOtherTagOfItsBarCode()
+        {
+            TestDb.Fresh(Seed);
+            StorageManageFCD fcd = new StorageManageFCD();
+            MdcPriceTag first = new MdcPriceTag(), second = new MdcPriceTag();
+            first.BarCode = second.BarCode = "B1"; first.Type = second.Type = "2";
+            first.Name = "阿莫西林"; first.OutPrice = 4.75f; first.InStorageDate = DateTime.Parse(Batch1);
+            second.Name = "阿莫西林胶囊"; second.OutPrice = 5f; second.InStorageDate = DateTime.Parse(Batch2);
+            fcd.InsertMdcPriceTag(first);
+            fcd.InsertMdcPriceTag(second);
+
+            first.OutPrice = 4.5f;
+            Assert.Equal(1, fcd.UpdateMdcPriceTag(first));
+            Assert.Equal(1, Rows("select * from MdcPriceTag where Name='阿莫西林胶囊' and OutPrice=5"));
+        }
+
+        [Fact]
         public void StockInVoucherIsSavedFromItsDialog()
         {
             TestDb.Fresh("INSERT INTO BaseInfo(MdsType,NodeType,Code,Name,ChsCode) VALUES('C','RK','000001','采购入库','CGRK');");
