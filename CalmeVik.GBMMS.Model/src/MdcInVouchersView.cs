@@ -14,7 +14,7 @@ namespace CalmeVik.GBMMS.Model
         /// <summary>
         /// 设置前缀C_，避免和服务器端关键字冲突
         /// </summary>
-        [ReferenceColumn("PriceName", "SysPrice", "Name", Where = "SysPrice.Code=MdcInVouchers.PriceCode")]
+        [ReferenceColumn("Name", "SupplyFactoryMdc", "UnitName", Where = "SupplyFactoryMdc.SupplyFactoryCode=MdcInVouchers.SupplyFactoryCode")]
         public string SupplyFactory;
         /// <summary>
         /// Takes the name from SysDisposition rows whose ClassName is MdcInStorageType and whose
