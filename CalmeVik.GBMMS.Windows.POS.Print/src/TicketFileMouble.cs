@@ -83,16 +83,15 @@ namespace CalmeVik.GBMMS.Windows.POS.Print
 		/// </summary>
 		public static string Write()
 		{
-			string strNewHeader =string.Format("<Header>\r\n{0}\r\n</Header>\r\n",strHeader);
-			string strNewXItem = string.Format("<XItem>\r\n{0}\r\n</XItem>\r\n",strXItem);
-			string strNewXItemHeader =string.Format("<XItemHeader>\r\n{0}\r\n</XItemHeader>\r\n",strXItemHeader);
-			string strNewXItemFooter =string.Format("<XItemFooter>\r\n{0}\r\n</XItemFooter>\r\n",strXItemFooter);		
-			string strNewZItem = string.Format("<ZItem>\r\n{0}\r\n</ZItem>\r\n",strZItem);
-            string strNewZItemHeader=string.Format("<ZItemHeader>\r\n{0}\r\n</ZItemHeader>\r\n",strZItemHeader);
-            string strNewZItemFooter=string.Format("<ZItemFooter>\r\n{0}\r\n</ZItemFooter>\r\n",strZItemFooter);
-            string strNewFooter = string.Format("<Footer>\r\n{0}\r\n</Footer>",strFooter);
-            // Section text is inserted unescaped, so a section holding "<" or "&" produces text
-            // that Read cannot load back.
+			string strNewHeader =string.Format("<Header>\r\n{0}\r\n</Header>\r\n",System.Security.SecurityElement.Escape(strHeader));
+			string strNewXItem = string.Format("<XItem>\r\n{0}\r\n</XItem>\r\n",System.Security.SecurityElement.Escape(strXItem));
+			string strNewXItemHeader =string.Format("<XItemHeader>\r\n{0}\r\n</XItemHeader>\r\n",System.Security.SecurityElement.Escape(strXItemHeader));
+			string strNewXItemFooter =string.Format("<XItemFooter>\r\n{0}\r\n</XItemFooter>\r\n",System.Security.SecurityElement.Escape(strXItemFooter));		
+			string strNewZItem = string.Format("<ZItem>\r\n{0}\r\n</ZItem>\r\n",System.Security.SecurityElement.Escape(strZItem));
+            string strNewZItemHeader=string.Format("<ZItemHeader>\r\n{0}\r\n</ZItemHeader>\r\n",System.Security.SecurityElement.Escape(strZItemHeader));
+            string strNewZItemFooter=string.Format("<ZItemFooter>\r\n{0}\r\n</ZItemFooter>\r\n",System.Security.SecurityElement.Escape(strZItemFooter));
+            string strNewFooter = string.Format("<Footer>\r\n{0}\r\n</Footer>",System.Security.SecurityElement.Escape(strFooter));
+            // Section text is escaped, so a section holding "<" or "&" loads back in Read.
             return string.Format("<TicketMouble>\r\n{0}\r\n</TicketMouble>",strNewHeader + strNewXItemHeader + strNewXItem + strNewXItemFooter + strNewZItemHeader + strNewZItem + strNewZItemFooter + strNewFooter);			
 		}
         public static bool WriteFile(string fileName)

@@ -381,6 +381,24 @@ INSERT INTO RetailChs(ChsMdcID,Count,UnitCode,InPrice,OutPrice,ConsumptionID,Dis
         }
 
         [Fact]
+        public void ATicketTemplateWithAStoreNameHoldingAmpersandOrLessThanIsSavedAndLoadedBack()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            try
+            {
+                CalmeVik.GBMMS.Windows.POS.Print.TicketMouble.Header = "Wang & Li <Pharmacy>";
+                CalmeVik.GBMMS.Windows.POS.Print.TicketMouble.WriteFile(file);
+                CalmeVik.GBMMS.Windows.POS.Print.TicketMouble.ReadFile(file);
+                Assert.Equal("Wang & Li <Pharmacy>", CalmeVik.GBMMS.Windows.POS.Print.TicketMouble.Header);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+                CalmeVik.GBMMS.Windows.POS.Print.TicketMouble.LoadTicketMouble();
+            }
+        }
+
+        [Fact]
         public void ShiftHandoverSumsEqualTheShiftsSales()
         {
             TestDb.Fresh(Seed);
