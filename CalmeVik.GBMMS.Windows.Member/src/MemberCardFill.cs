@@ -3,9 +3,9 @@
  * card number, ID-card number or phone, and Find or Enter sends that text to the MemberCardFCD
  * facade. The first returned row fills the detail and card-status groups. Checking IsEffective
  * from that row is what enables the amount box and the OK button. Every change to the amount
- * recomputes the projected balance from the loaded balance. OK first inserts a MemberFillCash
- * record, then writes the projected balance back against the member's ID-card number, and then
- * closes the form.
+ * recomputes the projected balance from the loaded balance. OK first writes the projected
+ * balance back against the member's ID-card number, then inserts a MemberFillCash record, and
+ * then closes the form.
  */
 using System;
 using System.Data;
@@ -924,16 +924,18 @@ namespace CalmeVik.GBMMS.Windows.Member
 					this.error.SetError(nebCash,"未输入充值金额！");
 				else
 				{
-					// The fill record is inserted first; the balance is updated only when the
-					// insert reports at least one affected row.
-					if(this.memberCardFCD.InsertMemberFillCash(this.ToUIMemberFillCash())>0)
+					// The balance is updated first, as 积分返利 does, and the fill record is
+					// inserted only when the update reports at least one affected row, so a card
+					// no longer in the database gets no fill record. Update takes the ID-card
+					// number and the projected balance from nebCashed, e.g. 170.5, rather than the
+					// entered amount, so pressing OK again after a failed insert sets the same
+					// balance.
+					if(this.memberCardFCD.Update(this.txtIdentityCard.Text,float.Parse(this.nebCashed.Text))>0)
 					{
-						// Update takes the ID-card number and the projected balance from
-						// nebCashed, e.g. 170.5, rather than the entered amount.
-						if(this.memberCardFCD.Update(this.txtIdentityCard.Text,float.Parse(this.nebCashed.Text))>0)
+						if(this.memberCardFCD.InsertMemberFillCash(this.ToUIMemberFillCash())>0)
 							System.Windows.Forms.MessageBox.Show(string.Format(FILL_CASH, this.nebCash.Text, this.nebCashed.Text), "成功：");
-						// The form closes after a successful insert whether or not the balance
-						// update affected a row; the success message shows only when it did.
+						// The form closes after a successful update whether or not the insert
+						// affected a row; the success message shows only when it did.
 						Close();
 					}
 					else

@@ -123,6 +123,18 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         }
 
         [Fact]
+        public void ATopUpOfACardDeletedMeanwhileRecordsNoFill()
+        {
+            TestDb.Fresh(CARD);
+            MemberCardFill frm = new MemberCardFill("110101198003050011");
+            // 会员卡管理 deletes the card while the top-up is open at a front desk
+            fcd.DeleteMemberCard("110101198003050011");
+            ((TextBox)Field(frm, "nebCash")).Text = "50";
+            TestDb.WithMessageBoxesClosed(() => Click(frm, "btnOK_Click"));
+            Assert.Equal(0, fcd.GetMemberFillCashByIdentity("110101198003050011").Rows.Count);
+        }
+
+        [Fact]
         public void ALostCardIsRefusedUntilItIsEnabledAgain()
         {
             TestDb.Fresh(CARD);
