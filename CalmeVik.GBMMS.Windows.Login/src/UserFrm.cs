@@ -640,9 +640,10 @@ namespace CalmeVik.GBMMS.Windows.Login
         }
 
         /// <summary>
-        /// Name comparison ignores case. Only rows now in dgvUser are checked. A new user ("-1") is
+        /// Name comparison ignores case. The rows now in dgvUser are checked. A new user ("-1") is
         /// compared with every row. An edited user skips its own row, so user 5 keeping the name
-        /// "li" isn't reported as a duplicate.
+        /// "li" isn't reported as a duplicate. A non-administrator's grid holds only their own row,
+        /// so a new name of theirs is looked up among all users in the database.
         /// </summary>
         private bool IsUserNameExist(string userName, string id)
         {
@@ -659,6 +660,13 @@ namespace CalmeVik.GBMMS.Windows.Login
                 else if (id != dr.Cells["ID"].Value.ToString())
                 {
                     if (dr.Cells["Name"].Value.ToString().ToLower() == userName.ToLower())
+                    {
+                        return true;
+                    }
+                }
+                else if (UserLogin.UserID != 0 && dr.Cells["Name"].Value.ToString().ToLower() != userName.ToLower())
+                {
+                    if (userFCD.IsExistUserName(userName))
                     {
                         return true;
                     }

@@ -344,6 +344,33 @@ INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:
         }
 
         [Fact]
+        public void AUserOtherThanAdminCannotTakeAnotherUsersName()
+        {
+            TestDb.Fresh();
+            UserFCD userFCD = new UserFCD();
+            Role role = new Role();
+            role.ID = userFCD.GetNewRoleID();
+            role.Name = "收银员";
+            userFCD.InsertRole(role);
+            NewUser("tom", "111111", role.ID);
+            UserLogin.UserID = NewUser("lily", "111111", role.ID);
+            try
+            {
+                using (UserFrm form = new UserFrm())
+                {
+                    Invoke(form, "btnEdit_Click", null, EventArgs.Empty);
+                    ((TextBox)Field(form, "txtUserName")).Text = "tom";
+                    Invoke(form, "btnSave_Click", null, EventArgs.Empty);
+                }
+                Assert.Equal("lily", userFCD.GetUserInfo(UserLogin.UserID).Rows[0]["Name"].ToString());
+            }
+            finally
+            {
+                UserLogin.UserID = 0;
+            }
+        }
+
+        [Fact]
         public void AChangedPasswordWorksAndTheOldOneNoLonger()
         {
             TestDb.Fresh();
