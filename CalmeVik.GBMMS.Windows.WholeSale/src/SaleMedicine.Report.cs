@@ -443,10 +443,12 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 }
                 if (sellDiscountFrm.ShowDialog() == DialogResult.OK)
                 {
-                    // barcode, outPrice and sellCount are reused for each row sent to the facade.
+                    // barcode, outPrice and sellCount (chsSellCount for Chinese medicine rows, whose
+                    // counts may be fractional) are reused for each row sent to the facade.
                     string barcode = "";
                     float outPrice = 0f;
                     int sellCount = 0;
+                    float chsSellCount = 0f;
 
                     // Type 0 changes only the selected row of the list chosen by IsMdc; type 1
                     // changes every Western medicine row; type 2 changes every Chinese medicine
@@ -480,8 +482,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                                     // rows use BarCode.
                                     barcode = dgvSellChsList.SelectedRows[0].Cells["ChsMdcID"].Value.ToString();
                                     outPrice = Convert.ToSingle(dgvSellChsList.SelectedRows[0].Cells["OutPrice"].Value.ToString());
-                                    sellCount = Convert.ToInt32(dgvSellChsList.SelectedRows[0].Cells["SellCount"].Value.ToString());
-                                    sellMedicineFCD.UpdateMdcChsSale(barcode, outPrice, sellCount, sellDiscountFrm.DiscountValue);
+                                    chsSellCount = Convert.ToSingle(dgvSellChsList.SelectedRows[0].Cells["SellCount"].Value.ToString());
+                                    sellMedicineFCD.UpdateMdcChsSale(barcode, outPrice, chsSellCount, sellDiscountFrm.DiscountValue);
                                 }
                             }
                             break;
@@ -509,8 +511,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                                     row.Cells["PeopleDiscount"].Value = sellDiscountFrm.DiscountValue;
                                     barcode = row.Cells["ChsMdcID"].Value.ToString();
                                     outPrice = Convert.ToSingle(row.Cells["OutPrice"].Value.ToString());
-                                    sellCount = Convert.ToInt32(row.Cells["SellCount"].Value.ToString());
-                                    sellMedicineFCD.UpdateMdcChsSale(barcode, outPrice, sellCount, sellDiscountFrm.DiscountValue);
+                                    chsSellCount = Convert.ToSingle(row.Cells["SellCount"].Value.ToString());
+                                    sellMedicineFCD.UpdateMdcChsSale(barcode, outPrice, chsSellCount, sellDiscountFrm.DiscountValue);
                                 }
                             }
                             break;

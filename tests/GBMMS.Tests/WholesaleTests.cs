@@ -228,6 +228,39 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         }
 
         [Fact]
+        public void DiscountsOnAWeighedHerbalLineAreSaved()
+        {
+            TestDb.Fresh(Seed + @"INSERT INTO MdcChsRoom(ID,TypeCode,Name,ChsCode,UnitCode,Standards,ProductionAreaCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,ProductionFactoryCode)
+ VALUES('C1','01','甘草','GC','01','片','01',0,0,0,0,0,10,100,'01');
+INSERT INTO MdcChsBatch(ID,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,Count,InCount,PriceCode,BatchNumber,ProductionDate,EffectiveDate,Location)
+ VALUES('C1',0.2,0.5,'01','2026-01-05 00:00:00',70,100,'','G1','2025-12-01 00:00:00','2027-12-01 00:00:00','');");
+            UserLogin.UserName = "Admin";
+            UserLogin.RoleID = 0;
+            SysDispositionFCD.Medicine = SysDispositionFCD.MedicineChinese = true;
+            SysDispositionFCD.IsPayDiscount = false;
+            SaleMedicine desk = new SaleMedicine();
+            Field<TabControl>(desk, "tabSellMdc").SelectedIndex = 1;
+            // The herb entered by its ID and weighed at 2.5; the list's window is made, as on screen,
+            // so that the line entered is the selected one.
+            IntPtr list = Field<DataGridView>(desk, "dgvSellChsList").Handle;
+            Field<TextBox>(desk, "txtChsID").Text = "C1";
+            Call(desk, "txtChsID_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Field<TextBox>(desk, "txtSellCount").Text = "2.5";
+            Call(desk, "txtSellCount_Validating", null, new System.ComponentModel.CancelEventArgs());
+            Func<object> discount = () => SQLHelper.ExecuteDataTable("select Discount from MdcChsSale where ChsMdcID='C1'", null).Rows[0][0];
+            // 折扣 at 80 on all herbs is stored on the line.
+            TestDb.Answering(f => f is SellDiscountFrm || TestDb.IsMessageBox(f), f =>
+            {
+                SellDiscountFrm frm = f as SellDiscountFrm;
+                if (frm == null) { f.Close(); return; }
+                frm.DiscountType = 2;
+                frm.DiscountValue = 80;
+                frm.DialogResult = DialogResult.OK;
+            }, () => Call(desk, "mnu_Discount_Click", null, EventArgs.Empty));
+            Assert.Equal(80, Convert.ToInt32(discount()));
+        }
+
+        [Fact]
         public void HeldSaleComesBackWithItsPriceTypeByNameAndItsColumnsInPlace()
         {
             TestDb.Fresh(Seed + "INSERT INTO MdcPrice VALUES('B2','000001',3); INSERT INTO MdcPrice VALUES('B2','000002',2.5); UPDATE MdcBatch SET PriceCode='000001';");
