@@ -58,7 +58,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
             {
                 string strBarCode = "";
                 float fOutPrice = 0;
-                int iSellCount = 0;
+                float fSellCount = 0;
                 foreach (DataGridViewRow item in dgvSellChsList.Rows)
                 {
                     item.Cells["PeopleDiscount"].Value = Convert.ToDecimal(item.Cells["PeopleDiscount"].Value) * discount / 100;
@@ -66,8 +66,8 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
 
                     strBarCode = item.Cells["ChsMdcID"].Value.ToString();
                     fOutPrice = Convert.ToSingle(item.Cells["OutPrice"].Value.ToString());
-                    iSellCount = Convert.ToInt32(item.Cells["SellCount"].Value.ToString());
-                    sellMedicineFCD.UpdateMdcChsSale(strBarCode, fOutPrice, iSellCount, Convert.ToInt32(item.Cells["Discount"].Value));
+                    fSellCount = Convert.ToSingle(item.Cells["SellCount"].Value.ToString());
+                    sellMedicineFCD.UpdateMdcChsSale(strBarCode, fOutPrice, fSellCount, Convert.ToInt32(item.Cells["Discount"].Value));
                 }
                 ReChsCompute();
             }

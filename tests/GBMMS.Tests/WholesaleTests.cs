@@ -248,7 +248,7 @@ INSERT INTO MdcChsBatch(ID,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,Coun
             Field<TextBox>(desk, "txtSellCount").Text = "2.5";
             Call(desk, "txtSellCount_Validating", null, new System.ComponentModel.CancelEventArgs());
             Func<object> discount = () => SQLHelper.ExecuteDataTable("select Discount from MdcChsSale where ChsMdcID='C1'", null).Rows[0][0];
-            // 折扣 at 80 on all herbs is stored on the line.
+            // 折扣 at 80 on all herbs, then a 90 discount at payment: each is stored on the line.
             TestDb.Answering(f => f is SellDiscountFrm || TestDb.IsMessageBox(f), f =>
             {
                 SellDiscountFrm frm = f as SellDiscountFrm;
@@ -258,6 +258,8 @@ INSERT INTO MdcChsBatch(ID,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,Coun
                 frm.DialogResult = DialogResult.OK;
             }, () => Call(desk, "mnu_Discount_Click", null, EventArgs.Empty));
             Assert.Equal(80, Convert.ToInt32(discount()));
+            Call(desk, "ReComputerTicket", new BillData(), 90m);
+            Assert.Equal(72, Convert.ToInt32(discount()));
         }
 
         [Fact]
