@@ -30,7 +30,7 @@ namespace CalmeVik.GBMMS.BLL
         /// <param name="sellCount">计划销售数量</param>
         /// <param name="discount">打折比例</param>
         /// <returns>插入行数</returns>
-        public int Insert(string chsMdcID, float outPrice, int sellCount, int discount)
+        public int Insert(string chsMdcID, float outPrice, float sellCount, int discount)
         {
             return mdcChsSaleDAL.Insert(chsMdcID, outPrice, sellCount, discount);
         }

@@ -35,8 +35,7 @@ namespace CalmeVik.GBMMS.DAL
             oleDbParameter0.Value = barCode;
             OleDbParameter oleDbParameter1 = new OleDbParameter("@OutPrice", OleDbType.Single);
             oleDbParameter1.Value = outPrice;
-            // SellCount is a Single because herbal quantities can be fractional. Insert still
-            // takes an int, so only Update can pass fractions.
+            // SellCount is a Single because herbal quantities can be fractional.
             OleDbParameter oleDbParameter2 = new OleDbParameter("@SellCount", OleDbType.Single);
             oleDbParameter2.Value = sellCount;
             OleDbParameter oleDbParameter3 = new OleDbParameter("@Discount", OleDbType.SmallInt);
@@ -62,7 +61,7 @@ namespace CalmeVik.GBMMS.DAL
             return (SQLHelper.ExecuteDataTable(SQL_SELECT_ALL, null));
         }
         //插入
-        public int Insert(string chsMdcID, float outPrice, int sellCount,int discount)
+        public int Insert(string chsMdcID, float outPrice, float sellCount,int discount)
         {
             return SQLHelper.ExecuteNonQuery(CommandType.Text, SQL_INSERT, GetParamArr(chsMdcID, outPrice, sellCount, discount));
         }

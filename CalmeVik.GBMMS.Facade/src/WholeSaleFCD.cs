@@ -223,13 +223,10 @@ namespace CalmeVik.GBMMS.Facade
         {
             return mdcChsSaleBLL.GetMdcChsSale();
         }
-        public int InsertChs(string id, float outPrice, int sellCount, int discount)
+        public int InsertChs(string id, float outPrice, float sellCount, int discount)
         {
             return mdcChsSaleBLL.Insert(id, outPrice, sellCount, discount);
         }
-        /// <summary>
-        /// sellCount is a float here, while InsertChs takes an int.
-        /// </summary>
         public int UpdateChs(string id, float outPrice, float sellCount, int discount)
         {
             return mdcChsSaleBLL.Update(id, outPrice, sellCount, discount);

@@ -235,7 +235,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                 {
                     dgvr.Cells["OutPrice"].Value = value;
                     string chsMdcID = dgvr.Cells["ChsMdcID"].Value.ToString();
-                    int count = int.Parse(dgvr.Cells["SellCount"].Value.ToString());
+                    float count = float.Parse(dgvr.Cells["SellCount"].Value.ToString());
                     int discount = int.Parse(dgvr.Cells["Discount"].Value.ToString());
                     // Count is passed as a float here, unlike the Western list where Update takes
                     // it as an int.
@@ -499,7 +499,7 @@ namespace CalmeVik.GBMMS.Windows.WholeSale
                     {
                         string chsMdcId = dgvSellChsList.Rows[i].Cells["ChsMdcID"].Value.ToString();
                         float price = Convert.ToSingle(dgvSellChsList.Rows[i].Cells["OutPrice"].Value);
-                        int count = Convert.ToInt32(dgvSellChsList.Rows[i].Cells["SellCount"].Value);
+                        float count = Convert.ToSingle(dgvSellChsList.Rows[i].Cells["SellCount"].Value);
                         int discount = Convert.ToInt32(dgvSellChsList.Rows[i].Cells["Discount"].Value);
                         wholeSaleFCD.InsertChs(chsMdcId, price, count, discount);
                     }

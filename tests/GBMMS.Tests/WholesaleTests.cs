@@ -228,7 +228,7 @@ VALUES('M001','张三',1,'1753-01-01 00:00:00','110101198003050011','','13800000
         }
 
         [Fact]
-        public void DiscountsOnAWeighedHerbalLineAreSaved()
+        public void DiscountsAPriceAndAHoldOnAWeighedHerbalLineAreSaved()
         {
             TestDb.Fresh(Seed + @"INSERT INTO MdcChsRoom(ID,TypeCode,Name,ChsCode,UnitCode,Standards,ProductionAreaCode,MinStorage,MaxStorage,IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,ProductionFactoryCode)
  VALUES('C1','01','甘草','GC','01','片','01',0,0,0,0,0,10,100,'01');
@@ -260,6 +260,15 @@ INSERT INTO MdcChsBatch(ID,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,Coun
             Assert.Equal(80, Convert.ToInt32(discount()));
             Call(desk, "ReComputerTicket", new BillData(), 90m);
             Assert.Equal(72, Convert.ToInt32(discount()));
+            // A new price on the line, then 挂单 and 取单: the stored line keeps its 2.5.
+            Field<Control>(desk, "nebChsOutPrice").Text = "0.6";
+            Call(desk, "nebChsOutPrice_Validating", null, new System.ComponentModel.CancelEventArgs());
+            DelayedPayFrm.DelayPayList.Clear();
+            Call(desk, "mnuDekayPay_Click", null, EventArgs.Empty);
+            Call(desk, "mnuDekayPay_Click", null, EventArgs.Empty);
+            DataRow line = SQLHelper.ExecuteDataTable("select OutPrice,SellCount from MdcChsSale where ChsMdcID='C1'", null).Rows[0];
+            Assert.Equal(0.6, Convert.ToDouble(line[0]), 3);
+            Assert.Equal(2.5, Convert.ToDouble(line[1]), 3);
         }
 
         [Fact]
