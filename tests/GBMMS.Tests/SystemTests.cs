@@ -34,6 +34,16 @@ namespace GBMMS.Tests
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
 
+        private static int NewRole(string name)
+        {
+            UserFCD userFCD = new UserFCD();
+            Role role = new Role();
+            role.ID = userFCD.GetNewRoleID();
+            role.Name = name;
+            userFCD.InsertRole(role);
+            return role.ID;
+        }
+
         private static int NewUser(string name, string password, int roleID)
         {
             UserFCD userFCD = new UserFCD();
@@ -179,11 +189,8 @@ namespace GBMMS.Tests
         {
             TestDb.Fresh();
             UserFCD userFCD = new UserFCD();
-            Role role = new Role();
-            role.ID = userFCD.GetNewRoleID();
-            role.Name = "收银员";
-            userFCD.InsertRole(role);
-            NewUser("lily", "123", role.ID);
+            int roleID = NewRole("收银员");
+            NewUser("lily", "123", roleID);
 
             SysManageFCD sysManageFCD = new SysManageFCD();
             sysManageFCD.PercentCompleting += delegate { };
@@ -264,15 +271,12 @@ INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:
         {
             TestDb.Fresh();
             UserFCD userFCD = new UserFCD();
-            Role role = new Role();
-            role.ID = userFCD.GetNewRoleID();
-            role.Name = "备份员";
-            userFCD.InsertRole(role);
+            int roleID = NewRole("备份员");
             RolePermission permission = new RolePermission();
-            permission.RoleID = role.ID;
+            permission.RoleID = roleID;
             permission.Code = "0104";
             userFCD.InsertRolePermission(permission);
-            int id = NewUser("lily", "111111", role.ID);
+            int id = NewUser("lily", "111111", roleID);
 
             Assert.True(new LoginFCD().IsLogin(id, "111111"));
             UserLogin.UserID = id;
@@ -348,12 +352,9 @@ INSERT INTO MdcBatch(BarCode,InStorageDate,Count) VALUES('H1','2020-01-02 00:00:
         {
             TestDb.Fresh();
             UserFCD userFCD = new UserFCD();
-            Role role = new Role();
-            role.ID = userFCD.GetNewRoleID();
-            role.Name = "收银员";
-            userFCD.InsertRole(role);
-            NewUser("tom", "111111", role.ID);
-            UserLogin.UserID = NewUser("lily", "111111", role.ID);
+            int roleID = NewRole("收银员");
+            NewUser("tom", "111111", roleID);
+            UserLogin.UserID = NewUser("lily", "111111", roleID);
             try
             {
                 using (UserFrm form = new UserFrm())
